@@ -87,10 +87,14 @@ namespace Admin_pedidos.Properties
             string RutaAppData = Path.Combine(RutaFinal, "Admin_pedidos_ME");
 
             var appDataPermisos = new DirectoryInfo(RutaAppData);
+            try
+            {
             DirectorySecurity directorySecurity = appDataPermisos.GetAccessControl();
             SecurityIdentifier identity = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
             directorySecurity.AddAccessRule(new FileSystemAccessRule(identity, FileSystemRights.FullControl, InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
             appDataPermisos.SetAccessControl(directorySecurity);
+            }
+            catch (PlatformNotSupportedException) { } // Mono has no directory ACLs
 
             string ruta = RutaAppData + "\\configuracion.json";
 
@@ -266,10 +270,14 @@ namespace Admin_pedidos.Properties
             string carpetaError = Path.Combine(RutaAppData, "registroErrores");
 
             var appDataPermisos = new DirectoryInfo(carpetaError);
+            try
+            {
             DirectorySecurity directorySecurity = appDataPermisos.GetAccessControl();
             SecurityIdentifier identity = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
             directorySecurity.AddAccessRule(new FileSystemAccessRule(identity, FileSystemRights.FullControl, InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
             appDataPermisos.SetAccessControl(directorySecurity);
+            }
+            catch (PlatformNotSupportedException) { } // Mono has no directory ACLs
 
             //BUSCANDO SI EXISTE EL ARCHIVO DEL DIA DE HOY
             string rutaArchivo = carpetaError + "\\" + DateTime.Now.Year.ToString() + "_" + DateTime.Now.Month.ToString() + "_" + DateTime.Now.Day.ToString() + ".txt";

@@ -1,7 +1,5 @@
-using Admin_pedidos.Forms.Exportar;
 using Admin_pedidos.Properties;
 using Admin_pedidos.util;
-using CSInformaticaCOM;
 using Microsoft.Win32;
 using System;
 using System.Data.SqlClient;

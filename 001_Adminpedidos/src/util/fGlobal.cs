@@ -1,6 +1,4 @@
 using Admin_pedidos.Properties;
-using controllicenciascsv2;
-using CSInformaticaCOM;
 using Newtonsoft.Json.Linq;
 using RestSharp;
 using System;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using ServicioRuta_Pedidos.Model.Entity;
-using ServicioRuta_Pedidos.Properties;
+using Admin_pedidos.Properties;
 
 namespace ServicioRuta_Pedidos.Model
 {

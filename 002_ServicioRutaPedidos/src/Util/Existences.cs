@@ -8,7 +8,7 @@ using Newtonsoft.Json.Linq;
 
 using ServicioRuta_Pedidos.Model.Entity;
 using ServicioRuta_Pedidos.Model.Data;
-using ServicioRuta_Pedidos.Properties;
+using Admin_pedidos.Properties;
 using System.Collections.Generic;
 
 namespace ServicioRuta_Pedidos.Util

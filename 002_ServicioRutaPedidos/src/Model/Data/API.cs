@@ -13,7 +13,7 @@ namespace ServicioRuta_Pedidos.Model.Data
         /// These fields are static and not readonly, so changing URL_BASE later does not update
         /// PRODUCTS.
         /// </summary>
-        public static string URL_BASE = "http://orders.example/api/";
+        public static string URL_BASE = System.Configuration.ConfigurationManager.AppSettings["URL_BASE"];
         public static string PRODUCTS = URL_BASE + "productos";
     }
 
