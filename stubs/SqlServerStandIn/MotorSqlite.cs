@@ -116,7 +116,8 @@ namespace SqlServerStandIn
                             Sentencia(st, sesion, vars, r);
                 }
                 catch (ErrorSql e) { r.Error = e; }
-                catch (SqliteException e) { r.Error = ErrorDe(e); }
+                catch (SqliteException e) { r.Error = Valores.Pendiente ?? ErrorDe(e); }
+                catch (Exception e) { r.Error = new ErrorSql(e.Message); }
                 finally { Valores.Pendiente = null; }
                 return r;
             }
@@ -128,9 +129,7 @@ namespace SqlServerStandIn
             string Resto(string prefijo) => msg.Substring(msg.IndexOf(prefijo, StringComparison.Ordinal) + prefijo.Length).Trim();
             if (msg.Contains("no such column: "))
             {
-                string c = Resto("no such column: ");
-                return c.Contains('.') ? new ErrorSql("The multi-part identifier \"" + c + "\" could not be bound.", 4104)
-                                       : new ErrorSql("Invalid column name '" + c + "'.", 207);
+                return new ErrorSql("Invalid column name '" + Resto("no such column: ").Split('.').Last() + "'.", 207);
             }
             if (msg.Contains("no such table: ")) return new ErrorSql("Invalid object name '" + Resto("no such table: ") + "'.", 208);
             if (msg.Contains("ambiguous column name: ")) return new ErrorSql("Ambiguous column name '" + Resto("ambiguous column name: ") + "'.", 209);
@@ -200,13 +199,25 @@ namespace SqlServerStandIn
                     var sqls = tr.Sentencia(st);
                     bool ddl = !(st is InsertStatement || st is UpdateStatement || st is DeleteStatement || st is MergeStatement);
                     int filas = 0;
-                    foreach (var sql in sqls)
-                        using (var c = Comando(tr, sql, vars))
-                        {
-                            int n = c.ExecuteNonQuery();
-                            Comprobar();
-                            filas += Math.Max(n, 0);
-                        }
+                    foreach (var b in tr.Bases) Adjuntar(b, false, tr.Bases);
+                    Ejecutar("SAVEPOINT ss"); // a failing statement leaves nothing behind, as in SQL Server
+                    try
+                    {
+                        foreach (var sql in sqls)
+                            using (var c = Comando(tr, sql, vars))
+                            {
+                                int n = c.ExecuteNonQuery();
+                                Comprobar();
+                                filas += Math.Max(n, 0);
+                            }
+                        Ejecutar("RELEASE ss");
+                    }
+                    catch
+                    {
+                        Ejecutar("ROLLBACK TO ss");
+                        Ejecutar("RELEASE ss");
+                        throw;
+                    }
                     if (ddl) { esquemas.Clear(); return; }
                     r.Salidas.Add(new Salida { FilasAfectadas = filas });
                     return;

@@ -12,7 +12,7 @@ namespace SqlServerStandIn
     class Fuente { public string Alias; public List<Col> Cols; }
     class Ambito { public List<Fuente> Fuentes = new List<Fuente>(); public Ambito Padre; }
     class Variable { public string Tipo; public object Valor; }
-    class Consulta { public string Sql; public List<Col> Cols = new List<Col>(); public bool Estrella; }
+    class Consulta { public string Sql; public List<Col> Cols = new List<Col>(); }
 
     class Traductor
     {
@@ -88,29 +88,29 @@ namespace SqlServerStandIn
 
         // ---------- queries ----------
 
-        public Consulta Query(QueryExpression q, bool posicional = false, IList<string> forzar = null)
+        public Consulta Query(QueryExpression q, IList<string> forzar = null)
         {
             switch (q)
             {
                 case QuerySpecification qs:
-                    return Especificacion(qs, posicional, forzar);
+                    return Especificacion(qs, forzar);
                 case QueryParenthesisExpression p:
-                    var c = Query(p.QueryExpression, posicional, forzar);
+                    var c = Query(p.QueryExpression, forzar);
                     if (p.OrderByClause != null) c.Sql = "SELECT * FROM (" + c.Sql + ")" + Orden(p.OrderByClause);
                     return c;
                 case BinaryQueryExpression b:
-                    var a = Rama(b.FirstQueryExpression, posicional, forzar);
-                    var d = Rama(b.SecondQueryExpression, posicional, forzar);
+                    var a = Rama(b.FirstQueryExpression, forzar);
+                    var d = Rama(b.SecondQueryExpression, forzar);
                     if (a.Cols.Count == d.Cols.Count && forzar == null)
                     {
                         // SQL Server's type precedence across branches: text meeting a number becomes the number
                         var tipos = a.Cols.Zip(d.Cols, (x, y) => Valores.Mayor(x.Tipo, y.Tipo)).ToList();
                         if (tipos.Where((t, i) => Valores.Clase(a.Cols[i].Tipo) != Valores.Clase(t) || Valores.Clase(d.Cols[i].Tipo) != Valores.Clase(t)).Any())
-                            return Query(q, posicional, tipos);
+                            return Query(q, tipos);
                     }
                     string op = b.BinaryQueryExpressionType == BinaryQueryExpressionType.Union ? (b.All ? "UNION ALL" : "UNION")
                         : b.BinaryQueryExpressionType == BinaryQueryExpressionType.Except ? "EXCEPT" : "INTERSECT";
-                    var r = new Consulta { Estrella = a.Estrella || d.Estrella };
+                    var r = new Consulta();
                     r.Cols = a.Cols.Select((x, i) => new Col { Nombre = x.Nombre, Tipo = i < d.Cols.Count ? Valores.Mayor(x.Tipo, d.Cols[i].Tipo) : x.Tipo }).ToList();
                     r.Sql = a.Sql + " " + op + " " + d.Sql + Orden(b.OrderByClause);
                     return r;
@@ -120,9 +120,9 @@ namespace SqlServerStandIn
         }
 
         /// <summary>A branch of a UNION: its own TOP / ORDER BY need a subquery in SQLite.</summary>
-        Consulta Rama(QueryExpression q, bool posicional, IList<string> forzar)
+        Consulta Rama(QueryExpression q, IList<string> forzar)
         {
-            var c = Query(q, posicional, forzar);
+            var c = Query(q, forzar);
             while (q is QueryParenthesisExpression p) q = p.QueryExpression;
             if (q.OrderByClause != null || (q is QuerySpecification s && s.TopRowFilter != null)) c.Sql = "SELECT * FROM (" + c.Sql + ")";
             return c;
@@ -131,7 +131,7 @@ namespace SqlServerStandIn
         string Orden(OrderByClause o) => o == null ? "" : " ORDER BY " + string.Join(", ",
             o.OrderByElements.Select(e => X(e.Expression) + (e.SortOrder == SortOrder.Descending ? " DESC" : "")));
 
-        Consulta Especificacion(QuerySpecification qs, bool posicional, IList<string> forzar)
+        Consulta Especificacion(QuerySpecification qs, IList<string> forzar)
         {
             amb = new Ambito { Padre = amb };
             try
@@ -143,7 +143,6 @@ namespace SqlServerStandIn
                 {
                     if (el is SelectStarExpression st)
                     {
-                        r.Estrella = true;
                         if (st.Qualifier != null)
                         {
                             string alias = st.Qualifier.Identifiers.Last().Value;
@@ -170,8 +169,7 @@ namespace SqlServerStandIn
                             tipo = forzar[i];
                         }
                         r.Cols.Add(new Col { Nombre = nombre, Tipo = tipo });
-                        string alias = posicional ? "c" + (i + 1) : nombre;
-                        elems.Add(alias == "" ? sql : sql + " AS " + Q(alias));
+                        elems.Add(nombre == "" ? sql : sql + " AS " + Q(nombre));
                     }
                     else throw NoSoportado(el);
                 }
@@ -586,11 +584,12 @@ namespace SqlServerStandIn
                     }));
                 case SelectInsertSource s:
                 {
-                    var q = Query(s.Select, true);
-                    if (q.Cols.Count != destino.Count && !q.Estrella)
+                    var q = Query(s.Select);
+                    if (q.Cols.Count != destino.Count)
                         throw new ErrorSql("Column name or number of supplied values does not match table definition.", 213);
-                    if (q.Estrella) return pre + q.Sql;
-                    return pre + "SELECT " + string.Join(", ", destino.Select((c, i) => Conv(Q("c" + (i + 1)), c.Tipo, q.Cols[i].Tipo))) + " FROM (" + q.Sql + ")";
+                    // the CTE's column list names the query's columns by position, '*' included
+                    return pre + "WITH ss_q(" + string.Join(", ", destino.Select((c, i) => "c" + (i + 1))) + ") AS (" + q.Sql + ") SELECT "
+                        + string.Join(", ", destino.Select((c, i) => Conv("c" + (i + 1), c.Tipo, q.Cols[i].Tipo))) + " FROM ss_q";
                 }
                 default:
                     throw NoSoportado(sp.InsertSource);
