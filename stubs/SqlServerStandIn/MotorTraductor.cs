@@ -412,8 +412,21 @@ namespace SqlServerStandIn
         {
             if (Valores.Clase(tipo) != "texto") return sql;
             string c = Valores.Clase(otro);
-            if (c == "fecha") return "ss_conv(" + sql + ", 'datetime', 0)";
-            return c != null && c != "texto" ? "ss_conv(" + sql + ", '" + otro + "', 0)" : sql;
+            if (c == "fecha") return SsConv(sql, "datetime");
+            return c != null && c != "texto" ? SsConv(sql, otro) : sql;
+        }
+
+        /// <summary>ss_conv(sql, tipo); a string literal is converted right here.</summary>
+        static string SsConv(string sql, string tipo)
+        {
+            if (!System.Text.RegularExpressions.Regex.IsMatch(sql, "^'([^']|'')*'$")) return "ss_conv(" + sql + ", '" + tipo + "', 0)";
+            switch (Valores.Convertir(sql.Substring(1, sql.Length - 2).Replace("''", "'"), tipo))
+            {
+                case long l: return l.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                case double d: return d.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+                case string t: return "'" + t.Replace("'", "''") + "'";
+                default: return "NULL";
+            }
         }
 
         static bool ConTexto(string t1, string t2) => !Valores.EsNumero(t1) && !Valores.EsNumero(t2);
@@ -473,7 +486,7 @@ namespace SqlServerStandIn
         {
             string cd = Valores.Clase(destino), co = Valores.Clase(origen);
             if (cd == co && cd != "decimal" && cd != "fecha") return sql;
-            return "ss_conv(" + sql + ", '" + destino + "', 0)";
+            return co == "texto" ? SsConv(sql, destino) : "ss_conv(" + sql + ", '" + destino + "', 0)";
         }
 
         static Col Columna(List<Col> cols, string nombre) =>
