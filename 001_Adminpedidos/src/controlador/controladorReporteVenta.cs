@@ -1,6 +1,5 @@
 using Admin_pedidos.modelo;
 using Admin_pedidos.modelo.Entities;
-using Admin_pedidos.vista;
 using System;
 using System.Data;
 using System.Linq;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Admin_pedidos.controlador;
 using Admin_pedidos.modelo.Entities;
-using Admin_pedidos.modelo.Metodos;
 using Admin_pedidos.Properties;
 using Admin_pedidos.vistas;
 using Admin_pedidos.vistas.Reportes;
