@@ -96,7 +96,7 @@ namespace Admin_pedidos.modelo
                         "  INNER JOIN admProductos p ON p.CIDPRODUCTO = m.idProducto " +
                         "  where (pe.fecha >= CONVERT(date, '" + inicio.ToString("dd/MM/yyyy") + "', 103)" +
                         "  and pe.fecha <= CONVERT(date, '" + fin.ToString("dd/MM/yyyy") + "', 103))" +
-                        "  and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.remision=1 OR m.facturado=1)" + consulta + " " +
+                        "  and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.documentoDE=3 OR m.facturado=1)" + consulta + " " +
                         " ORDER BY p.CCODIGOPRODUCTO";
                         break;
                     case 2:
@@ -108,7 +108,7 @@ namespace Admin_pedidos.modelo
                         "   INNER JOIN admAgentes ag ON ag.CIDAGENTE = pe.idAgente " +
                         "   where(pe.fecha >= CONVERT(date, '" + inicio.ToString("dd/MM/yyyy") + "', 103) " +
                         "   and pe.fecha <= CONVERT(date, '" + fin.ToString("dd/MM/yyyy") + "', 103)) " +
-                        "   and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.remision=1 OR m.facturado=1)" + consulta + " " +
+                        "   and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.documentoDE=3 OR m.facturado=1)" + consulta + " " +
                         "   ORDER BY c.CCODIGOCLIENTE,pe.fecha";
                         break;
                     default:
@@ -120,7 +120,7 @@ namespace Admin_pedidos.modelo
                         "   INNER JOIN admAgentes ag ON ag.CIDAGENTE = pe.idAgente " +
                         "   where(pe.fecha >= CONVERT(date, '" + inicio.ToString("dd/MM/yyyy") + "', 103) " +
                         "   and pe.fecha <= CONVERT(date, '" + fin.ToString("dd/MM/yyyy") + "', 103)) " +
-                        "   and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.remision=1 OR m.facturado=1)" + consulta + " " +
+                        "   and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.documentoDE=3 OR m.facturado=1)" + consulta + " " +
                         "   ORDER BY ag.CCODIGOAGENTE, pe.fecha";
 
                         break;
@@ -155,7 +155,7 @@ namespace Admin_pedidos.modelo
                         "   INNER JOIN admAgentes ag ON ag.CIDAGENTE = pe.idAgente " +
                         " where (pe.fecha >= CONVERT(date, '" + inicio.ToString("dd/MM/yyyy") + "', 103)" +
                         " and pe.fecha <= CONVERT(date, '" + fin.ToString("dd/MM/yyyy") + "', 103))" +
-                        " and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.remision=1 OR m.facturado=1)" + consulta + " " +
+                        " and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.documentoDE=3 OR m.facturado=1)" + consulta + " " +
                         "   GROUP BY p.CCODIGOPRODUCTO,p.CNOMBREPRODUCTO,m.precio" +
                         "   ORDER BY p.CCODIGOPRODUCTO";
                         break;
@@ -169,7 +169,7 @@ namespace Admin_pedidos.modelo
                         "   INNER JOIN admAgentes ag ON ag.CIDAGENTE = pe.idAgente " +
                         "   where(pe.fecha >= CONVERT(date, '" + inicio.ToString("dd/MM/yyyy") + "', 103) " +
                         "   and pe.fecha <= CONVERT(date, '" + fin.ToString("dd/MM/yyyy") + "', 103)) " +
-                        "   and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.remision=1 OR m.facturado=1)" + consulta + " " +
+                        "   and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.documentoDE=3 OR m.facturado=1)" + consulta + " " +
                         "   GROUP BY pe.fecha,c.CCODIGOCLIENTE,c.CRAZONSOCIAL,pe.folio,ag.CNOMBREAGENTE " +
                         "   ORDER BY c.CCODIGOCLIENTE, pe.fecha";
                         break;
@@ -182,7 +182,7 @@ namespace Admin_pedidos.modelo
                         "   INNER JOIN admAgentes ag ON ag.CIDAGENTE = pe.idAgente " +
                         "   where(pe.fecha >= CONVERT(date, '" + inicio.ToString("dd/MM/yyyy") + "', 103) " +
                         "   and pe.fecha <= CONVERT(date, '" + fin.ToString("dd/MM/yyyy") + "', 103)) " +
-                        "   and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.remision=1 OR m.facturado=1)" + consulta + " " +
+                        "   and (p.CCODIGOPRODUCTO>=@productoi and p.CCODIGOPRODUCTO<=@productof) AND (pe.documentoDE=3 OR m.facturado=1)" + consulta + " " +
                         "   GROUP BY pe.fecha,ag.CCODIGOAGENTE,ag.CNOMBREAGENTE,pe.folio,c.CRAZONSOCIAL " +
                         "   ORDER BY ag.CCODIGOAGENTE, pe.fecha";
 
