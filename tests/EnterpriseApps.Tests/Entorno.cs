@@ -1,5 +1,7 @@
 using Admin_pedidos.Properties;
+using System;
 using System.Data;
+using System.IO;
 using System.Data.SqlClient;
 
 namespace EnterpriseApps.Tests
@@ -40,6 +42,20 @@ namespace EnterpriseApps.Tests
             s.claveEmpresa = Clave;
             s.usuarioSDK = "SUPERVISOR";
             s.Save();
+        }
+
+        static bool tablasCsi;
+
+        /// <summary>The company's own CSI_* tables, created as the main window's set-up creates them: the DDL text of
+        /// principalControlador.cargarTablas, read from its source file while that class does not compile yet.</summary>
+        public static void TablasCSI()
+        {
+            if (tablasCsi) return;
+            tablasCsi = true;
+            string fuente = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../001_Adminpedidos/src/controlador/principalControlador.cs"));
+            int inicio = fuente.IndexOf("IF NOT EXISTS (select * from sysobjects where name='CSI_Pedidos_ADME'");
+            Ejecutar(fuente.Substring(inicio, fuente.IndexOf("\";", inicio) - inicio));
         }
 
         public static int Ejecutar(string sql, string baseDatos = Empresa)
