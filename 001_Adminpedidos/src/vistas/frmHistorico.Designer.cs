@@ -65,14 +65,14 @@ namespace Admin_pedidos.vistas
             // 
             this.tbBusqueda.Location = new System.Drawing.Point(77, 29);
             this.tbBusqueda.Name = "tbBusqueda";
-            this.tbBusqueda.Size = new System.Drawing.Size(260, 23);
+            this.tbBusqueda.Size = new System.Drawing.Size(200, 23);
             this.tbBusqueda.TabIndex = 1;
             this.tbBusqueda.TextChanged += new System.EventHandler(this.filtro_Changed);
             // 
             // lblInicio
             // 
             this.lblInicio.AutoSize = true;
-            this.lblInicio.Location = new System.Drawing.Point(355, 32);
+            this.lblInicio.Location = new System.Drawing.Point(295, 32);
             this.lblInicio.Name = "lblInicio";
             this.lblInicio.Size = new System.Drawing.Size(91, 16);
             this.lblInicio.TabIndex = 2;
@@ -82,7 +82,7 @@ namespace Admin_pedidos.vistas
             // 
             this.dtpInicio.CustomFormat = "dd/MM/yyyy";
             this.dtpInicio.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dtpInicio.Location = new System.Drawing.Point(452, 29);
+            this.dtpInicio.Location = new System.Drawing.Point(392, 29);
             this.dtpInicio.Name = "dtpInicio";
             this.dtpInicio.Size = new System.Drawing.Size(106, 23);
             this.dtpInicio.TabIndex = 3;
@@ -91,7 +91,7 @@ namespace Admin_pedidos.vistas
             // lblFin
             // 
             this.lblFin.AutoSize = true;
-            this.lblFin.Location = new System.Drawing.Point(574, 32);
+            this.lblFin.Location = new System.Drawing.Point(514, 32);
             this.lblFin.Name = "lblFin";
             this.lblFin.Size = new System.Drawing.Size(87, 16);
             this.lblFin.TabIndex = 4;
@@ -101,7 +101,7 @@ namespace Admin_pedidos.vistas
             // 
             this.dtpFin.CustomFormat = "dd/MM/yyyy";
             this.dtpFin.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dtpFin.Location = new System.Drawing.Point(667, 29);
+            this.dtpFin.Location = new System.Drawing.Point(607, 29);
             this.dtpFin.Name = "dtpFin";
             this.dtpFin.Size = new System.Drawing.Size(106, 23);
             this.dtpFin.TabIndex = 5;
@@ -110,7 +110,7 @@ namespace Admin_pedidos.vistas
             // lblEstatus
             // 
             this.lblEstatus.AutoSize = true;
-            this.lblEstatus.Location = new System.Drawing.Point(789, 32);
+            this.lblEstatus.Location = new System.Drawing.Point(729, 32);
             this.lblEstatus.Name = "lblEstatus";
             this.lblEstatus.Size = new System.Drawing.Size(56, 16);
             this.lblEstatus.TabIndex = 6;
@@ -126,7 +126,7 @@ namespace Admin_pedidos.vistas
             "Finalizado",
             "Cancelado",
             "Enviado con error"});
-            this.cmbEstatus.Location = new System.Drawing.Point(851, 28);
+            this.cmbEstatus.Location = new System.Drawing.Point(791, 28);
             this.cmbEstatus.Name = "cmbEstatus";
             this.cmbEstatus.Size = new System.Drawing.Size(150, 24);
             this.cmbEstatus.TabIndex = 7;
@@ -135,7 +135,7 @@ namespace Admin_pedidos.vistas
             // cbPendiente
             // 
             this.cbPendiente.AutoSize = true;
-            this.cbPendiente.Location = new System.Drawing.Point(1015, 30);
+            this.cbPendiente.Location = new System.Drawing.Point(955, 30);
             this.cbPendiente.Name = "cbPendiente";
             this.cbPendiente.Size = new System.Drawing.Size(93, 20);
             this.cbPendiente.TabIndex = 8;
