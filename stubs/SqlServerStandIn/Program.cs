@@ -1,5 +1,6 @@
 // Stand-in for Microsoft SQL Server (test replacement, not the real server).
 // Entry point: SqlServerStandIn.exe <tcpPort> <dataFolder> [udpPort=1434]
+//          or: SqlServerStandIn.exe --empresa <dataFolder> <dbName> [<company name>]  (see MotorEsquema)
 // Answers the SQL Server Browser (UDP) for any instance name and serves TDS on 127.0.0.1:<tcpPort>.
 using System;
 using System.Net;
@@ -12,6 +13,11 @@ namespace SqlServerStandIn
     {
         public static int Main(string[] args)
         {
+            if (args.Length >= 3 && args[0] == "--empresa")
+            {
+                MotorEsquema.CrearEmpresa(args[1], args[2], args.Length > 3 ? args[3] : null);
+                return 0;
+            }
             if (args.Length < 2)
             {
                 Console.Error.WriteLine("uso: SqlServerStandIn.exe <puertoTcp> <carpetaDatos> [puertoUdp=1434]");
