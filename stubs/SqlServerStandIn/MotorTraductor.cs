@@ -267,9 +267,9 @@ namespace SqlServerStandIn
                 {
                     string nombre = v.Name.TrimStart('@');
                     if (!vars.TryGetValue(nombre, out Variable var)) throw new ErrorSql("Must declare the scalar variable \"" + v.Name + "\".", 137);
-                    Usados.Add(nombre);
+                    Usados.Add(nombre.ToLowerInvariant());
                     tipo = var.Tipo;
-                    return "@" + nombre;
+                    return "@" + nombre.ToLowerInvariant(); // T-SQL variable names ignore case
                 }
                 case ColumnReferenceExpression c:
                 {
