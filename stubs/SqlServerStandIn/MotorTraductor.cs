@@ -59,12 +59,12 @@ namespace SqlServerStandIn
         {
             string esq = n.SchemaIdentifier?.Value, nom = n.BaseIdentifier.Value;
             cols = null;
-            if (Eq(nom, "sysdatabases") || (Eq(esq, "sys") && Eq(nom, "databases")))
+            if (Eq(nom, "sysdatabases"))
             {
                 cols = Cols("name", "nvarchar");
                 return "(" + string.Join(" UNION ALL ", m.NombresBases().Select(b => "SELECT '" + b.Replace("'", "''") + "' AS name")) + ")";
             }
-            bool objetos = Eq(nom, "sysobjects") || (Eq(esq, "sys") && (Eq(nom, "objects") || Eq(nom, "tables")));
+            bool objetos = Eq(nom, "sysobjects");
             bool columnas = Eq(esq, "sys") && Eq(nom, "columns");
             bool infoCols = Eq(esq, "INFORMATION_SCHEMA") && Eq(nom, "COLUMNS");
             if (!objetos && !columnas && !infoCols) return null;
@@ -108,8 +108,8 @@ namespace SqlServerStandIn
                         if (tipos.Where((t, i) => Valores.Clase(a.Cols[i].Tipo) != Valores.Clase(t) || Valores.Clase(d.Cols[i].Tipo) != Valores.Clase(t)).Any())
                             return Query(q, tipos);
                     }
-                    string op = b.BinaryQueryExpressionType == BinaryQueryExpressionType.Union ? (b.All ? "UNION ALL" : "UNION")
-                        : b.BinaryQueryExpressionType == BinaryQueryExpressionType.Except ? "EXCEPT" : "INTERSECT";
+                    if (b.BinaryQueryExpressionType != BinaryQueryExpressionType.Union) throw NoSoportado(b);
+                    string op = b.All ? "UNION ALL" : "UNION";
                     var r = new Consulta();
                     r.Cols = a.Cols.Select((x, i) => new Col { Nombre = x.Nombre, Tipo = i < d.Cols.Count ? Valores.Mayor(x.Tipo, d.Cols[i].Tipo) : x.Tipo }).ToList();
                     r.Sql = a.Sql + " " + op + " " + d.Sql + Orden(b.OrderByClause);
@@ -209,12 +209,10 @@ namespace SqlServerStandIn
                 case QualifiedJoin j:
                 {
                     string a = TablaRef(j.FirstTableReference), b = TablaRef(j.SecondTableReference);
-                    string tipo = j.QualifiedJoinType == QualifiedJoinType.Inner ? " JOIN " : j.QualifiedJoinType == QualifiedJoinType.LeftOuter
-                        ? " LEFT JOIN " : j.QualifiedJoinType == QualifiedJoinType.RightOuter ? " RIGHT JOIN " : " FULL JOIN ";
+                    string tipo = j.QualifiedJoinType == QualifiedJoinType.Inner ? " JOIN "
+                        : j.QualifiedJoinType == QualifiedJoinType.LeftOuter ? " LEFT JOIN " : throw NoSoportado(j);
                     return a + tipo + b + " ON " + Cond(j.SearchCondition);
                 }
-                case UnqualifiedJoin u when u.UnqualifiedJoinType == UnqualifiedJoinType.CrossJoin:
-                    return TablaRef(u.FirstTableReference) + " CROSS JOIN " + TablaRef(u.SecondTableReference);
                 case JoinParenthesisTableReference p:
                     return "(" + TablaRef(p.Join) + ")";
                 case QueryDerivedTable d:
@@ -260,8 +258,6 @@ namespace SqlServerStandIn
                 case NumericLiteral n:
                     tipo = "decimal(18," + (n.Value.Contains('.') ? n.Value.Length - n.Value.IndexOf('.') - 1 : 0) + ")";
                     return n.Value;
-                case RealLiteral rl: tipo = "float"; return rl.Value;
-                case MoneyLiteral ml: tipo = "decimal(19,4)"; return ml.Value;
                 case NullLiteral _: return "NULL";
                 case VariableReference v:
                 {
@@ -296,7 +292,6 @@ namespace SqlServerStandIn
                         case BinaryExpressionType.Subtract: return "(" + x + " - " + y + ")";
                         case BinaryExpressionType.Multiply: return "(" + x + " * " + y + ")";
                         case BinaryExpressionType.Divide: return "(" + x + " / " + y + ")";
-                        case BinaryExpressionType.Modulo: return "(" + x + " % " + y + ")";
                     }
                     throw NoSoportado(e);
                 }
@@ -335,9 +330,6 @@ namespace SqlServerStandIn
                 case ConvertCall cv:
                     tipo = TipoTexto(cv.DataType);
                     return "ss_conv(" + X(cv.Parameter) + ", '" + tipo + "', " + (cv.Style == null ? "0" : X(cv.Style)) + ")";
-                case CastCall ca:
-                    tipo = TipoTexto(ca.DataType);
-                    return "ss_conv(" + X(ca.Parameter) + ", '" + tipo + "', 0)";
                 default:
                     throw NoSoportado(e);
             }
@@ -372,7 +364,7 @@ namespace SqlServerStandIn
                 case "COUNT" when a.Count == 1:
                     tipo = "int";
                     return "count(" + distinto + A(0) + ")";
-                case "SUM": case "MAX": case "MIN": case "AVG":
+                case "SUM": case "MAX":
                 {
                     string s = n.ToLowerInvariant() + "(" + distinto + A(0) + ")";
                     tipo = t0;
