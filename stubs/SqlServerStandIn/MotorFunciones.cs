@@ -12,7 +12,7 @@ namespace SqlServerStandIn
     class ColacionCI : SqliteFunction
     {
         public override int Compare(string a, string b) =>
-            string.Compare(a.TrimEnd(' '), b.TrimEnd(' '), CultureInfo.InvariantCulture, CompareOptions.IgnoreCase);
+            string.Compare(a.TrimEnd(' '), b.TrimEnd(' '), StringComparison.OrdinalIgnoreCase);
     }
 
     /// <summary>ss_mas(a, b): T-SQL '+' when the operand types are not known: text + text concatenates.</summary>
