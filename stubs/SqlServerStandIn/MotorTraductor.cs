@@ -105,7 +105,7 @@ namespace SqlServerStandIn
                     {
                         // SQL Server's type precedence across branches: text meeting a number becomes the number
                         var tipos = a.Cols.Zip(d.Cols, (x, y) => Valores.Mayor(x.Tipo, y.Tipo)).ToList();
-                        if (tipos.Where((t, i) => Valores.Clase(a.Cols[i].Tipo) != Valores.Clase(t) || Valores.Clase(d.Cols[i].Tipo) != Valores.Clase(t)).Any())
+                        if (tipos.Where((t, i) => Valores.Clase(t) != "texto" && (Valores.Clase(a.Cols[i].Tipo) == "texto" || Valores.Clase(d.Cols[i].Tipo) == "texto")).Any())
                             return Query(q, tipos);
                     }
                     if (b.BinaryQueryExpressionType != BinaryQueryExpressionType.Union) throw NoSoportado(b);
@@ -163,7 +163,7 @@ namespace SqlServerStandIn
                         string nombre = se.ColumnName?.Value
                             ?? (se.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
                         int i = r.Cols.Count;
-                        if (forzar != null && i < forzar.Count && forzar[i] != null && Valores.Clase(forzar[i]) != Valores.Clase(tipo))
+                        if (forzar != null && i < forzar.Count && Valores.Clase(forzar[i]) != "texto" && Valores.Clase(tipo) == "texto")
                         {
                             sql = "ss_conv(" + sql + ", '" + forzar[i] + "', 0)";
                             tipo = forzar[i];
