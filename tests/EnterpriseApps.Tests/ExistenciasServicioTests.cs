@@ -15,9 +15,9 @@ namespace EnterpriseApps.Tests
         const string Bd = "adRUTA";
 
         // The company, its stock tables (as the desktop's set-up creates them) and its link in CSI_Servicio.
-        static void Sembrar()
+        static void Sembrar(string bd = Bd)
         {
-            Entorno.Preparar(Bd);
+            Entorno.Preparar(bd);
             Entorno.Ejecutar(@"
                 IF NOT EXISTS (SELECT * FROM sysobjects WHERE name = 'CSI_Existencia_ADME' AND xtype = 'U')
                 BEGIN
@@ -74,21 +74,14 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void LasVentasDelPuntoDeVentaPendientesSeRestanDeLaExistencia()
         {
-            Sembrar();
+            Sembrar(Entorno.Empresa);   // a company of its own: the point-of-sale tables stay
             Entorno.Ejecutar(@"
                 CREATE TABLE CSI_venta_PC (id_venta int, CIDALMACEN int, estatus int, id_comercial int, fecha datetime)
                 CREATE TABLE CSI_Movimiento_PC (id_venta int, id_pro int, cantidad decimal(18, 3))
                 INSERT INTO CSI_venta_PC VALUES (1, 1, 1, 0, '20260103'), (2, 1, 1, 9, '20260103')
                 INSERT INTO CSI_Movimiento_PC VALUES (1, 1, 2), (2, 1, 4)");
-            try
-            {
-                Assert.True(new ServiceModel().SaveNewExistences(Bd));
-                Assert.Equal(5m, Existencia(1, "1"));   // 10 - 3 - 2 (the sale already in accounting is not counted)
-            }
-            finally
-            {
-                Entorno.Ejecutar("DROP TABLE CSI_venta_PC; DROP TABLE CSI_Movimiento_PC");
-            }
+            Assert.True(new ServiceModel().SaveNewExistences(Entorno.Empresa));
+            Assert.Equal(5m, Existencia(1, "1"));   // 10 - 3 - 2 (the sale already in accounting is not counted)
         }
 
         [Fact]
