@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Admin_pedidos.util;
 using System.Net.Http;
-using Admin_pedidos.modelo.HttpModels;
 using Newtonsoft.Json;
 using System.Linq;
 using System.Diagnostics;

@@ -1,6 +1,5 @@
 using Admin_pedidos.Core;
 using Admin_pedidos.Data.Interfaces;
-using Admin_pedidos.Extensions.GenericExtensions;
 using Admin_pedidos.modelo.Entities.Domain;
 using System;
 using System.Data.SqlClient;
