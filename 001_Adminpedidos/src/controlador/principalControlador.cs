@@ -929,6 +929,7 @@ namespace Admin_pedidos.controlador
 
                             folio = nuevoFolio;
                         }
+                        sqlP = "";
                         if (registroPedido(datos))
                         {
                             DataTable dt = ultimoPedido(datos);
@@ -1121,7 +1122,7 @@ namespace Admin_pedidos.controlador
             for (int i = 0; i < documento.Count; i++)
             {
                 //Si el documento es OC se crea un documento Consignación
-                if (doc[i].DocumentoDe != 2)
+                if (Settings.Default.CrearConsignas && doc[i].DocumentoDe != 2)
                 {
                     consignacion(doc[i].movimientos);
                     lError = CSInformatica.SDKCom.Empresas.FAbreEmpresa(Settings.Default.empresaRuta);
@@ -2415,6 +2416,13 @@ namespace Admin_pedidos.controlador
                 Settings.Default.NoCopias = Convert.ToInt32(configuraciones.Rows[0]["noCopias"].ToString() == "" ? "1" : configuraciones.Rows[0]["noCopias"].ToString());
                 Settings.Default.Save();
             }
+            else
+            {
+                Settings.Default.impresora = Settings.Default.codAgente = Settings.Default.idAgente = Settings.Default.SerieAgente = Settings.Default.codRemision = Settings.Default.codClientePublico = "";
+                Settings.Default.codigoAlmacen = Settings.Default.codConceptoCons = Settings.Default.codProveedor = Settings.Default.serieRemision = "";
+                Settings.Default.CrearConsignas = false;
+                Settings.Default.Save();
+            }
         }
 
         //Query obtener configuraciones de la base de datos
@@ -2424,7 +2432,7 @@ namespace Admin_pedidos.controlador
             try
             {
                 sql = $@"select conc.CSERIEPOROMISION, age.CIDAGENTE, conf.* from csi_configuraciones_adme conf 
-                        inner join admConceptos conc on conf.Remision = conc.CIDCONCEPTODOCUMENTO
+                        inner join admConceptos conc on conf.Remision = conc.CCODIGOCONCEPTO
                         inner join admAgentes age on age.CCODIGOAGENTE = conf.Agente
                         WHERE USUARIO = @Usuario; ";
                 SqlDataAdapter da = new SqlDataAdapter(sql, conexionString);

@@ -1,4 +1,3 @@
-using Admin_pedidos.clases;
 using Admin_pedidos.controlador;
 using Admin_pedidos.Properties;
 using Admin_pedidos.util;
@@ -101,18 +100,21 @@ namespace Admin_pedidos.vistas
                     // later step and the "null" checks rely on it.
                     Settings.Default.empresaBd = frmEmpresa.rutaEmpresa;
 
+                    controlador?.detenerHilo();
                     controlador = new principalControlador(array);
                     controlador.cargarTablas();
                     controlador.cargarSettings();
                     controlador.preciosMargen();
                     controlador.CreateServiceDataBase();
                     controlador.parametros();
+                    Settings.Default.claveEmpresa = await controlador.ObtenerClaveEmpresa();
                     // The version result is stored in settings, and validarVersion reads it from
                     // there; on Load it reflects the last stored value, not a fresh check.
                     Properties.Settings.Default.versionValida = await fGlobal.IsValidVersion();
                     Properties.Settings.Default.Save();
 
                     hilo = true;
+                    controlador.ejecutarHilo();
                     Properties.Settings.Default.ConfiguracionCompleta = controlador.configuracionCompleta();
                     Properties.Settings.Default.Save();
                     // Opens the order screen right away, so pedido is set before the background
@@ -154,6 +156,7 @@ namespace Admin_pedidos.vistas
         /// </summary>
         private void frmPrincipal_FormClosed(object sender, FormClosedEventArgs e)
         {
+            controlador?.detenerHilo();
             Application.Exit();
         }
 
