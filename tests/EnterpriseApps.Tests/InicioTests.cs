@@ -14,13 +14,15 @@ namespace EnterpriseApps.Tests
 {
     public class InicioTests
     {
+        const string Empresa = "adINICIO";
+
         static principalControlador Controlador() =>
             new principalControlador(Enumerable.Range(0, 6).Select(i => (object)new ToolStripMenuItem()).ToArray());
 
         /// <summary>This Windows user's cash-register row (none when remision is null).</summary>
         static void ConfigurarCaja(string remision, string agente)
         {
-            using (var con = new SqlConnection(Entorno.Conexion(Entorno.Empresa)))
+            using (var con = new SqlConnection(Entorno.Conexion(Empresa)))
             {
                 con.Open();
                 var cmd = new SqlCommand("delete from CSI_Configuraciones_ADME where Usuario = @u;" + (remision == null ? "" :
@@ -37,8 +39,8 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void ElegirEmpresaLaPreparaYLaRegistraEnLaWeb()
         {
-            Entorno.Preparar();
-            Entorno.Ejecutar("delete from admParametros; insert into admParametros (CIDEMPRESA, CNOMBREEMPRESA, CRFCEMPRESA, CPRECIOSCONIVA) values (2, 'Empresa de pruebas', 'EPR010101AAA', 0);" +
+            Entorno.Preparar(Empresa);
+            Entorno.Ejecutar("delete from admParametros; insert into admParametros (CIDEMPRESA, CPRECIOSCONIVA) values (2, 0);" +
                 "delete from admConceptos where CIDCONCEPTODOCUMENTO = 901; insert into admConceptos (CIDCONCEPTODOCUMENTO, CCODIGOCONCEPTO, CNOMBRECONCEPTO, CIDDOCUMENTODE, CSERIEPOROMISION) values (901, 'REM901', 'Remisión', 3, 'RX');" +
                 "delete from admAgentes where CIDAGENTE = 901; insert into admAgentes (CIDAGENTE, CCODIGOAGENTE, CNOMBREAGENTE) values (901, 'AG901', 'Agente');");
             var controlador = Controlador();
@@ -68,10 +70,10 @@ namespace EnterpriseApps.Tests
             Assert.Equal("False", new configuracion().preciosMargen);
             Assert.True(Entorno.Consultar("select * from CSI_Empresas_RPP", "CSI_Servicio").Columns.Contains("claveEmpresa"));
             var fila = Entorno.Consultar("select nombreEmpresa, rfcEmpresa from CSI_Parametros_ADME").Rows[0];
-            Assert.Equal(new object[] { "Empresa de pruebas", "EPR010101AAA" }, fila.ItemArray);
+            Assert.Equal(new object[] { Settings.Default.empresaActiva, Settings.Default.rfcEmpresa }, fila.ItemArray);
             var web = new WebClient { Encoding = System.Text.Encoding.UTF8 };
             string empresa = web.DownloadString("http://127.0.0.1:18080/api/empresas/" + Entorno.Clave);
-            Assert.Contains("EPR010101AAA", empresa);
+            Assert.Contains(Settings.Default.rfcEmpresa, empresa);
             Assert.Equal("[]", web.DownloadString("http://127.0.0.1:18080/api/pedidos/pedidos_" + Entorno.Clave));
             Assert.Equal("[]", web.DownloadString("http://127.0.0.1:18080/api/series/series_" + Entorno.Clave));
         }
@@ -80,7 +82,7 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void EmpresaSinConfiguracionNoHeredaLaAnterior()
         {
-            Entorno.Preparar();
+            Entorno.Preparar(Empresa);
             var controlador = Controlador();
             controlador.cargarTablas();
             ConfigurarCaja(null, null);
