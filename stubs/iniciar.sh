@@ -21,7 +21,7 @@ bash stubs/ApiPedidos/iniciar.sh "$datos/mariadb" 13306 18080 > "$datos/api.log"
 for i in $(seq 60); do curl -sf http://127.0.0.1:18080/api/empresas/x >/dev/null && break; sleep 1; done
 
 # The registry key the accounting system's installer writes, the connection file written by the app's own class,
-# and (first time only) the SDK user with its company rights and the test company's parameters.
+# and (first time only) the SDK user with its company rights, the test company's parameters and a few catalog rows.
 csharp > "$datos/preparar.log" <<EOF
 using Microsoft.Win32;
 using System.Reflection;
@@ -39,7 +39,15 @@ if ($nueva) {
     var con = new SqlConnection(@"Server=127.0.0.1\PRUEBAS;Uid=sa;Pwd=sa"); con.Open();
     new SqlCommand(@"insert into RepositorioAdminPAQ.dbo.CAC10000 (CLAVE, NIVEL) values ('SUPERVISOR', 1);
         insert into RepositorioAdminPAQ.dbo.CAC20000 (PROCESO, IDSISTEMA, NIVEL, ESTADO) values ('E0', 5, 1, 1);
-        insert into adPRUEBAS.dbo.admParametros (CIDEMPRESA, CNOMBREEMPRESA, CRFCEMPRESA) values (2, 'Empresa de pruebas', 'EPR010101AAA');", con).ExecuteNonQuery();
+        insert into adPRUEBAS.dbo.admParametros (CIDEMPRESA, CNOMBREEMPRESA, CRFCEMPRESA) values (2, 'Empresa de pruebas', 'EPR010101AAA');
+        insert into adPRUEBAS.dbo.admAgentes (CIDAGENTE, CCODIGOAGENTE, CNOMBREAGENTE) values (1, '1', 'Agente de pruebas');
+        insert into adPRUEBAS.dbo.admClientes (CIDCLIENTEPROVEEDOR, CCODIGOCLIENTE, CRAZONSOCIAL) values (1, 'PUBLICO', 'Público en general');
+        insert into adPRUEBAS.dbo.admAlmacenes (CIDALMACEN, CCODIGOALMACEN, CNOMBREALMACEN) values (1, '1', 'Almacén general');
+        insert into adPRUEBAS.dbo.admConceptos (CIDCONCEPTODOCUMENTO, CCODIGOCONCEPTO, CNOMBRECONCEPTO, CIDDOCUMENTODE, CSERIEPOROMISION, CIDALMASUM)
+            values (3, '3', 'Remisión', 3, 'R', 1);
+        insert into adPRUEBAS.dbo.admUnidadesMedidaPeso (CIDUNIDAD, CNOMBREUNIDAD, CABREVIATURA) values (1, 'Pieza', 'PZA');
+        insert into adPRUEBAS.dbo.admProductos (CIDPRODUCTO, CCODIGOPRODUCTO, CNOMBREPRODUCTO, CIDUNIDADBASE, CPRECIO1)
+            values (1, 'P001', 'Producto de pruebas', 1, 100);", con).ExecuteNonQuery();
     con.Close();
 }
 EOF
