@@ -74,7 +74,7 @@ namespace Admin_pedidos.controlador
             if (isAdded)
                 _view.SelectCompany(company);
             else
-                _view.ShowMsgError("Ocurrió un error y no se pudo agregar la empresa a la configuración.", "Remover");
+                _view.ShowMsgError("Ocurrió un error y no se pudo agregar la empresa a la configuración.", "Agregar");
         }
 
         public async Task SelectCompany()

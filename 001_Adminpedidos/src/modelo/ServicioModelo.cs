@@ -56,10 +56,10 @@ namespace Admin_pedidos.modelo
                 // empty, and the update has no WHERE clause, so every existing row is overwritten
                 // with the same values.
                 sql = @"
-                if not exists(select * from [ZENLELIX_Servicio].[dbo].[ZENLELIX_RutaMasPedidos])
-                    insert into [ZENLELIX_Servicio].[dbo].[ZENLELIX_RutaMasPedidos] values (@userSDK,@passSDK,@route,@dataBase,@companyName,@keyCodeCompany);
+                if not exists(select * from [CSI_Servicio].[dbo].[CSI_RutaMasPedidos])
+                    insert into [CSI_Servicio].[dbo].[CSI_RutaMasPedidos] values (@userSDK,@passSDK,@route,@dataBase,@companyName,@keyCodeCompany);
                 else
-                    update [ZENLELIX_Servicio].[dbo].[ZENLELIX_RutaMasPedidos] set usuarioSDK = @userSDK, contraseniaSDK = @passSDK, rutaEmpresa = @route,
+                    update [CSI_Servicio].[dbo].[CSI_RutaMasPedidos] set usuarioSDK = @userSDK, contraseniaSDK = @passSDK, rutaEmpresa = @route,
                     baseDatosEmpresa = @dataBase, nombreEmpresa = @companyName, claveEmpresa = @keyCodeCompany;";
                 conexion.Open();
                 Save.InsertCommand = new SqlCommand(sql, conexion);

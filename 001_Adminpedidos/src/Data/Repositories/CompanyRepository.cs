@@ -48,8 +48,8 @@ namespace Admin_pedidos.Data.Repositories
         {
            string data = string.Empty;
            string sql = @"
-            if exists (SELECT null FROM sysobjects WHERE name = 'ZENLELIX_Parametros_ADME' AND xtype = 'U')
-            	select isnull((select isnull(claveEmpresa,'') from ZENLELIX_Parametros_ADME), '')
+            if exists (SELECT null FROM sysobjects WHERE name = 'CSI_Parametros_ADME' AND xtype = 'U')
+            	select isnull((select isnull(claveEmpresa,'') from CSI_Parametros_ADME), '')
             else 
             	select ''";
            var conn = GetConnection(database);
@@ -111,10 +111,10 @@ namespace Admin_pedidos.Data.Repositories
         {
             var data = new List<Empresa>();
             string sql = @"
-            select distinct e.CIDEMPRESA, e.CNOMBREEMPRESA, e.CRUTADATOS from ZENLELIX_Empresas_RPP ce
+            select distinct e.CIDEMPRESA, e.CNOMBREEMPRESA, e.CRUTADATOS from CSI_Empresas_RPP ce
             inner join [CompacWAdmin].dbo.Empresas e on e.CIDEMPRESA = ce.idEmpresa order by e.CNOMBREEMPRESA asc ";
            
-            var conn = GetConnection("ZENLELIX_Servicio");
+            var conn = GetConnection("CSI_Servicio");
             try
             {
                 // Se consultan las empresas.
@@ -143,12 +143,12 @@ namespace Admin_pedidos.Data.Repositories
             string sql = @"
             declare @company_id int;
             set @company_id = @idEmpresa;
-            if not exists (select null from ZENLELIX_Empresas_RPP where idEmpresa = @company_id)
-            	insert into ZENLELIX_Empresas_RPP 
+            if not exists (select null from CSI_Empresas_RPP where idEmpresa = @company_id)
+            	insert into CSI_Empresas_RPP 
             	(idEmpresa, empresa, baseDatosEmpresa, claveEmpresa) 
             	values
             	(@company_id, @empresa, @baseDatosEmpresa, @claveEmpresa)";
-            var conn = GetConnection("ZENLELIX_Servicio");
+            var conn = GetConnection("CSI_Servicio");
             try
             {
                 conn.Open();
@@ -177,8 +177,8 @@ namespace Admin_pedidos.Data.Repositories
         public Task<bool> RemoveCompanyToService(Empresa company)
         {
             bool success = false;
-            string sql = $"delete from ZENLELIX_Empresas_RPP where idEmpresa = {company.IdEmpresa}";
-            var conn = GetConnection("ZENLELIX_Servicio");
+            string sql = $"delete from CSI_Empresas_RPP where idEmpresa = {company.IdEmpresa}";
+            var conn = GetConnection("CSI_Servicio");
             try
             {
                 conn.Open();
@@ -229,7 +229,7 @@ namespace Admin_pedidos.Data.Repositories
             client.Timeout = -1;
             var request = new RestRequest(Method.GET);
             IRestResponse response = client.Execute(request);
-            return Task.FromResult(response.Content != "[]");
+            return Task.FromResult(response.IsSuccessful && response.Content != "[]");
         }
 
         // Se registra una empresa en el webservice.
@@ -257,13 +257,13 @@ namespace Admin_pedidos.Data.Repositories
             string rfc = company.RFC?.Replace("'", "''");
             string clave = company.Clave?.Replace("'", "''");
             string sql = $@"
-            IF NOT EXISTS (SELECT * FROM ZENLELIX_Parametros_ADME)
+            IF NOT EXISTS (SELECT * FROM CSI_Parametros_ADME)
             BEGIN	
-            	INSERT INTO ZENLELIX_Parametros_ADME (nombreEmpresa, rfcEmpresa, claveEmpresa)
+            	INSERT INTO CSI_Parametros_ADME (nombreEmpresa, rfcEmpresa, claveEmpresa)
             	VALUES ('{nombre}','{rfc}','{clave}')
             END
             ELSE BEGIN
-            	update ZENLELIX_Parametros_ADME set
+            	update CSI_Parametros_ADME set
             	nombreEmpresa = '{nombre}', rfcEmpresa = '{rfc}', claveEmpresa = '{clave}'
             END";
             var conn = GetConnection(company.BaseDeDatos);
@@ -274,9 +274,9 @@ namespace Admin_pedidos.Data.Repositories
         public Task CreateTablesDB(string database)
         {
             string sql = @"
-                IF NOT EXISTS (select * from sysobjects where name='ZENLELIX_Pedidos_ADME' and xtype='U') 
+                IF NOT EXISTS (select * from sysobjects where name='CSI_Pedidos_ADME' and xtype='U') 
                 begin
-                    CREATE TABLE ZENLELIX_Pedidos_ADME
+                    CREATE TABLE CSI_Pedidos_ADME
                     (idSql int primary key IDENTITY(1,1) not null,
 					idPedido int not null,
 					idAgente int not null,
@@ -297,9 +297,9 @@ namespace Admin_pedidos.Data.Repositories
 					) 
                 end 
                 
-                IF NOT EXISTS(select* from sysobjects where name= 'ZENLELIX_Movimientos_ADME' and xtype = 'U') 
+                IF NOT EXISTS(select* from sysobjects where name= 'CSI_Movimientos_ADME' and xtype = 'U') 
                 begin
-                    CREATE TABLE ZENLELIX_Movimientos_ADME
+                    CREATE TABLE CSI_Movimientos_ADME
                     (idSql int primary key IDENTITY(1,1) not null,
 					idMovimiento int not null,
 					idPedido int not null,
@@ -319,9 +319,9 @@ namespace Admin_pedidos.Data.Repositories
 					)
                 end 
                 
-                IF NOT EXISTS(select* from sysobjects where name= 'ZENLELIX_Producto_ADME' and xtype = 'U') 
+                IF NOT EXISTS(select* from sysobjects where name= 'CSI_Producto_ADME' and xtype = 'U') 
                 begin
-                    CREATE TABLE ZENLELIX_Producto_ADME
+                    CREATE TABLE CSI_Producto_ADME
                     (idProducto int not null,
 					codigo varchar(30),
 					nombre varchar(60),
@@ -346,9 +346,9 @@ namespace Admin_pedidos.Data.Repositories
 					)
                 end
                 
-                IF NOT EXISTS(select* from sysobjects where name= 'ZENLELIX_Abonos_ADME' and xtype = 'U') 
+                IF NOT EXISTS(select* from sysobjects where name= 'CSI_Abonos_ADME' and xtype = 'U') 
                 begin
-                    CREATE TABLE ZENLELIX_Abonos_ADME
+                    CREATE TABLE CSI_Abonos_ADME
                     (idAbono int primary key IDENTITY(1,1) not null,
 					fecha date not null,
 					idPedido int not null,
@@ -359,9 +359,9 @@ namespace Admin_pedidos.Data.Repositories
 					)
                 end
                 
-                IF NOT EXISTS(select* from sysobjects where name= 'ZENLELIX_Cliente_ADME' and xtype = 'U') 
+                IF NOT EXISTS(select* from sysobjects where name= 'CSI_Cliente_ADME' and xtype = 'U') 
                 begin
-                    CREATE TABLE ZENLELIX_Cliente_ADME
+                    CREATE TABLE CSI_Cliente_ADME
                     (idCliente int,
                     codCliente varchar(30),
 					 nombreCli varchar(60),
@@ -372,9 +372,9 @@ namespace Admin_pedidos.Data.Repositories
 					)
                 end
                 
-                IF NOT EXISTS(select* from sysobjects where name= 'ZENLELIX_Almacen_ADME' and xtype = 'U') 
+                IF NOT EXISTS(select* from sysobjects where name= 'CSI_Almacen_ADME' and xtype = 'U') 
                 begin
-                    CREATE TABLE ZENLELIX_Almacen_ADME
+                    CREATE TABLE CSI_Almacen_ADME
                     (idAlmacen int,
                     codAlmacen varchar(30),
 					 nombreAlmacen varchar(60),
@@ -383,9 +383,9 @@ namespace Admin_pedidos.Data.Repositories
 					)
                 end
                 
-                IF NOT EXISTS(select* from sysobjects where name= 'ZENLELIX_Unidad_ADME' and xtype = 'U') 
+                IF NOT EXISTS(select* from sysobjects where name= 'CSI_Unidad_ADME' and xtype = 'U') 
                 begin
-                    CREATE TABLE ZENLELIX_Unidad_ADME
+                    CREATE TABLE CSI_Unidad_ADME
                     (idUnidad int,
                     nombreUnidad varchar(60),
 					 abreviatura varchar(3),
@@ -394,9 +394,9 @@ namespace Admin_pedidos.Data.Repositories
 					)
                 end
                 
-                IF NOT EXISTS(select* from sysobjects where name= 'ZENLELIX_ConversionUnidad_ADME' and xtype = 'U') 
+                IF NOT EXISTS(select* from sysobjects where name= 'CSI_ConversionUnidad_ADME' and xtype = 'U') 
                 begin
-                    CREATE TABLE ZENLELIX_ConversionUnidad_ADME
+                    CREATE TABLE CSI_ConversionUnidad_ADME
                     (idConversion int,
                     idUnidad1 int,
 					 idUnidad2 int,
@@ -406,9 +406,9 @@ namespace Admin_pedidos.Data.Repositories
 					)
                 end
                 
-                IF NOT EXISTS(select* from sysobjects where name= 'ZENLELIX_Agente_ADME' and xtype = 'U') 
+                IF NOT EXISTS(select* from sysobjects where name= 'CSI_Agente_ADME' and xtype = 'U') 
                 begin
-                    CREATE TABLE ZENLELIX_Agente_ADME
+                    CREATE TABLE CSI_Agente_ADME
                     (idAgente int,
                     codAgente varchar(30),
 					 cNombreAgente varchar(60),
@@ -418,9 +418,9 @@ namespace Admin_pedidos.Data.Repositories
 					)
                 end;
 
-                IF NOT EXISTS(select* from sysobjects where name = 'ZENLELIX_Parametros_ADME' and xtype = 'U')
+                IF NOT EXISTS(select* from sysobjects where name = 'CSI_Parametros_ADME' and xtype = 'U')
                 begin 
-                    create table ZENLELIX_Parametros_ADME(
+                    create table CSI_Parametros_ADME(
                         idParametros int primary key identity(1,1) not null,
                         nombreEmpresa varchar(255),
                         rfcEmpresa varchar(255),
@@ -445,9 +445,9 @@ namespace Admin_pedidos.Data.Repositories
                     )
                 end;
 
-                IF NOT EXISTS(select* from sysobjects where name = 'ZENLELIX_Configuraciones_ADME' and xtype = 'U')
+                IF NOT EXISTS(select* from sysobjects where name = 'CSI_Configuraciones_ADME' and xtype = 'U')
                 begin
-                    create table ZENLELIX_Configuraciones_ADME(
+                    create table CSI_Configuraciones_ADME(
                        idConfiguracion int primary key identity(1,1) not null,
 					    Usuario varchar(255),
 					    Impresora varchar(255),
@@ -463,9 +463,9 @@ namespace Admin_pedidos.Data.Repositories
                    ) 
                 end;
 				
-				IF NOT EXISTS(select* from sysobjects where name = 'ZENLELIX_rangoPrecio_ADME' and xtype = 'U')
+				IF NOT EXISTS(select* from sysobjects where name = 'CSI_rangoPrecio_ADME' and xtype = 'U')
                 begin
-                    create table ZENLELIX_rangoPrecio_ADME(
+                    create table CSI_rangoPrecio_ADME(
                        id_cotizacion int primary key identity(1,1) not null,
 					    id_pro int null,
 					    lista int null,
@@ -474,8 +474,8 @@ namespace Admin_pedidos.Data.Repositories
                    ) 
                 end;
                 
-                IF NOT EXISTS(select * from sysobjects where name = 'ZENLELIX_Existencia_ADME' and xtype='U') begin
-                    CREATE TABLE ZENLELIX_Existencia_ADME(
+                IF NOT EXISTS(select * from sysobjects where name = 'CSI_Existencia_ADME' and xtype='U') begin
+                    CREATE TABLE CSI_Existencia_ADME(
                         idProducto int not null,
                         codigo varchar(30) not null,
                         nombre varchar(60) not null,
@@ -485,8 +485,8 @@ namespace Admin_pedidos.Data.Repositories
                     )
                 end;
 
-                IF NOT EXISTS(select * from sysobjects where name = 'ZENLELIX_ExistenciaEspejo_ADME' and xtype='U') begin
-                    CREATE TABLE ZENLELIX_ExistenciaEspejo_ADME(
+                IF NOT EXISTS(select * from sysobjects where name = 'CSI_ExistenciaEspejo_ADME' and xtype='U') begin
+                    CREATE TABLE CSI_ExistenciaEspejo_ADME(
                         idProducto int not null,
                         codigo varchar(30) not null,
                         nombre varchar(60) not null,
@@ -498,166 +498,166 @@ namespace Admin_pedidos.Data.Repositories
                 end;
 
                 IF NOT EXISTS ( SELECT * FROM   sys.columns 
-                          WHERE  object_id = OBJECT_ID('ZENLELIX_Movimientos_ADME')
+                          WHERE  object_id = OBJECT_ID('CSI_Movimientos_ADME')
                             AND name = 'sqlP' ) 
                  begin 
-                        ALTER TABLE ZENLELIX_Movimientos_ADME ADD sqlP int not null default 0 ;
+                        ALTER TABLE CSI_Movimientos_ADME ADD sqlP int not null default 0 ;
                  end; 
 
                 IF NOT EXISTS (
 	                SELECT * FROM sys.columns 
-	                WHERE object_id = OBJECT_ID('ZENLELIX_Parametros_ADME')
+	                WHERE object_id = OBJECT_ID('CSI_Parametros_ADME')
 	                AND name = 'envioAutomatico'
 	                ) 
                 BEGIN
-	                ALTER TABLE ZENLELIX_Parametros_ADME ADD envioAutomatico bit default 0;
+	                ALTER TABLE CSI_Parametros_ADME ADD envioAutomatico bit default 0;
                 END;
 
                 IF NOT EXISTS (
 	                SELECT * FROM sys.columns 
-	                WHERE object_id = OBJECT_ID('ZENLELIX_Parametros_ADME')
+	                WHERE object_id = OBJECT_ID('CSI_Parametros_ADME')
 	                AND name = 'descargaAutomatica'
 	                ) 
                 BEGIN
-	                ALTER TABLE ZENLELIX_Parametros_ADME ADD descargaAutomatica bit default 0;
+	                ALTER TABLE CSI_Parametros_ADME ADD descargaAutomatica bit default 0;
                 END;
 
                 IF NOT EXISTS (
 	                SELECT * FROM sys.columns 
-	                WHERE object_id = OBJECT_ID('ZENLELIX_Parametros_ADME')
+	                WHERE object_id = OBJECT_ID('CSI_Parametros_ADME')
 	                AND name = 'descargando'
 	                ) 
                 BEGIN
-	                ALTER TABLE ZENLELIX_Parametros_ADME ADD descargando bit default 0;
+	                ALTER TABLE CSI_Parametros_ADME ADD descargando bit default 0;
                 END;
                 IF NOT EXISTS (
 	                SELECT * FROM sys.columns 
-	                WHERE object_id = OBJECT_ID('ZENLELIX_Parametros_ADME')
+	                WHERE object_id = OBJECT_ID('CSI_Parametros_ADME')
 	                AND name = 'responsableDeDescarga'
 	                ) 
                 BEGIN
-	                ALTER TABLE ZENLELIX_Parametros_ADME ADD responsableDeDescarga varchar(255) default '';
+	                ALTER TABLE CSI_Parametros_ADME ADD responsableDeDescarga varchar(255) default '';
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Movimientos_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Movimientos_ADME')
                              AND name = 'detalle' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Movimientos_ADME ADD detalle varchar(255) default '';
+                    ALTER TABLE CSI_Movimientos_ADME ADD detalle varchar(255) default '';
                 END;
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Pedidos_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Pedidos_ADME')
                              AND name = 'detalle' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Pedidos_ADME ADD detalle varchar(255) default '';
+                    ALTER TABLE CSI_Pedidos_ADME ADD detalle varchar(255) default '';
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Pedidos_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Pedidos_ADME')
                              AND name = 'serie' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Pedidos_ADME ADD serie varchar(3) default '';
+                    ALTER TABLE CSI_Pedidos_ADME ADD serie varchar(3) default '';
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Configuraciones_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Configuraciones_ADME')
                              AND name = 'SerieAgente' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Configuraciones_ADME ADD SerieAgente varchar(3) default '';
+                    ALTER TABLE CSI_Configuraciones_ADME ADD SerieAgente varchar(3) default '';
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_MOVIMIENTOS_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_MOVIMIENTOS_ADME')
                              AND name = 'serie' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_MOVIMIENTOS_ADME ADD serie varchar(3) default '';
+                    ALTER TABLE CSI_MOVIMIENTOS_ADME ADD serie varchar(3) default '';
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_MOVIMIENTOS_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_MOVIMIENTOS_ADME')
                              AND name = 'folio' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_MOVIMIENTOS_ADME ADD folio int default 0;
+                    ALTER TABLE CSI_MOVIMIENTOS_ADME ADD folio int default 0;
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Parametros_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Parametros_ADME')
                              AND name = 'sincronizando' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Parametros_ADME ADD sincronizando bit default 0;
+                    ALTER TABLE CSI_Parametros_ADME ADD sincronizando bit default 0;
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Parametros_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Parametros_ADME')
                              AND name = 'preciosMargen' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Parametros_ADME ADD preciosMargen bit default 0;
+                    ALTER TABLE CSI_Parametros_ADME ADD preciosMargen bit default 0;
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Configuraciones_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Configuraciones_ADME')
                              AND name = 'crearConsigna' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Configuraciones_ADME ADD crearConsigna bit default 0;
+                    ALTER TABLE CSI_Configuraciones_ADME ADD crearConsigna bit default 0;
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Configuraciones_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Configuraciones_ADME')
                              AND name = 'noCopias' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Configuraciones_ADME ADD noCopias int default 1;
+                    ALTER TABLE CSI_Configuraciones_ADME ADD noCopias int default 1;
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Existencia_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Existencia_ADME')
                              AND name = 'almacen' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Existencia_ADME ADD almacen varchar(30);
+                    ALTER TABLE CSI_Existencia_ADME ADD almacen varchar(30);
                     
-                    DELETE FROM ZENLELIX_Existencia_ADME;
+                    DELETE FROM CSI_Existencia_ADME;
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_ExistenciaEspejo_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_ExistenciaEspejo_ADME')
                              AND name = 'almacen' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_ExistenciaEspejo_ADME ADD almacen varchar(30);
+                    ALTER TABLE CSI_ExistenciaEspejo_ADME ADD almacen varchar(30);
                     
-                    DELETE FROM  ZENLELIX_ExistenciaEspejo_ADME;
+                    DELETE FROM  CSI_ExistenciaEspejo_ADME;
                 END;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Movimientos_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Movimientos_ADME')
                              AND name = 'almacen' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Movimientos_ADME ADD almacen varchar(255);
+                    ALTER TABLE CSI_Movimientos_ADME ADD almacen varchar(255);
                 END;
 
-                if exists (select * from sys.columns where object_id = OBJECT_ID('ZENLELIX_Pedidos_ADME') and name = 'remision') 
+                if exists (select * from sys.columns where object_id = OBJECT_ID('CSI_Pedidos_ADME') and name = 'remision') 
 	                begin
-		                EXEC sp_rename 'ZENLELIX_Pedidos_ADME.remision', 'documentoDE', 'COLUMN';
+		                EXEC sp_rename 'CSI_Pedidos_ADME.remision', 'documentoDE', 'COLUMN';
 	                end;
 
                 IF NOT EXISTS ( SELECT * FROM sys.columns 
-                           WHERE  object_id = OBJECT_ID('ZENLELIX_Parametros_ADME')
+                           WHERE  object_id = OBJECT_ID('CSI_Parametros_ADME')
                              AND name = 'soloExistencia' ) 
                 BEGIN
-                    ALTER TABLE ZENLELIX_Parametros_ADME ADD soloExistencia bit default 0;
+                    ALTER TABLE CSI_Parametros_ADME ADD soloExistencia bit default 0;
                 END;
 
-                if exists (SELECT null FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME = 'nuevo' AND TABLE_NAME = 'ZENLELIX_Producto_ADME')
+                if exists (SELECT null FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME = 'nuevo' AND TABLE_NAME = 'CSI_Producto_ADME')
 	                begin
-		                alter table ZENLELIX_Producto_ADME drop column nuevo;
+		                alter table CSI_Producto_ADME drop column nuevo;
 	                end; 
 
-                if exists (SELECT null FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME = 'nuevo' AND TABLE_NAME = 'ZENLELIX_Agente_ADME')
+                if exists (SELECT null FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME = 'nuevo' AND TABLE_NAME = 'CSI_Agente_ADME')
 	                begin
-		                alter table ZENLELIX_Agente_ADME drop column nuevo;
+		                alter table CSI_Agente_ADME drop column nuevo;
 	                end;
 
-                if exists (SELECT null FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME = 'nuevo' AND TABLE_NAME = 'ZENLELIX_Cliente_ADME')
+                if exists (SELECT null FROM INFORMATION_SCHEMA.COLUMNS WHERE COLUMN_NAME = 'nuevo' AND TABLE_NAME = 'CSI_Cliente_ADME')
 	                begin
-		                alter table ZENLELIX_Cliente_ADME drop column nuevo;
+		                alter table CSI_Cliente_ADME drop column nuevo;
 	                end;
                 ";
             var conn = GetConnection(database);

@@ -61,6 +61,7 @@ namespace Admin_pedidos.Data.Repositories
                         connection.Open();
                         cmd.ExecuteNonQuery();
                         connection.Close();
+                        result = true;
                     }
                 }
                 catch (Exception queryEx)
@@ -69,7 +70,6 @@ namespace Admin_pedidos.Data.Repositories
                     json.guardarError(sql);
                     json.guardarError("SaveParameters" + ":" + "\n" + queryEx.Message);
                 }
-                result = true;
             }
             catch (Exception ex)
             {
