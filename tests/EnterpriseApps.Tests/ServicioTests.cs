@@ -1,6 +1,7 @@
 extern alias servicio;
 using Admin_pedidos.controlador;
 using Admin_pedidos.Properties;
+using Admin_pedidos.vistas.ClaveConfig;
 using Admin_pedidos.vistas.ManejadorServicio;
 using Admin_pedidos.vistas.ManejadorServicio.ConfEmpresas;
 using Admin_pedidos.vistas.ManejadorServicio.ConfEmpresas.Modelo;
@@ -96,6 +97,22 @@ namespace EnterpriseApps.Tests
             Assert.Equal(@"C:\RutaService\ServicioRuta_Pedidos.exe", Texto(otra, "txtRutaServicio").Text);
             Assert.Equal(@"C:\Windows\Microsoft.NET\Framework\v4.0.30319", Texto(otra, "txtRutaNET").Text);
             Assert.Equal(new object[] { "Empresa " + Bd }, ((ListBox)otra.Controls.Find("lstEmpresas", true)[0]).Items.Cast<object>());
+        }
+
+        [Fact]
+        public void LaClaveEscritaQueNoEsDeLaEmpresaSeCambiaPorUnaGenerada()
+        {
+            Entorno.Preparar(Bd);
+            var ventana = new frmNuevaClave("SER010101AAA", true);
+            ventana.Show();
+            Texto(ventana, "txtClave").Text = "OTRA000001";
+
+            var dialogos = Esperar(() => { ((Button)ventana.Controls.Find("btnAceptar", true)[0]).PerformClick(); return Task.CompletedTask; });
+
+            Assert.Equal(new[] { "Clave de otra empresa" }, dialogos);
+            Assert.Equal(DialogResult.OK, ventana.DialogResult);
+            Assert.Matches("^[A-Z0-9]{10}$", ventana.CompanyKey);
+            Assert.NotEqual("OTRA000001", ventana.CompanyKey);
         }
 
         static TextBox Texto(Form f, string nombre) => (TextBox)f.Controls.Find(nombre, true)[0];
