@@ -41,7 +41,8 @@ namespace EnterpriseApps.Tests
                     CREATE TABLE CSI_Empresas_RPP (id int primary key identity, idEmpresa int not null default 0,
                         empresa varchar(255) not null, baseDatosEmpresa varchar(255) not null, claveEmpresa varchar(10) not null default '')
                 DELETE FROM CSI_Empresas_RPP WHERE baseDatosEmpresa = 'adRUTA'
-                INSERT INTO CSI_Empresas_RPP (idEmpresa, empresa, baseDatosEmpresa) VALUES (7, 'Empresa adRUTA', 'adRUTA')", "CSI_Servicio");
+                INSERT INTO CSI_Empresas_RPP (idEmpresa, empresa, baseDatosEmpresa)
+                    SELECT CIDEMPRESA, CNOMBREEMPRESA, 'adRUTA' FROM CompacWAdmin.dbo.Empresas WHERE CRUTADATOS LIKE '%adRUTA'", "CSI_Servicio");
         }
 
         static decimal Existencia(int producto, string almacen) =>
