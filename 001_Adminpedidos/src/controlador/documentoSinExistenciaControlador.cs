@@ -1,6 +1,5 @@
 using Admin_pedidos.modelo;
 using Admin_pedidos.modelo.Entities;
-using Admin_pedidos.modelo.ModelBathPro;
 using System;
 using System.Collections.Generic;
 using System.Data;
