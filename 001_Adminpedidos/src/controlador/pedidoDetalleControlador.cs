@@ -457,7 +457,7 @@ namespace Admin_pedidos.controlador
             // Crear el archivo de salida. Si el PDF no se cierra el archivo esta corrupto.
             FileStream fs = new FileStream(archivo, FileMode.Create);
             // Definimos el tamaño del PDF y los espacios en blanco para la izquierda, derecha, arriba (top), abajo (button).
-            Document doc = new Document(PageSize.LETTER, 40, 40, 20, 20);
+            Document doc = new Document(PageSize.Letter, 40, 40, 20, 20);
             // Liga el documento y el PDF creado para que abrir el documento y posteriormente se pueda imprimir.
             PdfWriter writer = PdfWriter.GetInstance(doc, fs);
             // Inicia el documento y nos da accesos de escritura al PDF.
@@ -468,7 +468,7 @@ namespace Admin_pedidos.controlador
 
             // Creamos nuestros campos de la tabla, donde tenga que tener imagen se le asigna los datos de la imagen.
             Bitmap bmp = (Bitmap)System.Drawing.Image.FromFile(json.logoPrincipal, true);
-            iTextSharp.text.Image imagen = iTextSharp.text.Image.GetInstance(bmp, ImageFormat.Png);
+            iTextSharp.text.Image imagen = iTextSharp.text.Image.GetInstance(Path.GetFullPath(json.logoPrincipal));
             // The flags come from the first parameter row. The company data, phones and email come
             // from the first row of dtParametro.
             bool usaContacto = (bool) dtParametros.Rows[0]["usaContacto"];
