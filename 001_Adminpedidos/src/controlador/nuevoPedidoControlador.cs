@@ -66,7 +66,7 @@ namespace Admin_pedidos.controlador
             bool hayInternet;
             if (System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable())
             {
-                System.Net.WebRequest req = System.Net.WebRequest.Create(new Uri("https://www.google.com/"));
+                System.Net.WebRequest req = System.Net.WebRequest.Create(new Uri(util.API.URL_CONEXION));
                 try
                 {
                     System.Net.WebResponse resp = req.GetResponse();

@@ -379,7 +379,7 @@ namespace Admin_pedidos.controlador
             bool internet = NetworkInterface.GetIsNetworkAvailable();
             if (internet)
             {
-                WebRequest request = WebRequest.Create("https://www.google.com/");
+                WebRequest request = WebRequest.Create(API.URL_CONEXION);
                 try
                 {
                     WebResponse response = request.GetResponse();
