@@ -332,7 +332,7 @@ namespace Admin_pedidos.controlador
             {
                 // Merged rows store the customer or volume list, while new rows below store the
                 // combo-based list.
-                campos = new object[] { cantidad.ToString(), idUnidad, precio.ToString(), total.ToString(), clista.ToString(), subtotal.ToString(), this._dgvMov.Rows[fila].Cells["idSql"].Value.ToString(), idP, almacen}; 
+                campos = new object[] { cantidad.ToString(), idUnidad, precio.ToString(), total.ToString(), clista.ToString(), subtotal.ToString(), this._dgvMov.Rows[fila].Cells["idSql"].Value.ToString(), almacen}; 
                 return modelo.actualizarMov(campos);
             }
             else
@@ -417,7 +417,7 @@ namespace Admin_pedidos.controlador
             object[] campos;
             if (existe)
             {
-                campos = new object[] { cantidad.ToString(), idUnidad, precio.ToString(), total.ToString(), clista.ToString(), subtotal.ToString(), this._dgvMov.Rows[fila].Cells["idSql"].Value.ToString(), idP, almacen };
+                campos = new object[] { cantidad.ToString(), idUnidad, precio.ToString(), total.ToString(), clista.ToString(), subtotal.ToString(), this._dgvMov.Rows[fila].Cells["idSql"].Value.ToString(), almacen };
                 return modelo.actualizarMov(campos);
             }
             else

@@ -319,7 +319,7 @@ namespace Admin_pedidos.controlador
                 }
                 // Sending runs in the background, so the method returns true once the local save
                 // succeeds, whatever the send result.
-                Task.Run(()=> modelo.registrarPedido(datosPedido,movimientos));
+                Task.Run(()=> modelo.registrarPedido(new object[] { datosPedido[0], datosPedido[1], datosPedido[2], "0", datosPedido[4], datosPedido[3], datosPedido[5], datosPedido[6], datosPedido[7], null, idPed, datosPedido[11] },movimientos));
                 return true;
             }
             return false;

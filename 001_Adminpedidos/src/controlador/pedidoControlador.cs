@@ -151,7 +151,7 @@ namespace Admin_pedidos.controlador
                                                         .ToList();
                                         if ( movsActual.Count == 0 )
                                         {
-                                            movsActual.Add(movimientos[mov]);
+                                            movsActual.Add(new Movimiento() { IdProducto = idP, CodProducto = movimientos[mov].CodProducto, NomProducto = movimientos[mov].NomProducto, Unidades = cant });
                                             movsActual[0].Existencia = existencia;
                                             movsActual[0].Existencia999 = existencia999;
                                             movsExistencias.Add(movsActual[0]);

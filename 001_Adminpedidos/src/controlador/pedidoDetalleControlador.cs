@@ -314,7 +314,7 @@ namespace Admin_pedidos.controlador
                         aCodAlmacen = Properties.Settings.Default.codigoAlmacen,
                         aCodProdSer = _datos.Rows[i].Cells["Código"].Value.ToString(),
                         aUnidades = Convert.ToDouble(_datos.Rows[i].Cells["Cantidad"].Value.ToString()),
-                        aPrecio = double.Parse(_datos.Rows[i].Cells["Precio"].Value.ToString().Trim(new char[] { '$' }))
+                        aPrecio = double.Parse(_datos.Rows[i].Cells["precio1"].Value.ToString().Trim(new char[] { '$' }))
                     };
 
                     int idMov = 0;

@@ -168,11 +168,9 @@ namespace Admin_pedidos.controlador
                             var lstMov = movs999.Where(x => x.IdProducto == idProducto).ToList();
                             if (lstMov.Count == 0)
                             {
-                                // The first entry for a product is the same Movimiento object as
-                                // in the invoice's list, so adding units to it later also changes
-                                // the Unidades that invoice will send; this whole block only runs
-                                // when selling without stock is off and consignments are off.
-                                lstMov.Add(movimientos[j]);
+                                // The first entry for a product is a copy of the invoice's line,
+                                // so adding units to it later leaves what that invoice sends alone.
+                                lstMov.Add(new Movimiento() { IdProducto = idProducto, CodProducto = codProducto, NomProducto = movimientos[j].NomProducto, Unidades = unidades });
                                 // Stock values are overwritten with those read for the latest row,
                                 // so each product's entry holds the stock figures of its last
                                 // occurrence.

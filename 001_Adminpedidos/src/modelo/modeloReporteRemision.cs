@@ -34,7 +34,7 @@ namespace Admin_pedidos.modelo
                 sql = $@"SELECT pe.fecha,pe.folio,pe.serieFolio,c.CCODIGOCLIENTE,c.CRAZONSOCIAL,pe.total,pe.cpendiete
     from CSI_Pedidos_ADME pe 
   INNER JOIN admClientes c ON c.CIDCLIENTEPROVEEDOR = pe.idCliente
-WHERE pe.fecha>=CONVERT(date, '" + inicio.ToString("dd/MM/yyyy") + "', 103) AND pe.fecha<=CONVERT(date, '" + fin.ToString("dd/MM/yyyy") + "', 103)  AND pe.remision = 1";
+WHERE pe.fecha>=CONVERT(date, '" + inicio.ToString("dd/MM/yyyy") + "', 103) AND pe.fecha<=CONVERT(date, '" + fin.ToString("dd/MM/yyyy") + "', 103)  AND pe.documentoDE <> 0";
 
 
                 SqlDataAdapter da = new SqlDataAdapter(sql, conexionString);

@@ -34,7 +34,7 @@ namespace Admin_pedidos.modelo
 
         /// <summary>
         /// Returns the products in the given orders that are inactive (status 0) or frozen in the
-        /// given warehouse. idVentas is a comma-separated list of order ids. On any error the
+        /// given warehouse. idVentas is a comma-separated list of order idSql values. On any error the
         /// result is an empty list, so callers cannot tell "no blocked products" from a failed
         /// query.
         /// </summary>
@@ -55,12 +55,12 @@ namespace Admin_pedidos.modelo
                     string consulta = @"select distinct prd.CIDPRODUCTO, prd.CCODIGOPRODUCTO, prd.CNOMBREPRODUCTO 
                         from CSI_Pedidos_ADME ven
                         inner join CSI_Movimientos_ADME mov
-                        on ven.idPedido = mov.idPedido
+                        on ven.idSql = mov.sqlP
                         inner join admProductos prd
                         on mov.idProducto = prd.CIDPRODUCTO
                         inner join admExistenciaCosto exi
                         on prd.CIDPRODUCTO = exi.CIDPRODUCTO
-                        where ven.idPedido in (" + listaVentas + @") and exi.CIDALMACEN = (select CIDALMACEN from admAlmacenes where CCODIGOALMACEN = @codAlm)
+                        where ven.idSql in (" + listaVentas + @") and exi.CIDALMACEN = (select CIDALMACEN from admAlmacenes where CCODIGOALMACEN = @codAlm)
                         and (prd.CSTATUSPRODUCTO = 0 or exi.CBANCONGELADO = 1)";
                     command.CommandText = consulta;
                     command.Parameters.AddWithValue("@codAlm", codAlm ?? "");
