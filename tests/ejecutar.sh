@@ -6,13 +6,15 @@ export MONO_IOMAP=all
 [ "${1:-}" = --sin-compilar ] || dotnet build EnterpriseApps.sln -nologo -v q || exit 1
 trabajo=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; [ -f "$trabajo/mariadb/mysqld.pid" ] && kill $(cat "$trabajo/mariadb/mysqld.pid"); wait 2>/dev/null' EXIT
-# Stand-ins: SQL Server (instance PRUEBAS, with a test company), MariaDB with the web API.
+# Stand-ins: SQL Server (instance PRUEBAS, with a test company), MariaDB with the web API, SMTP.
 sql=stubs/SqlServerStandIn/bin/Debug/net48/SqlServerStandIn.exe
 if [ -f $sql ]; then
   mono $sql --empresa "$trabajo/sql" adPRUEBAS "Empresa de pruebas" > "$trabajo/sql-empresa.log" 2>&1
   mono $sql 14330 "$trabajo/sql" 1434 > "$trabajo/sql.log" 2>&1 &
 fi
 bash stubs/ApiPedidos/iniciar.sh "$trabajo/mariadb" 13306 18080 > "$trabajo/api.log" 2>&1 &
+bash stubs/Smtp/iniciar.sh "$trabajo/smtp" 2525 > "$trabajo/smtp.log" 2>&1 &
+export SMTP_RECIBIDOS="$trabajo/smtp/recibidos"
 for i in $(seq 60); do curl -sf http://127.0.0.1:18080/api/empresas/x >/dev/null && break; sleep 1; done
 xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
   tests/EnterpriseApps.Tests/bin/Debug/net48/EnterpriseApps.Tests.dll -xml "$trabajo/resultado.xml" -noshadow

@@ -1,5 +1,9 @@
 using Admin_pedidos.modelo;
+using ClosedXML.Excel;
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -363,6 +367,110 @@ namespace Admin_pedidos.controlador
                 modelo.guardarRango(_tb101.Text, _tb102.Text, _idPro.Text, "10");
             }
             return true;
+        }
+
+        /// <summary>
+        /// Exporta a un libro nuevo los productos del filtro con sus diez precios y rangos
+        /// (productoRangosExcel): una fila de encabezados con los nombres de las columnas y una fila por
+        /// producto. El formulario espera la tarea con Wait en su propio hilo, así que el trabajo se hace
+        /// aquí mismo, sin await, y la barra se repinta a mano.
+        /// </summary>
+        internal Task<bool> productosExcel(string rutaArchivo, string filtros)
+        {
+            var tabla = modelo.productoRangosExcel(filtros);
+            try
+            {
+                iniciarProgreso("Exportando productos", tabla.Rows.Count);
+                using (var libro = new XLWorkbook())
+                {
+                    var hoja = libro.Worksheets.Add("Productos");
+                    for (int c = 0; c < tabla.Columns.Count; c++)
+                        hoja.Cell(1, c + 1).Value = tabla.Columns[c].ColumnName;
+                    for (int r = 0; r < tabla.Rows.Count; r++)
+                    {
+                        for (int c = 0; c < tabla.Columns.Count; c++)
+                            hoja.Cell(r + 2, c + 1).Value = XLCellValue.FromObject(tabla.Rows[r][c] is DBNull ? null : tabla.Rows[r][c]);
+                        avanzarProgreso(r + 1);
+                    }
+                    libro.SaveAs(rutaArchivo);
+                }
+                return Task.FromResult(true);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error: " + ex.Message, "Error productosExcel", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return Task.FromResult(false);
+            }
+            finally
+            {
+                _pbProgreso.Visible = false;
+                _lblProgreso.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Importa los rangos de un libro con las columnas que escribe productosExcel (se buscan por su
+        /// encabezado: CCODIGOPRODUCTO, min1..min10, max1..max10). Cada par se guarda por código de
+        /// producto con guardarActualizarRango; el par 0-0 es el que la exportación escribe para las listas
+        /// sin rango y se omite. Los precios (l1..l10) no se importan. Igual que la exportación, corre en
+        /// el hilo que la espera.
+        /// </summary>
+        internal Task<bool> procesarExcel(string rutaArchivo)
+        {
+            try
+            {
+                using (var libro = new XLWorkbook(rutaArchivo))
+                {
+                    var hoja = libro.Worksheet(1);
+                    var columnas = new Dictionary<string, int>();
+                    foreach (var celda in hoja.Row(1).CellsUsed())
+                        columnas[celda.GetString().Trim()] = celda.Address.ColumnNumber;
+                    var filas = hoja.RowsUsed().Skip(1).ToList();
+                    iniciarProgreso("Procesando productos", filas.Count);
+                    for (int r = 0; r < filas.Count; r++)
+                    {
+                        string codigo = filas[r].Cell(columnas["CCODIGOPRODUCTO"]).GetString().Trim();
+                        for (int lista = 1; lista <= 10; lista++)
+                        {
+                            filas[r].Cell(columnas["min" + lista]).TryGetValue(out decimal minimo);
+                            filas[r].Cell(columnas["max" + lista]).TryGetValue(out decimal maximo);
+                            if (minimo == 0 && maximo == 0)
+                                continue;
+                            modelo.guardarActualizarRango(codigo, lista.ToString(), minimo.ToString(CultureInfo.InvariantCulture), maximo.ToString(CultureInfo.InvariantCulture));
+                        }
+                        avanzarProgreso(r + 1);
+                    }
+                }
+                return Task.FromResult(true);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error: " + ex.Message, "Error procesarExcel", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return Task.FromResult(false);
+            }
+            finally
+            {
+                _pbProgreso.Visible = false;
+                _lblProgreso.Visible = false;
+            }
+        }
+
+        private void iniciarProgreso(string texto, int total)
+        {
+            _pbProgreso.Value = 0;
+            _pbProgreso.Maximum = Math.Max(total, 1);
+            _pbProgreso.Visible = true;
+            _lblProgreso.Text = texto;
+            _lblProgreso.Visible = true;
+            _lblProgreso.Refresh();
+        }
+
+        private void avanzarProgreso(int hechos)
+        {
+            _pbProgreso.Value = hechos;
+            _lblProgreso.Text = hechos + " de " + _pbProgreso.Maximum;
+            _pbProgreso.Refresh();
+            _lblProgreso.Refresh();
         }
     }
 }

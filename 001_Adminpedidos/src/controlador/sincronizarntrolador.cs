@@ -348,7 +348,7 @@ namespace Admin_pedidos.controlador
         {
             if (NetworkInterface.GetIsNetworkAvailable())
             {
-                WebRequest request = WebRequest.Create("https://www.google.com/");
+                WebRequest request = WebRequest.Create(API.URL_CONEXION);
                 try
                 {
                     WebResponse response = request.GetResponse();

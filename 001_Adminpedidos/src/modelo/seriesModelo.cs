@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
+using RestSharp;
 
 namespace Admin_pedidos.modelo
 {
@@ -97,6 +98,27 @@ namespace Admin_pedidos.modelo
                 MessageBox.Show("Error:" + ex.Message, "Error updateSerie", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return Task.FromResult(0);
             }
+        }
+
+        /// <summary>
+        /// Frees the series on the web service: no desktop holds it any more (escritorio = 0), so
+        /// configuracionCajaControlador.validarSerie lets its agent claim it again from any desktop.
+        /// The response is ignored, as in registrarActualizarSerie.
+        /// </summary>
+        public Task liberarSerie(string serie)
+        {
+            var client = new RestClient(util.API.SERIE);
+            client.Timeout = -1;
+            var request = new RestRequest(Method.PUT);
+            request.AddJsonBody(new
+            {
+                database = "series_" + Properties.Settings.Default.claveEmpresa,
+                serie = serie,
+                escritorio = 0,
+                ultActualizacion = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
+            });
+            client.Execute(request);
+            return Task.CompletedTask;
         }
     }
 }

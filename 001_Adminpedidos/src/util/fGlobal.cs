@@ -60,7 +60,7 @@ namespace Admin_pedidos.util
                 try
                 {
                     using (var client = new WebClient())
-                    using (client.OpenRead("https://google.com/"))
+                    using (client.OpenRead(API.URL_CONEXION))
                     {
                         Conectado = true;
                     }
