@@ -313,10 +313,10 @@ namespace Admin_pedidos.controlador
         }
 
         // Nuevo método usando el modelo para validar configuración de almacén
-        public async Task<bool> getWarehouseValidated(string almacen)
+        public async Task<bool> getWarehouseValidated(string almacen, string codAlmacen)
         {
             // Reutilizamos la instancia/patrón del proyecto
-            return await this.modelo.getWarehouseValidated(almacen);
+            return await this.modelo.getWarehouseValidated(almacen, codAlmacen);
         }
     }
 }

@@ -39,7 +39,6 @@ namespace Admin_pedidos.controlador
 
         internal async Task<bool> sincronizacionForzada()
         {
-            modelo.sincronizando(false);
             if (await modelo.sincronizacionActiva())
             {
                 MessageBox.Show("Ya se encuentra en proceso de sincronización por favor espere.", "Sincronización activa", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -82,6 +81,7 @@ namespace Admin_pedidos.controlador
                 Task<List<modelo.Entities.UnidadesConversion>> unidadesConversionTask = new UnidadesConversion().GetUnidadesConversions();
                 Task<List<modelo.Entities.PreciosPorVolumen>> preciosPorVolumensTask = new PreciosPorVolumen().GetPrecioPorVolumen();
                 await Task.WhenAll(productosTask, unidadesTask, listasTask,unidadesConversionTask, preciosPorVolumensTask);
+                if (productosTask.Result == null) return lecturaFallida("productos");
                 int[] registros = new int[5] { unidadesTask.Result.Count, listasTask.Result.Count, unidadesConversionTask.Result.Count, preciosPorVolumensTask.Result.Count, productosTask.Result.Count};
 
                 _tbText.Text += "\n\rSincronizando Productos\n\r";
@@ -120,6 +120,7 @@ namespace Admin_pedidos.controlador
 
                 await modelo.MergeAgents();
                 List<modelo.Entities.Agentes> agentes = new Agentes().GetAgentes();
+                if (agentes == null) return lecturaFallida("agentes");
                 int registros = agentes.Count;
                 await modelo.InsertAgentes(agentes, _progreso);
                 
@@ -134,6 +135,7 @@ namespace Admin_pedidos.controlador
                 await modelo.MergeClients();
                 List<modelo.Entities.Clientes> clientes = new Clientes().GetClientes();
                 Console.WriteLine("Lista; " + clientes?.ToString());
+                if (clientes == null) return lecturaFallida("clientes");
                 int registros = clientes.Count;
                 await modelo.InsertClientes(clientes, _progreso);
 
@@ -147,6 +149,7 @@ namespace Admin_pedidos.controlador
 
                 await modelo.MergeWarehouse();
                 List<modelo.Entities.Almacenes> almacenes = new Almacenes().getAlmacenes();
+                if (almacenes == null) return lecturaFallida("almacenes");
                 int registros = almacenes.Count;
                 await modelo.InsertAlmacenes(almacenes, _progreso);
 
@@ -163,7 +166,6 @@ namespace Admin_pedidos.controlador
 
         internal async Task<bool> sincronizar()
         {
-            modelo.sincronizando(false);
             if (await modelo.sincronizacionActiva())
             {
                 MessageBox.Show("Ya se encuentra en proceso de sincronización por favor espere.", "Sincronización activa", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -202,6 +204,7 @@ namespace Admin_pedidos.controlador
                 Task<List<modelo.Entities.PreciosPorVolumen>> preciosPorVolumensTask = new PreciosPorVolumen().GetPrecioPorVolumen();
                 await Task.WhenAll(productosTask, unidadesTask, listasTask, unidadesConversionTask, preciosPorVolumensTask);
 
+                if (productosTask.Result == null) return lecturaFallida("productos");
                 int[] registros = new int[5] { unidadesTask.Result.Count, listasTask.Result.Count, unidadesConversionTask.Result.Count, preciosPorVolumensTask.Result.Count, productosTask.Result.Count };
 
                 _tbText.Text += "\n\rSincronizando Productos\n\r";
@@ -236,6 +239,7 @@ namespace Admin_pedidos.controlador
             {
                 await modelo.MergeAgents();
                 List<modelo.Entities.Agentes> agentes = new Agentes().GetAgentes();
+                if (agentes == null) return lecturaFallida("agentes");
                 int registros = agentes.Count;
                 await modelo.InsertAgentes(agentes, _progreso);
 
@@ -246,6 +250,7 @@ namespace Admin_pedidos.controlador
                 await modelo.MergeClients();
                 List<modelo.Entities.Clientes> clientes = new Clientes().GetClientes();
                 Console.WriteLine("Lista; " + clientes?.ToString());
+                if (clientes == null) return lecturaFallida("clientes");
                 int registros = clientes.Count;
                 await modelo.InsertClientes(clientes, _progreso);
 
@@ -255,6 +260,7 @@ namespace Admin_pedidos.controlador
             {
                 await modelo.MergeWarehouse();
                 List<modelo.Entities.Almacenes> almacenes = new Almacenes().getAlmacenes();
+                if (almacenes == null) return lecturaFallida("almacenes");
                 int registros = almacenes.Count;
                 await modelo.InsertAlmacenes(almacenes, _progreso);
 
@@ -273,6 +279,8 @@ namespace Admin_pedidos.controlador
         {
             int j = 0;
             StringBuilder insert = new StringBuilder();
+            // Warehouse of the stock read by obtenerExistencias, the table's last column.
+            string almacen = string.IsNullOrEmpty(Settings.Default.codigoAlmacen) ? "1" : Settings.Default.codigoAlmacen;
 
             //De manera asíncrona
             await Task.Run(async () =>
@@ -307,7 +315,7 @@ namespace Admin_pedidos.controlador
                                     $"'{row["CCODIGOPRODUCTO"].ToString().Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
                                     $"'{row["CNOMBREPRODUCTO"].ToString().Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
                                     $"{row["existencia"]}, " +
-                                    $"'{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}')"
+                                    $"'{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{almacen}')"
                                 );
                             }
                             else
@@ -318,7 +326,7 @@ namespace Admin_pedidos.controlador
                                     $"'{row["CCODIGOPRODUCTO"].ToString().Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
                                     $"'{row["CNOMBREPRODUCTO"].ToString().Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
                                     $"{row["existencia"]}, " +
-                                    $"'{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}')"
+                                    $"'{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{almacen}')"
                                 );
                             }
                             j++;
@@ -341,6 +349,17 @@ namespace Admin_pedidos.controlador
                 if (conMovimientos)
                     await enviarExistencias(false);
             });
+        }
+
+        /// <summary>
+        /// A catalog whose reader failed (it returns null) stops the sync: the flag is cleared and the
+        /// form re-enables its button on false.
+        /// </summary>
+        private bool lecturaFallida(string catalogo)
+        {
+            MessageBox.Show("No fue posible leer " + catalogo + " de la empresa.", "Falló al sincronizar", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            modelo.sincronizando(false);
+            return false;
         }
 
         //Función para checar la conexion a la red

@@ -252,10 +252,10 @@ namespace Admin_pedidos.modelo
         }
 
         /// <summary>
-        /// Returns true only when the concept's CIDALMASUM is a non-zero integer; an unknown code,
-        /// NULL or non-numeric value all give false.
+        /// Returns true only when the concept's CIDALMASUM is the id of the warehouse codAlmacen; an
+        /// unknown code, NULL or non-numeric value all give false.
         /// </summary>
-        public async Task<bool> getWarehouseValidated(string almacen)
+        public async Task<bool> getWarehouseValidated(string almacen, string codAlmacen)
         {
             bool result = false;
 
@@ -263,7 +263,7 @@ namespace Admin_pedidos.modelo
 
             try
             {
-                string consulta = "SELECT CIDALMASUM FROM admConceptos WHERE CCODIGOCONCEPTO = @almacen; ";
+                string consulta = "SELECT CASE WHEN CIDALMASUM = (SELECT CIDALMACEN FROM admAlmacenes WHERE CCODIGOALMACEN = @codAlmacen) THEN CIDALMASUM ELSE 0 END FROM admConceptos WHERE CCODIGOCONCEPTO = @almacen; ";
                 Console.WriteLine("ALMACEN CONCEPTO: " + consulta);
 
                 using (SqlCommand command = new SqlCommand(consulta, cnn))
@@ -271,6 +271,7 @@ namespace Admin_pedidos.modelo
                     // almacen must not be null; Trim would throw and the catch reports it as a
                     // validation error.
                     command.Parameters.AddWithValue("@almacen", almacen.Trim());
+                    command.Parameters.AddWithValue("@codAlmacen", codAlmacen ?? "");
                     await cnn.OpenAsync();
                     object value = await command.ExecuteScalarAsync();
                     cnn.Close();

@@ -99,8 +99,10 @@ namespace Admin_pedidos.modelo
                 adapter.InsertCommand = new SqlCommand(sql, cnn);
                 adapter.InsertCommand.Parameters.AddWithValue("@id", id ?? "");
                 adapter.InsertCommand.Parameters.AddWithValue("@lista", lista ?? "");
-                adapter.InsertCommand.Parameters.AddWithValue("@min", min ?? "");
-                adapter.InsertCommand.Parameters.AddWithValue("@max", max ?? "");
+                // Loaded values come back formatted "N3" (e.g. 1,000.000); the group separator is
+                // dropped so SQL Server can convert them to decimal.
+                adapter.InsertCommand.Parameters.AddWithValue("@min", (min ?? "").Replace(",", ""));
+                adapter.InsertCommand.Parameters.AddWithValue("@max", (max ?? "").Replace(",", ""));
                 adapter.InsertCommand.ExecuteNonQuery();
                 cnn.Close();
             }

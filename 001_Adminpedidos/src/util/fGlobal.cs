@@ -98,7 +98,8 @@ namespace Admin_pedidos.util
             var request = new RestRequest(Method.GET);
 
             var response = client.Execute(request);
-            return response.Content == "[]" ? false : true;
+            // A failed request (no answer, or an error status) does not prove the company is registered.
+            return response.IsSuccessful && response.Content != "[]";
         }
         public static Task<bool> EsClaveDeEmpresaAsync(string clave, string rfc)
         {

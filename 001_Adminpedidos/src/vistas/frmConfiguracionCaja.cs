@@ -379,7 +379,7 @@ namespace Admin_pedidos.vistas
                         posRow = 0;
                     }
 
-                    this.tbCodAgente.Text = dgvAgenteSu.Rows[posRow].Cells[0].Value.ToString();
+                    this.tbCodAgente.Text = dgvAgenteSu.Rows[posRow].Cells[1].Value.ToString();
                     // Resetting the counter to 0 keeps the next TextChanged behaving like a fresh
                     // entry.
                     this.agenInt = 0;
@@ -755,9 +755,8 @@ namespace Admin_pedidos.vistas
                     return;
                 }
 
-                // This check applies even when consignments are off, so at least one consignment
-                // concept must exist for any save.
-                if (cmbConsignacion.Items.Count == 0)
+                // A consignment concept must exist only when consignments are on.
+                if (chbCrearConsignas.Checked && cmbConsignacion.Items.Count == 0)
                 {
                     MessageBox.Show("Concepto consigna insuficientes", "Consignación", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Cursor.Current = Cursors.Default;
@@ -823,7 +822,7 @@ namespace Admin_pedidos.vistas
 
                 // The chosen delivery-note concept is checked against the selected warehouse by
                 // the controller. A false result blocks the save.
-                if (!await this.controlador.getWarehouseValidated(codConcepto))
+                if (!await this.controlador.getWarehouseValidated(codConcepto, codAlmacen))
                 {
                     MessageBox.Show("Validar configuración de concepto, el concepto debe tener el mismo almacén seleccionado", "Almacén invalido", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Cursor.Current = Cursors.Default;
@@ -846,6 +845,10 @@ namespace Admin_pedidos.vistas
                 Properties.Settings.Default.codRemision = codConcepto;
                 Properties.Settings.Default.serieRemision = ((DataRowView)cmbRemision.SelectedItem).Row.Field<string>("CSERIEPOROMISION");
 
+                // Mail settings other than the ones last tested (btnProbarConexion_Click saves them)
+                // need a new test.
+                if (this.tbHostSMTP.Text != Properties.Settings.Default.hostSMTP || this.tbPuertoSMTP.Text != Properties.Settings.Default.puertoSMTP || this.tbCorreo.Text != Properties.Settings.Default.correo || this.tbPassCorreo.Text != Properties.Settings.Default.passCorreo)
+                    Properties.Settings.Default.correoValido = false;
                 Properties.Settings.Default.usoCorreo = this.cbUsaCorreo.Checked;
                 Properties.Settings.Default.hostSMTP = this.tbHostSMTP.Text;
                 Properties.Settings.Default.puertoSMTP = this.tbPuertoSMTP.Text;
@@ -877,8 +880,17 @@ namespace Admin_pedidos.vistas
                 if (Properties.Settings.Default.usoCorreo && !Properties.Settings.Default.correoValido && this.cbUsaCorreo.Checked)
                 {
                     MessageBox.Show("El correo no está configurado.", "Correo", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    Cursor.Current = Cursors.Default;
                     return;
                 }
+
+                // On false, the form stays open and the settings keep the previous series. Any
+                // message is left to the controller.
+                if (!await this.controlador.validarSerie(parametrosValidar))
+                {
+                    return;
+                }
+                string serieAnterior = Properties.Settings.Default.SerieAgente;
 
                 Properties.Settings.Default.idAgente = this.tbIdAg.Text;
                 Properties.Settings.Default.codAgente = this.tbCodAgente.Text;
@@ -886,19 +898,16 @@ namespace Admin_pedidos.vistas
                 Properties.Settings.Default.codClientePublico = this.tbCodCliente.Text;
                 Properties.Settings.Default.codProveedor = this.tbCodProveedor.Text;
                 Properties.Settings.Default.CrearConsignas = this.chbCrearConsignas.Checked;
-                // Settings are written to disk here, before the series check and the controller
-                // save. A later failure returns with these values already persisted.
+                // Settings are written to disk here, after the series check and before the
+                // controller save.
                 Properties.Settings.Default.ConfiguracionCompleta = this.controlador.configuracionCompleta();
                 Properties.Settings.Default.Save();
 
-                // On false, the form stays open. Any message is left to the controller.
-                if (!await this.controlador.validarSerie(parametrosValidar))
-                {
-                    return;
-                }
-
                 if (await this.controlador.guardarConfiguraciones(parametros))
                 {
+                    // The series this desktop held until now is freed on the web service.
+                    if (serieAnterior != "" && serieAnterior != this.tbSerie.Text)
+                        await new seriesModelo().liberarSerie(serieAnterior);
                     MessageBox.Show("Datos guardados correctamente.", "Configuración", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     // Hidden before setting DialogResult so the caller sees OK once Close runs.

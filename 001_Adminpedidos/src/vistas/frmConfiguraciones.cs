@@ -132,8 +132,9 @@ namespace Admin_pedidos.vistas
             Cursor.Current = Cursors.WaitCursor;
             if (Settings.Default.empresaBd != "null")
             {
-                // guardar en la tabla de parámetros el cambio de las opciones de esta vista.
-                object[] arrayParametros = new object[] { chbContacto.Checked, chbRF.Checked, chbRepresentante.Checked, chbRFC.Checked, chbPagare.Checked, txtCiudad.Text, Convert.ToInt16(txtInteres.Text), Convert.ToInt16(txtDias.Text), rbtnVolumen.Checked, chbEnvioAutomatico.Checked, chbPrecioMargen.Checked, chbSoloConExistencia.Checked, chbVenderNoSaldoPendiente.Checked };
+                // guardar en la tabla de parámetros el cambio de las opciones de esta vista (Interés y
+                // Días vacíos se guardan como 0).
+                object[] arrayParametros = new object[] { chbContacto.Checked, chbRF.Checked, chbRepresentante.Checked, chbRFC.Checked, chbPagare.Checked, txtCiudad.Text, Convert.ToInt16(txtInteres.Text == "" ? "0" : txtInteres.Text), Convert.ToInt16(txtDias.Text == "" ? "0" : txtDias.Text), rbtnVolumen.Checked, chbEnvioAutomatico.Checked, chbPrecioMargen.Checked, chbSoloConExistencia.Checked, chbVenderNoSaldoPendiente.Checked };
 
                 // The place of payment is only required when Pagaré is on. Returning here leaves
                 // the form open and nothing saved.

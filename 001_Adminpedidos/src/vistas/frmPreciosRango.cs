@@ -58,9 +58,11 @@ namespace Admin_pedidos.vistas
                 {
                     tbIdPro.Text = productos[0]["CIDPRODUCTO"].ToString().Trim();
                     tbProSu.Text = productos[0]["Productos"].ToString().Trim();
-                    // A true result from obtenerRangos is treated as "no stored ranges", so the
-                    // boxes are reset and the next save inserts. A false result keeps what it
-                    // loaded and makes the next save an update.
+                    // The boxes are cleared first, so lists the product has no range for do not
+                    // keep the previous product's values. A true result from obtenerRangos is
+                    // treated as "no stored ranges", so the next save inserts. A false result keeps
+                    // what it loaded and makes the next save an update.
+                    limpiarValores();
                     if (controlador.obtenerRangos())
                     {
                         limpiarValores();
@@ -239,13 +241,13 @@ namespace Admin_pedidos.vistas
         }
 
         /// <summary>
-        /// This runs when an end box is left. An empty end is skipped. The end must be strictly
+        /// This runs when an end box is left. An empty start or end is skipped. The end must be strictly
         /// greater than its start, so equal values are rejected as well. Focus goes back to the end
         /// box, but the value is kept.
         /// </summary>
         private void validarRango(TextBox uno, TextBox dos)
         {
-            if (!string.IsNullOrEmpty(dos.Text))
+            if (!string.IsNullOrEmpty(dos.Text) && !string.IsNullOrEmpty(uno.Text))
             {
                 if (double.Parse(uno.Text) >= double.Parse(dos.Text))
                 {

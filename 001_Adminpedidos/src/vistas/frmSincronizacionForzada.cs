@@ -83,6 +83,8 @@ namespace Admin_pedidos.vistas
             if (e.Error != null)
             {
                 MessageBox.Show("Ocurrió un error: " + e.Error.Message, "Sincronización forzada", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // The sync stopped half-way: clear its running flag and let the user try again.
+                new Admin_pedidos.modelo.sincronizarModelo().sincronizando(false);
                 btnSincronizar.Enabled = true;
                 pbProgreso.Visible = false;
             }

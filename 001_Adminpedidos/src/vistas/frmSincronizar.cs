@@ -100,6 +100,10 @@ namespace Admin_pedidos.vistas
             catch (Exception error)
             {
                 MessageBox.Show(error.ToString());
+                // The sync stopped half-way: clear its running flag and let the user try again.
+                new Admin_pedidos.modelo.sincronizarModelo().sincronizando(false);
+                btnSincronizar.Enabled = true;
+                pbProgreso.Visible = false;
             }
 
         }

@@ -60,7 +60,7 @@ namespace Admin_pedidos.modelo.Entities
                                 Codigo = reader["codAgente"].ToString(),
                                 Nombre = reader["cNombreAgente"].ToString(),
                                 Estatus = Convert.ToInt16(reader["cEstatus"].ToString()),
-                                UltimaModificacion = reader["ultimaAct"].ToString()
+                                UltimaModificacion = string.Format("{0:yyyy-MM-dd HH:mm:ss}", reader["ultimaAct"])
                             });
                         }
                     }

@@ -57,7 +57,7 @@ namespace Admin_pedidos.modelo.Entities
                                 IdAlmacenes = Convert.ToInt32(reader["idAlmacen"].ToString()),
                                 Codigo = reader["codAlmacen"].ToString(),
                                 Nombre = reader["nombreAlmacen"].ToString(),
-                                UltimaModificacion = reader["ultimaAct"].ToString()
+                                UltimaModificacion = string.Format("{0:yyyy-MM-dd HH:mm:ss}", reader["ultimaAct"])
                             });
                         }
                     }

@@ -260,6 +260,7 @@ namespace Admin_pedidos.modelo.Entities
                 Tax2 = this.Impuesto2,
                 Tax3 = this.Impuesto3,
                 Status = this.Estatus == 1,
+                LastUpdate = this.UltimaModificacion,
                 Parameters = Settings.Default.precioIva
             };
         }

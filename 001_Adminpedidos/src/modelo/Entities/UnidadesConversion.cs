@@ -87,8 +87,7 @@ namespace Admin_pedidos.modelo.Entities
         }
 
         /// <summary>
-        /// The factor is sent as text formatted with the current culture, so 1.5 becomes "1,5"
-        /// under a comma-decimal culture.
+        /// The factor is sent as text with a decimal point whatever the PC's culture.
         /// </summary>
         public UnidadConversionAPI ToApi() => 
             new UnidadConversionAPI
@@ -96,7 +95,7 @@ namespace Admin_pedidos.modelo.Entities
                 ConversionId = Id,
                 UnitId1 = Unidad1,
                 UnitId2 = Unidad2,
-                Factor = Factor.ToString()
+                Factor = Factor.ToString(System.Globalization.CultureInfo.InvariantCulture)
             };
     }
 }
