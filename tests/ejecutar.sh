@@ -9,7 +9,7 @@ trap 'kill $(jobs -p) 2>/dev/null; [ -f "$trabajo/mariadb/mysqld.pid" ] && kill 
 # Stand-ins: SQL Server (instance PRUEBAS, with a test company), MariaDB with the web API, SMTP.
 sql=stubs/SqlServerStandIn/bin/Debug/net48/SqlServerStandIn.exe
 if [ -f $sql ]; then
-  for e in adPRUEBAS adRUTA adSERVICIO adPEDIDOS adSINCRONIZA adREPORTES adINICIO; do
+  for e in adPRUEBAS adRUTA adPUNTO adSERVICIO adPEDIDOS adSINCRONIZA adREPORTES adINICIO; do
     mono $sql --empresa "$trabajo/sql" $e "Empresa $e" >> "$trabajo/sql-empresa.log" 2>&1
   done
   mono $sql 14330 "$trabajo/sql" 1434 > "$trabajo/sql.log" 2>&1 &

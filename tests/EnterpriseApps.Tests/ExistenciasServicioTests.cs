@@ -75,13 +75,13 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void LasVentasDelPuntoDeVentaPendientesSeRestanDeLaExistencia()
         {
-            Sembrar(Entorno.Empresa);   // a company of its own: the point-of-sale tables stay
+            Sembrar("adPUNTO");   // a company of its own: the point-of-sale tables stay
             Entorno.Ejecutar(@"
                 CREATE TABLE CSI_venta_PC (id_venta int, CIDALMACEN int, estatus int, id_comercial int, fecha datetime)
                 CREATE TABLE CSI_Movimiento_PC (id_venta int, id_pro int, cantidad decimal(18, 3))
                 INSERT INTO CSI_venta_PC VALUES (1, 1, 1, 0, '20260103'), (2, 1, 1, 9, '20260103')
                 INSERT INTO CSI_Movimiento_PC VALUES (1, 1, 2), (2, 1, 4)");
-            Assert.True(new ServiceModel().SaveNewExistences(Entorno.Empresa));
+            Assert.True(new ServiceModel().SaveNewExistences("adPUNTO"));
             Assert.Equal(5m, Existencia(1, "1"));   // 10 - 3 - 2 (the sale already in accounting is not counted)
         }
 

@@ -96,7 +96,7 @@ namespace EnterpriseApps.Tests
             Assert.Equal("RutaService", Texto(otra, "txtNombreServicio").Text);
             Assert.Equal(@"C:\RutaService\ServicioRuta_Pedidos.exe", Texto(otra, "txtRutaServicio").Text);
             Assert.Equal(@"C:\Windows\Microsoft.NET\Framework\v4.0.30319", Texto(otra, "txtRutaNET").Text);
-            Assert.Equal(new object[] { "Empresa " + Bd }, ((ListBox)otra.Controls.Find("lstEmpresas", true)[0]).Items.Cast<object>());
+            Assert.Contains("Empresa " + Bd, ((ListBox)otra.Controls.Find("lstEmpresas", true)[0]).Items.Cast<object>());
         }
 
         [Fact]
