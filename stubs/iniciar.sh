@@ -2,7 +2,8 @@
 # Starts the desktop app (001_Adminpedidos) with the stand-ins of what it needs and can't have here: the SQL Server
 # stand-in (instance 127.0.0.1\PRUEBAS, TCP 14330 and UDP 1434) holding the test company adPRUEBAS, the accounting
 # SDK's registry key (in Mono's registry), MariaDB with the orders web API stand-in (127.0.0.1:18080), the SMTP
-# stand-in when present, and the app itself, under Xvfb (:99) when there is no display. All stop when the app ends.
+# stand-in (127.0.0.1:2525, mail kept in <data folder>/smtp/recibidos), and the app itself, under Xvfb (:99) when
+# there is no display. All stop when the app ends.
 # The connection file points at the SQL stand-in; log in as SUPERVISOR (any password) and choose "Empresa de pruebas".
 # Usage (after dotnet build EnterpriseApps.sln): bash stubs/iniciar.sh [data folder, default /tmp/adminpedidos]
 set -u
@@ -17,7 +18,7 @@ nueva=false
 [ -d "$datos/sql" ] || { mono $sql --empresa "$datos/sql" adPRUEBAS "Empresa de pruebas" || exit 1; nueva=true; }
 mono $sql 14330 "$datos/sql" 1434 > "$datos/sql.log" 2>&1 &
 bash stubs/ApiPedidos/iniciar.sh "$datos/mariadb" 13306 18080 > "$datos/api.log" 2>&1 &
-[ -f stubs/Smtp/iniciar.sh ] && { bash stubs/Smtp/iniciar.sh > "$datos/smtp.log" 2>&1 & }
+bash stubs/Smtp/iniciar.sh "$datos/smtp" 2525 > "$datos/smtp.log" 2>&1 &
 for i in $(seq 60); do curl -sf http://127.0.0.1:18080/api/empresas/x >/dev/null && break; sleep 1; done
 
 # The registry key the accounting system's installer writes, the connection file written by the app's own class,
