@@ -75,7 +75,7 @@ namespace Admin_pedidos.controlador
                 llenarUnidades();
                 llenarAlmacenes();
                 this._cantidad.Text = dt.Rows[0]["cantidad"].ToString();
-                this._unidad.SelectedValue = dt.Rows[0]["idUnidad"].ToString();
+                this._unidad.SelectedValue = dt.Rows[0]["idUnidad"];
                 bool existe = false;
                 for (int i = 0; i < this._precio.Items.Count; i++)
                 {

@@ -173,7 +173,7 @@ namespace Admin_pedidos.vistas
 
                         // The unit combo starts on the product's base unit. It is set only after
                         // llenarUnidades has filled the combo, so the value has an item to match.
-                        this.cmbUnidad.SelectedValue = this.tbUnib.Text;
+                        this.cmbUnidad.SelectedValue = Convert.ToInt32(this.tbUnib.Text);
                     }
                 }
                 else if (tbCodPro.Text.Equals(""))

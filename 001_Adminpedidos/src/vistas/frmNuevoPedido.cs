@@ -213,7 +213,7 @@ namespace Admin_pedidos.vistas {
                controlador.llenarUnidades();
                // The unit combo opens on the product's base unit when units were loaded.
                if (cmbUnidad.DataSource != null) {
-                  cmbUnidad.SelectedValue = tbUnib.Text;
+                  cmbUnidad.SelectedValue = Convert.ToInt32(tbUnib.Text);
                }
             }
             else if(tbCodProdcucto.Text.Equals("")) {
