@@ -468,7 +468,7 @@ namespace Admin_pedidos.controlador
 
             // Creamos nuestros campos de la tabla, donde tenga que tener imagen se le asigna los datos de la imagen.
             Bitmap bmp = (Bitmap)System.Drawing.Image.FromFile(json.logoPrincipal, true);
-            iTextSharp.text.Image imagen = iTextSharp.text.Image.GetInstance(Path.GetFullPath(json.logoPrincipal));
+            iTextSharp.text.Image imagen = iTextSharp.text.Image.GetInstance((byte[])new ImageConverter().ConvertTo(bmp, typeof(byte[])));
             // The flags come from the first parameter row. The company data, phones and email come
             // from the first row of dtParametro.
             bool usaContacto = (bool) dtParametros.Rows[0]["usaContacto"];

@@ -60,7 +60,7 @@ namespace Admin_pedidos.util
                 try
                 {
                     using (var client = new WebClient())
-                    using (client.OpenRead("https://google.com/"))
+                    using (client.OpenRead(API.URL_CONEXION))
                     {
                         Conectado = true;
                     }
@@ -98,7 +98,8 @@ namespace Admin_pedidos.util
             var request = new RestRequest(Method.GET);
 
             var response = client.Execute(request);
-            return response.Content == "[]" ? false : true;
+            // A failed request (no answer, or an error status) does not prove the company is registered.
+            return response.IsSuccessful && response.Content != "[]";
         }
         public static Task<bool> EsClaveDeEmpresaAsync(string clave, string rfc)
         {
