@@ -8,23 +8,24 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Admin_pedidos.Properties;
+using Admin_pedidos.controlador;
 using Newtonsoft.Json.Linq;
 
 namespace EnterpriseApps.Tests
 {
     /// <summary>
-    /// Test data of the order screens: the app's order tables (the desktop's own DDL) and a few
-    /// accounting rows in the test company (ids 701-702), the web API's order tables (the DDL the
-    /// desktop posts), and the settings the configuration screens would leave.
+    /// Test data of the order screens, in the company adPEDIDOS: the app's tables (the desktop's own
+    /// DDL), a few accounting rows (ids 701-702), the web API's order tables (the DDL the desktop
+    /// posts), and the settings the configuration screens would leave.
     /// </summary>
     static class DatosPedidos
     {
-        public const string Clave = Entorno.Clave;
+        public const string Clave = "PEDIDOS";
         static bool listo;
 
         public static void Preparar()
         {
-            Entorno.Preparar();
+            Entorno.Preparar("ad" + Clave);
             new configuracion().preciosMargen = "false";
             var s = Settings.Default;
             s.codRemision = "REMPED"; s.serieRemision = "RP"; s.codigoAlmacen = "PED"; s.almacen = "Almacén pedidos";
@@ -33,37 +34,9 @@ namespace EnterpriseApps.Tests
             s.Save();
             if (listo) return;
             listo = true;
-            Entorno.Ejecutar(@"IF NOT EXISTS (select * from sysobjects where name='CSI_Pedidos_ADME' and xtype='U')
-                CREATE TABLE CSI_Pedidos_ADME (idSql int primary key IDENTITY(1,1) not null, idPedido int not null, idAgente int not null,
-                idCliente int not null, serie varchar(3) not null, folio int not null, fecha date not null, total float null, contado int not null,
-                referencia varchar(100) not null, facturado int not null, montoFactura float null, estatus int not null, cpendiete float null,
-                comercial int null, serieFolio varchar(50), documentoDE int null, salidaAlmacen int null, formaPago varchar(50), detalle varchar(255) default '')
-              IF NOT EXISTS (select * from sysobjects where name='CSI_Movimientos_ADME' and xtype='U')
-                CREATE TABLE CSI_Movimientos_ADME (idSql int primary key IDENTITY(1,1) not null, idMovimiento int not null, idPedido int not null,
-                idAgente int not null, serie varchar(3) not null, folio int not null, idProducto int not null, precio float not null, cantidad float null,
-                idUnidad int null, total float null, promocion int null, clista int null, facturado int null, precioNeto float not null,
-                almacen varchar(255) not null, sqlP int not null default 0, detalle varchar(255) default '')
-              IF NOT EXISTS (select * from sysobjects where name='CSI_Abonos_ADME' and xtype='U')
-                CREATE TABLE CSI_Abonos_ADME (idAbono int primary key IDENTITY(1,1) not null, fecha date not null, idPedido int not null,
-                idAgente int not null, agenteCobro varchar(50) not null, formaPago varchar(50), cantidad float not null)
-              IF NOT EXISTS (select * from sysobjects where name='CSI_rangoPrecio_ADME' and xtype='U')
-                CREATE TABLE CSI_rangoPrecio_ADME (id_cotizacion int primary key identity(1,1) not null, id_pro int null, lista int null,
-                minimo decimal(10, 3), maximo decimal(10, 3))
-              IF NOT EXISTS (select * from sysobjects where name='CSI_ExistenciaEspejo_ADME' and xtype='U')
-                CREATE TABLE CSI_ExistenciaEspejo_ADME (idProducto int not null, codigo varchar(30) not null, nombre varchar(60) not null,
-                existencia decimal(18, 3), ultActualizacion datetime, editado bit default 0, almacen varchar(30))
-              IF NOT EXISTS (select * from sysobjects where name='CSI_Parametros_ADME' and xtype='U')
-                CREATE TABLE CSI_Parametros_ADME (idParametros int primary key identity(1,1) not null, nombreEmpresa varchar(255), rfcEmpresa varchar(255),
-                claveEmpresa varchar(10), usaContacto bit default 0, usaRegimenFiscal bit default 0, usaRepresentante bit default 0, usaRFC bit default 0,
-                usaPagare bit default 0, ciudadPagare varchar(255) default '', interesPagare smallint default 0, diasPagare smallint default 0,
-                preciosPorVolumen bit default 0, ImagenLogo varchar(255) default '', envioAutomatico bit default 0, descargaAutomatica bit default 0,
-                descargando bit default 0, responsableDeDescarga varchar(255) default '', sincronizando bit default 0, preciosMargen bit default 0,
-                venderNoSaldoPendiente bit default 0, usaCorreo bit default 0, correo varchar(75) default '', contrasena text,
-                host_smtp varchar(255) default '', puerto int default 0, usaImap bit default 0, host_imap varchar(255) default '',
-                puertoImap int default 0, asunto varchar(100) default '', mensaje text, soloExistencia bit default 0)");
-            Entorno.Ejecutar(@"IF NOT EXISTS (SELECT * FROM CSI_Parametros_ADME) INSERT INTO CSI_Parametros_ADME (claveEmpresa) VALUES ('PRUEBAS01')
-              IF NOT EXISTS (SELECT * FROM admParametros) INSERT INTO admParametros (CNOMBREEMPRESA) VALUES ('Empresa de pruebas')
-              UPDATE admParametros SET CBANOBLIGATORIOEXISTENCIA = 0, CPRECIOSCONIVA = 0
+            new principalControlador().cargarTablas();
+            Entorno.Ejecutar(@"IF NOT EXISTS (SELECT * FROM CSI_Parametros_ADME) INSERT INTO CSI_Parametros_ADME (claveEmpresa) VALUES ('PEDIDOS')
+              INSERT INTO admParametros (CNOMBREEMPRESA, CBANOBLIGATORIOEXISTENCIA, CPRECIOSCONIVA) VALUES ('Empresa de pedidos', 0, 0)
               INSERT INTO admClientes (CIDCLIENTEPROVEEDOR, CCODIGOCLIENTE, CRAZONSOCIAL, CLISTAPRECIOCLIENTE) VALUES (701, 'CPED1', 'Cliente de pedidos', 1)
               INSERT INTO admAgentes (CIDAGENTE, CCODIGOAGENTE, CNOMBREAGENTE) VALUES (701, 'APED', 'Agente de pedidos')
               INSERT INTO admUnidadesMedidaPeso (CIDUNIDAD, CNOMBREUNIDAD, CABREVIATURA) VALUES (701, 'Pieza', 'PZA')

@@ -77,7 +77,7 @@ namespace EnterpriseApps.Tests
         public void AlEditarUnaLineaElTotalDelPedidoLaSigue()
         {
             int id = PedidoLocal("EB", 1, 1, 1, "PED", 1, 2);
-            int linea = Convert.ToInt32(Valor($"select min(idSql) from CSI_Movimientos_ADME where sqlP = {id}"));
+            int linea = Convert.ToInt32(Valor($"select top 1 idSql from CSI_Movimientos_ADME where sqlP = {id} order by idSql"));
             using (var p = new Pantalla())
             {
                 var detalle = Detalle(p, id);
