@@ -19,7 +19,7 @@ namespace EnterpriseApps.Tests
         static frmPedidoDetalle Detalle(Pantalla p, int idSql)
         {
             var detalle = p.Mostrar(new frmPedidoDetalle { idSql = idSql.ToString(), idPedido = "0", idAgente = "701" });
-            p.Esperar(() => Pantalla.Control<DataGridView>(detalle, "dgvMovimientos").Rows.Count > 0);
+            p.Esperar(() => Pantalla.Control<Label>(detalle, "lblCantidad").Text != "");
             return detalle;
         }
 

@@ -137,7 +137,7 @@ namespace Admin_pedidos.controlador
             _datos.Columns["Unidad"].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             _datos.Columns["precio1"].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             _datos.Columns["Precio"].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-            _datos.Columns["impuesto"].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            _datos.Columns["Impuesto"].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             _datos.Columns["Total"].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 
             // Da formato a las columnas.

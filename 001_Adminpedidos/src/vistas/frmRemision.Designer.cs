@@ -39,7 +39,6 @@ namespace Admin_pedidos.vistas
             // 
             this.dgvRemisiones.AllowUserToAddRows = false;
             this.dgvRemisiones.AllowUserToDeleteRows = false;
-            this.dgvRemisiones.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvRemisiones.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(251)))), ((int)(((byte)(251)))));
             this.dgvRemisiones.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvRemisiones.RowHeadersVisible = false;
