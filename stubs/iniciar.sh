@@ -9,7 +9,7 @@ set -u
 cd "$(dirname "$0")/.."
 raiz=$PWD; datos=${1:-/tmp/adminpedidos}; bin=$raiz/001_Adminpedidos/bin/Debug/net48
 sql=stubs/SqlServerStandIn/bin/Debug/net48/SqlServerStandIn.exe
-export MONO_IOMAP=all
+export MONO_IOMAP=all LANG=es_MX.UTF-8
 mkdir -p "$datos"
 trap 'kill $(jobs -p) 2>/dev/null; [ -f "$datos/mariadb/mysqld.pid" ] && kill $(cat "$datos/mariadb/mysqld.pid"); wait 2>/dev/null' EXIT
 

@@ -2,7 +2,7 @@
 # Builds everything and runs the tests with the stand-ins they need. Usage: bash tests/ejecutar.sh
 set -u
 cd "$(dirname "$0")/.."
-export MONO_IOMAP=all
+export MONO_IOMAP=all LANG=es_MX.UTF-8   # the programs format money and dates as their Mexican users do
 [ "${1:-}" = --sin-compilar ] || dotnet build EnterpriseApps.sln -nologo -v q || exit 1
 trabajo=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; [ -f "$trabajo/mariadb/mysqld.pid" ] && kill $(cat "$trabajo/mariadb/mysqld.pid"); wait 2>/dev/null' EXIT
