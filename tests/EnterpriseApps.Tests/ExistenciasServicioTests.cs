@@ -41,7 +41,8 @@ namespace EnterpriseApps.Tests
                     CREATE TABLE CSI_Empresas_RPP (id int primary key identity, idEmpresa int not null default 0,
                         empresa varchar(255) not null, baseDatosEmpresa varchar(255) not null, claveEmpresa varchar(10) not null default '')
                 DELETE FROM CSI_Empresas_RPP WHERE baseDatosEmpresa = 'adRUTA'
-                INSERT INTO CSI_Empresas_RPP (idEmpresa, empresa, baseDatosEmpresa) VALUES (7, 'Empresa adRUTA', 'adRUTA')", "CSI_Servicio");
+                INSERT INTO CSI_Empresas_RPP (idEmpresa, empresa, baseDatosEmpresa)
+                    SELECT CIDEMPRESA, CNOMBREEMPRESA, 'adRUTA' FROM CompacWAdmin.dbo.Empresas WHERE CRUTADATOS LIKE '%adRUTA'", "CSI_Servicio");
         }
 
         static decimal Existencia(int producto, string almacen) =>
@@ -74,13 +75,13 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void LasVentasDelPuntoDeVentaPendientesSeRestanDeLaExistencia()
         {
-            Sembrar(Entorno.Empresa);   // a company of its own: the point-of-sale tables stay
+            Sembrar("adPUNTO");   // a company of its own: the point-of-sale tables stay
             Entorno.Ejecutar(@"
                 CREATE TABLE CSI_venta_PC (id_venta int, CIDALMACEN int, estatus int, id_comercial int, fecha datetime)
                 CREATE TABLE CSI_Movimiento_PC (id_venta int, id_pro int, cantidad decimal(18, 3))
                 INSERT INTO CSI_venta_PC VALUES (1, 1, 1, 0, '20260103'), (2, 1, 1, 9, '20260103')
                 INSERT INTO CSI_Movimiento_PC VALUES (1, 1, 2), (2, 1, 4)");
-            Assert.True(new ServiceModel().SaveNewExistences(Entorno.Empresa));
+            Assert.True(new ServiceModel().SaveNewExistences("adPUNTO"));
             Assert.Equal(5m, Existencia(1, "1"));   // 10 - 3 - 2 (the sale already in accounting is not counted)
         }
 
