@@ -21,17 +21,19 @@ namespace EnterpriseApps.Tests
 {
     /// <summary>Sync, cash-register configuration, mail test, volume prices and series (company adSINCRONIZA,
     /// web tables *_SINCRONIZA), through the desktop's controllers and models.</summary>
-    public class SincronizarTests
+    public class SincronizarTests : IDisposable
     {
         const string Bd = "adSINCRONIZA";
         static bool tablasCreadas;
+
+        public SincronizarTests() => Avisos.Vigilar();
+        public void Dispose() => Avisos.Activo = false;
 
         // The company as the program leaves it once opened (its CSI tables, its web tables and record) with a small
         // catalog: products 1, 2 (3 inactive), units and a conversion, agents 1, 2 (3 of type 4), customers 1, 2
         // (3 a supplier), warehouses 1, 2 ('999' left out), list names, volume ranges and stock movements.
         static void Sembrar()
         {
-            Avisos.Vigilar();
             Entorno.Preparar(Bd);
             new configuracion().preciosMargen = "False";
             Settings.Default.codigoAlmacen = "1";
@@ -196,7 +198,6 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void ElCorreoDePruebaLlegaAlServidorDeCorreo()
         {
-            Avisos.Vigilar();
             var s = Settings.Default;
             s.hostSMTP = "localhost"; s.puertoSMTP = "2525"; s.correo = "pruebas@localhost"; s.passCorreo = "pruebas";
             string asunto = "Prueba " + Guid.NewGuid();
@@ -235,14 +236,17 @@ namespace EnterpriseApps.Tests
         }
     }
 
-    /// <summary>Closes the message boxes the code shows (nobody clicks them under Xvfb) and keeps their caption and text.</summary>
+    /// <summary>While a test of this class runs, closes the message boxes the code shows from pool threads
+    /// (nobody clicks them under Xvfb) and keeps their caption and text.</summary>
     static class Avisos
     {
         public static readonly List<string> Vistos = new List<string>();
+        public static volatile bool Activo;
         static Thread vigia;
 
         public static void Vigilar()
         {
+            Activo = true;
             if (vigia != null) return;
             var texto = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)?.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             var cerradas = new HashSet<Form>();
@@ -251,6 +255,7 @@ namespace EnterpriseApps.Tests
                 while (true)
                 {
                     Thread.Sleep(100);
+                    if (!Activo) continue;
                     Form[] formas;
                     try { formas = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray(); }
                     catch (InvalidOperationException) { continue; }
