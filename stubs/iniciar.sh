@@ -2,7 +2,8 @@
 # Starts the desktop app (001_Adminpedidos) with the stand-ins of what it needs and can't have here: the SQL Server
 # stand-in (instance 127.0.0.1\PRUEBAS, TCP 14330 and UDP 1434) holding the test company adPRUEBAS, the accounting
 # SDK's registry key (in Mono's registry), MariaDB with the orders web API stand-in (127.0.0.1:18080), the SMTP
-# stand-in when present, and the app itself, under Xvfb (:99) when there is no display. All stop when the app ends.
+# stand-in (127.0.0.1:2525, mail kept in <data folder>/smtp/recibidos), and the app itself, under Xvfb (:99) when
+# there is no display. All stop when the app ends.
 # The connection file points at the SQL stand-in; log in as SUPERVISOR (any password) and choose "Empresa de pruebas".
 # Usage (after dotnet build EnterpriseApps.sln): bash stubs/iniciar.sh [data folder, default /tmp/adminpedidos]
 set -u
@@ -17,11 +18,11 @@ nueva=false
 [ -d "$datos/sql" ] || { mono $sql --empresa "$datos/sql" adPRUEBAS "Empresa de pruebas" || exit 1; nueva=true; }
 mono $sql 14330 "$datos/sql" 1434 > "$datos/sql.log" 2>&1 &
 bash stubs/ApiPedidos/iniciar.sh "$datos/mariadb" 13306 18080 > "$datos/api.log" 2>&1 &
-[ -f stubs/Smtp/iniciar.sh ] && { bash stubs/Smtp/iniciar.sh > "$datos/smtp.log" 2>&1 & }
+bash stubs/Smtp/iniciar.sh "$datos/smtp" 2525 > "$datos/smtp.log" 2>&1 &
 for i in $(seq 60); do curl -sf http://127.0.0.1:18080/api/empresas/x >/dev/null && break; sleep 1; done
 
 # The registry key the accounting system's installer writes, the connection file written by the app's own class,
-# and (first time only) the SDK user with its company rights and the test company's parameters.
+# and (first time only) the SDK user with its company rights, the test company's parameters and a few catalog rows.
 csharp > "$datos/preparar.log" <<EOF
 using Microsoft.Win32;
 using System.Reflection;
@@ -39,7 +40,18 @@ if ($nueva) {
     var con = new SqlConnection(@"Server=127.0.0.1\PRUEBAS;Uid=sa;Pwd=sa"); con.Open();
     new SqlCommand(@"insert into RepositorioAdminPAQ.dbo.CAC10000 (CLAVE, NIVEL) values ('SUPERVISOR', 1);
         insert into RepositorioAdminPAQ.dbo.CAC20000 (PROCESO, IDSISTEMA, NIVEL, ESTADO) values ('E0', 5, 1, 1);
-        insert into adPRUEBAS.dbo.admParametros (CIDEMPRESA, CNOMBREEMPRESA, CRFCEMPRESA) values (2, 'Empresa de pruebas', 'EPR010101AAA');", con).ExecuteNonQuery();
+        insert into adPRUEBAS.dbo.admParametros (CIDEMPRESA, CNOMBREEMPRESA, CRFCEMPRESA) values (2, 'Empresa de pruebas', 'EPR010101AAA');
+        insert into adPRUEBAS.dbo.admAgentes (CIDAGENTE, CCODIGOAGENTE, CNOMBREAGENTE) values (1, '1', 'Agente de pruebas');
+        insert into adPRUEBAS.dbo.admClientes (CIDCLIENTEPROVEEDOR, CCODIGOCLIENTE, CRAZONSOCIAL) values (1, 'PUBLICO', 'Público en general');
+        insert into adPRUEBAS.dbo.admAlmacenes (CIDALMACEN, CCODIGOALMACEN, CNOMBREALMACEN) values (1, '1', 'Almacén general');
+        insert into adPRUEBAS.dbo.admConceptos (CIDCONCEPTODOCUMENTO, CCODIGOCONCEPTO, CNOMBRECONCEPTO, CIDDOCUMENTODE, CSERIEPOROMISION, CIDALMASUM)
+            values (3, '3', 'Remisión', 3, 'R', 1);
+        insert into adPRUEBAS.dbo.admUnidadesMedidaPeso (CIDUNIDAD, CNOMBREUNIDAD, CABREVIATURA) values (1, 'Pieza', 'PZA');
+        insert into adPRUEBAS.dbo.admProductos (CIDPRODUCTO, CCODIGOPRODUCTO, CNOMBREPRODUCTO, CIDUNIDADBASE, CPRECIO1)
+            values (1, 'P001', 'Producto de pruebas', 1, 100);
+        insert into adPRUEBAS.dbo.admClasificaciones (CIDCLASIFICACION, CNOMBRECLASIFICACION) values
+            (7, 'Clasificación 1'), (8, 'Clasificación 2'), (9, 'Clasificación 3'), (10, 'Clasificación 4'), (11, 'Clasificación 5'), (12, 'Clasificación 6'),
+            (25, 'Clasificación 1'), (26, 'Clasificación 2'), (27, 'Clasificación 3'), (28, 'Clasificación 4'), (29, 'Clasificación 5'), (30, 'Clasificación 6');", con).ExecuteNonQuery();
     con.Close();
 }
 EOF
