@@ -2770,7 +2770,7 @@ namespace Admin_pedidos.controlador
         {
             if (NetworkInterface.GetIsNetworkAvailable())
             {
-                var myRequest = WebRequest.Create("https://www.google.com/");
+                var myRequest = WebRequest.Create(API.URL_CONEXION);
 
                 try
                 {
