@@ -163,7 +163,7 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void UnPedidoTerminadoSeRemisionaEnLote()
         {
-            int id = PedidoLocal("EE", 1, 4, 1, "PED", 3);
+            int id = PedidoLocal("EE", 1, 4, 1, "PED", 1, 2);
             using (var p = new Pantalla())
             {
                 var remision = p.Mostrar(new frmRemision());
@@ -174,9 +174,13 @@ namespace EnterpriseApps.Tests
                 Assert.Contains("Documento realizado con éxito", p.Mensajes);
                 Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => r.Cells["idSql"].Value.ToString() == id.ToString());
             }
-            var pedido = Entorno.Consultar($"select comercial, documentoDE from CSI_Pedidos_ADME where idSql = {id}").Rows[0];
+            var pedido = Entorno.Consultar($"select comercial, documentoDE, estatus, serieFolio from CSI_Pedidos_ADME where idSql = {id}").Rows[0];
             Assert.Equal(3, Convert.ToInt32(pedido["documentoDE"]));
-            Assert.Equal(348.0, Convert.ToDouble(Valor($"select CTOTAL from admDocumentos where CIDDOCUMENTO = {pedido["comercial"]}")));
+            Assert.Equal("4", pedido["estatus"].ToString());
+            var documento = Entorno.Consultar($"select CSERIEDOCUMENTO, CFOLIO, CTOTAL from admDocumentos where CIDDOCUMENTO = {pedido["comercial"]}").Rows[0];
+            Assert.Equal(documento["CSERIEDOCUMENTO"] + " " + documento["CFOLIO"], pedido["serieFolio"].ToString());
+            Assert.Equal(348.0, Convert.ToDouble(documento["CTOTAL"]));
+            Assert.Equal(2, Convert.ToInt32(Valor($"select count(*) from admMovimientos where CIDDOCUMENTO = {pedido["comercial"]}")));
         }
 
         [Fact]
