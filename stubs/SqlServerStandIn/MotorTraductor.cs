@@ -59,12 +59,12 @@ namespace SqlServerStandIn
         {
             string esq = n.SchemaIdentifier?.Value, nom = n.BaseIdentifier.Value;
             cols = null;
-            if (Eq(nom, "sysdatabases") || (Eq(esq, "sys") && Eq(nom, "databases")))
+            if (Eq(nom, "sysdatabases"))
             {
                 cols = Cols("name", "nvarchar");
                 return "(" + string.Join(" UNION ALL ", m.NombresBases().Select(b => "SELECT '" + b.Replace("'", "''") + "' AS name")) + ")";
             }
-            bool objetos = Eq(nom, "sysobjects") || (Eq(esq, "sys") && (Eq(nom, "objects") || Eq(nom, "tables")));
+            bool objetos = Eq(nom, "sysobjects");
             bool columnas = Eq(esq, "sys") && Eq(nom, "columns");
             bool infoCols = Eq(esq, "INFORMATION_SCHEMA") && Eq(nom, "COLUMNS");
             if (!objetos && !columnas && !infoCols) return null;
@@ -105,11 +105,11 @@ namespace SqlServerStandIn
                     {
                         // SQL Server's type precedence across branches: text meeting a number becomes the number
                         var tipos = a.Cols.Zip(d.Cols, (x, y) => Valores.Mayor(x.Tipo, y.Tipo)).ToList();
-                        if (tipos.Where((t, i) => Valores.Clase(a.Cols[i].Tipo) != Valores.Clase(t) || Valores.Clase(d.Cols[i].Tipo) != Valores.Clase(t)).Any())
+                        if (tipos.Where((t, i) => Valores.Clase(t) != "texto" && (Valores.Clase(a.Cols[i].Tipo) == "texto" || Valores.Clase(d.Cols[i].Tipo) == "texto")).Any())
                             return Query(q, tipos);
                     }
-                    string op = b.BinaryQueryExpressionType == BinaryQueryExpressionType.Union ? (b.All ? "UNION ALL" : "UNION")
-                        : b.BinaryQueryExpressionType == BinaryQueryExpressionType.Except ? "EXCEPT" : "INTERSECT";
+                    if (b.BinaryQueryExpressionType != BinaryQueryExpressionType.Union) throw NoSoportado(b);
+                    string op = b.All ? "UNION ALL" : "UNION";
                     var r = new Consulta();
                     r.Cols = a.Cols.Select((x, i) => new Col { Nombre = x.Nombre, Tipo = i < d.Cols.Count ? Valores.Mayor(x.Tipo, d.Cols[i].Tipo) : x.Tipo }).ToList();
                     r.Sql = a.Sql + " " + op + " " + d.Sql + Orden(b.OrderByClause);
@@ -163,7 +163,7 @@ namespace SqlServerStandIn
                         string nombre = se.ColumnName?.Value
                             ?? (se.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
                         int i = r.Cols.Count;
-                        if (forzar != null && i < forzar.Count && forzar[i] != null && Valores.Clase(forzar[i]) != Valores.Clase(tipo))
+                        if (forzar != null && i < forzar.Count && Valores.Clase(forzar[i]) != "texto" && Valores.Clase(tipo) == "texto")
                         {
                             sql = "ss_conv(" + sql + ", '" + forzar[i] + "', 0)";
                             tipo = forzar[i];
@@ -209,12 +209,10 @@ namespace SqlServerStandIn
                 case QualifiedJoin j:
                 {
                     string a = TablaRef(j.FirstTableReference), b = TablaRef(j.SecondTableReference);
-                    string tipo = j.QualifiedJoinType == QualifiedJoinType.Inner ? " JOIN " : j.QualifiedJoinType == QualifiedJoinType.LeftOuter
-                        ? " LEFT JOIN " : j.QualifiedJoinType == QualifiedJoinType.RightOuter ? " RIGHT JOIN " : " FULL JOIN ";
+                    string tipo = j.QualifiedJoinType == QualifiedJoinType.Inner ? " JOIN "
+                        : j.QualifiedJoinType == QualifiedJoinType.LeftOuter ? " LEFT JOIN " : throw NoSoportado(j);
                     return a + tipo + b + " ON " + Cond(j.SearchCondition);
                 }
-                case UnqualifiedJoin u when u.UnqualifiedJoinType == UnqualifiedJoinType.CrossJoin:
-                    return TablaRef(u.FirstTableReference) + " CROSS JOIN " + TablaRef(u.SecondTableReference);
                 case JoinParenthesisTableReference p:
                     return "(" + TablaRef(p.Join) + ")";
                 case QueryDerivedTable d:
@@ -260,16 +258,14 @@ namespace SqlServerStandIn
                 case NumericLiteral n:
                     tipo = "decimal(18," + (n.Value.Contains('.') ? n.Value.Length - n.Value.IndexOf('.') - 1 : 0) + ")";
                     return n.Value;
-                case RealLiteral rl: tipo = "float"; return rl.Value;
-                case MoneyLiteral ml: tipo = "decimal(19,4)"; return ml.Value;
                 case NullLiteral _: return "NULL";
                 case VariableReference v:
                 {
                     string nombre = v.Name.TrimStart('@');
                     if (!vars.TryGetValue(nombre, out Variable var)) throw new ErrorSql("Must declare the scalar variable \"" + v.Name + "\".", 137);
-                    Usados.Add(nombre);
+                    Usados.Add(nombre.ToLowerInvariant());
                     tipo = var.Tipo;
-                    return "@" + nombre;
+                    return "@" + nombre.ToLowerInvariant(); // T-SQL variable names ignore case
                 }
                 case ColumnReferenceExpression c:
                 {
@@ -296,7 +292,6 @@ namespace SqlServerStandIn
                         case BinaryExpressionType.Subtract: return "(" + x + " - " + y + ")";
                         case BinaryExpressionType.Multiply: return "(" + x + " * " + y + ")";
                         case BinaryExpressionType.Divide: return "(" + x + " / " + y + ")";
-                        case BinaryExpressionType.Modulo: return "(" + x + " % " + y + ")";
                     }
                     throw NoSoportado(e);
                 }
@@ -335,9 +330,6 @@ namespace SqlServerStandIn
                 case ConvertCall cv:
                     tipo = TipoTexto(cv.DataType);
                     return "ss_conv(" + X(cv.Parameter) + ", '" + tipo + "', " + (cv.Style == null ? "0" : X(cv.Style)) + ")";
-                case CastCall ca:
-                    tipo = TipoTexto(ca.DataType);
-                    return "ss_conv(" + X(ca.Parameter) + ", '" + tipo + "', 0)";
                 default:
                     throw NoSoportado(e);
             }
@@ -372,7 +364,7 @@ namespace SqlServerStandIn
                 case "COUNT" when a.Count == 1:
                     tipo = "int";
                     return "count(" + distinto + A(0) + ")";
-                case "SUM": case "MAX": case "MIN": case "AVG":
+                case "SUM": case "MAX":
                 {
                     string s = n.ToLowerInvariant() + "(" + distinto + A(0) + ")";
                     tipo = t0;

@@ -19,19 +19,19 @@ using Xunit;
 namespace EnterpriseApps.Tests
 {
     /// <summary>History, its release from the accounting system, the three report models and the order note PDF,
-    /// over orders of March-May 2031 of customers REP-C1/REP-C2 (ids 81xx) in the test company.</summary>
+    /// over orders of March-May 2031 in the area's company adREPORTES, its tables made by the main window's set-up.</summary>
     public class ReportesTests
     {
         static bool sembrado;
-        static string almacen;
 
         public ReportesTests()
         {
-            Entorno.Preparar();
-            Entorno.TablasCSI();
+            Entorno.Preparar("adREPORTES");
+            Settings.Default.codigoAlmacen = "REP";
+            Settings.Default.Save();
             if (sembrado) return;
             sembrado = true;
-            almacen = Settings.Default.codigoAlmacen == "" ? "1" : Settings.Default.codigoAlmacen;
+            using (new Contestador()) new principalControlador().cargarTablas();
             Entorno.Ejecutar(@"
 INSERT INTO admClientes (CIDCLIENTEPROVEEDOR, CCODIGOCLIENTE, CRAZONSOCIAL, CRFC) VALUES (8101, 'REP-C1', 'Cliente Uno', 'CUN010101AA1'), (8102, 'REP-C2', 'Cliente Dos', 'CDO010101AA2');
 INSERT INTO admAgentes (CIDAGENTE, CCODIGOAGENTE, CNOMBREAGENTE) VALUES (8101, 'REP-A1', 'Agente Uno');
@@ -47,7 +47,7 @@ INSERT INTO CSI_Pedidos_ADME (idPedido, idAgente, idCliente, serie, folio, fecha
     (8104, 8101, 8101, 'RP', 4, '20310501', 80, 0, '', 0, 4, 0, 8202, 'R 99', 3, ''),
     (8105, 8101, 8102, 'RP', 5, '20310502', 80, 0, '', 0, 4, 0, 8102, 'R 16', 3, '');
 INSERT INTO CSI_Movimientos_ADME (idMovimiento, idPedido, idAgente, serie, folio, idProducto, precio, cantidad, idUnidad, total, clista, facturado, precioNeto, almacen, sqlP, detalle)
-    SELECT v.idMovimiento, p.idPedido, 8101, 'RP', p.folio, v.idProducto, v.precio, v.cantidad, 8101, v.total, 1, v.facturado, v.neto, @almacen, p.idSql, v.detalle
+    SELECT v.idMovimiento, p.idPedido, 8101, 'RP', p.folio, v.idProducto, v.precio, v.cantidad, 8101, v.total, 1, v.facturado, v.neto, 'REP', p.idSql, v.detalle
     FROM (SELECT 1 AS folio, 1 AS idMovimiento, 8101 AS idProducto, 100 AS precio, 2 AS cantidad, 232 AS total, 0 AS facturado, 200 AS neto, 'Finalizado' AS detalle
           UNION ALL SELECT 1, 2, 8102, 200, 4, 928, 0, 800, 'Finalizado'
           UNION ALL SELECT 2, 1, 8101, 100, 5, 500, 0, 500, 'Surtiendo'
@@ -56,7 +56,7 @@ INSERT INTO CSI_Movimientos_ADME (idMovimiento, idPedido, idAgente, serie, folio
           UNION ALL SELECT 5, 1, 8101, 80, 1, 80, 0, 80, 'Finalizado') v
     INNER JOIN CSI_Pedidos_ADME p ON p.serie = 'RP' AND p.folio = v.folio;
 INSERT INTO CSI_Abonos_ADME (fecha, idPedido, idAgente, agenteCobro, formaPago, cantidad)
-    SELECT '20310322', idSql, 8101, 'REP-A1', 'Efectivo', 200 FROM CSI_Pedidos_ADME WHERE serie = 'RP' AND folio = 2;".Replace("@almacen", "'" + almacen + "'"));
+    SELECT '20310322', idSql, 8101, 'REP-A1', 'Efectivo', 200 FROM CSI_Pedidos_ADME WHERE serie = 'RP' AND folio = 2;");
         }
 
         static string IdSql(int folio) =>

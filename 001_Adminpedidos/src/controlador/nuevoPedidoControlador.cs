@@ -66,7 +66,7 @@ namespace Admin_pedidos.controlador
             bool hayInternet;
             if (System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable())
             {
-                System.Net.WebRequest req = System.Net.WebRequest.Create(new Uri("https://www.google.com/"));
+                System.Net.WebRequest req = System.Net.WebRequest.Create(new Uri(util.API.URL_CONEXION));
                 try
                 {
                     System.Net.WebResponse resp = req.GetResponse();
@@ -319,7 +319,7 @@ namespace Admin_pedidos.controlador
                 }
                 // Sending runs in the background, so the method returns true once the local save
                 // succeeds, whatever the send result.
-                Task.Run(()=> modelo.registrarPedido(datosPedido,movimientos));
+                Task.Run(()=> modelo.registrarPedido(new object[] { datosPedido[0], datosPedido[1], datosPedido[2], "0", datosPedido[4], datosPedido[3], datosPedido[5], datosPedido[6], datosPedido[7], null, idPed, datosPedido[11] },movimientos));
                 return true;
             }
             return false;

@@ -1,6 +1,5 @@
 using Admin_pedidos.Core;
 using Admin_pedidos.Data.Interfaces;
-using Admin_pedidos.Extensions.GenericExtensions;
 using Admin_pedidos.modelo.Entities.Domain;
 using System;
 using System.Data.SqlClient;
@@ -62,6 +61,7 @@ namespace Admin_pedidos.Data.Repositories
                         connection.Open();
                         cmd.ExecuteNonQuery();
                         connection.Close();
+                        result = true;
                     }
                 }
                 catch (Exception queryEx)
@@ -70,7 +70,6 @@ namespace Admin_pedidos.Data.Repositories
                     json.guardarError(sql);
                     json.guardarError("SaveParameters" + ":" + "\n" + queryEx.Message);
                 }
-                result = true;
             }
             catch (Exception ex)
             {
