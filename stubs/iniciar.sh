@@ -48,10 +48,7 @@ if ($nueva) {
             values (3, '3', 'Remisión', 3, 'R', 1);
         insert into adPRUEBAS.dbo.admUnidadesMedidaPeso (CIDUNIDAD, CNOMBREUNIDAD, CABREVIATURA) values (1, 'Pieza', 'PZA');
         insert into adPRUEBAS.dbo.admProductos (CIDPRODUCTO, CCODIGOPRODUCTO, CNOMBREPRODUCTO, CIDUNIDADBASE, CPRECIO1)
-            values (1, 'P001', 'Producto de pruebas', 1, 100);
-        insert into adPRUEBAS.dbo.admClasificaciones (CIDCLASIFICACION, CNOMBRECLASIFICACION) values
-            (7, 'Clasificación 1'), (8, 'Clasificación 2'), (9, 'Clasificación 3'), (10, 'Clasificación 4'), (11, 'Clasificación 5'), (12, 'Clasificación 6'),
-            (25, 'Clasificación 1'), (26, 'Clasificación 2'), (27, 'Clasificación 3'), (28, 'Clasificación 4'), (29, 'Clasificación 5'), (30, 'Clasificación 6');", con).ExecuteNonQuery();
+            values (1, 'P001', 'Producto de pruebas', 1, 100);", con).ExecuteNonQuery();
     con.Close();
 }
 EOF

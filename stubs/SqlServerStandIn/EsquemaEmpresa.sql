@@ -81,3 +81,7 @@ CREATE TABLE admClasificaciones (CIDCLASIFICACION int NOT NULL PRIMARY KEY, CNOM
 CREATE TABLE admClasificacionesValores (
     CIDVALORCLASIFICACION int NOT NULL PRIMARY KEY, CVALORCLASIFICACION varchar(60) NOT NULL DEFAULT '',
     CIDCLASIFICACION int NOT NULL DEFAULT 0)
+-- Every company comes with its six product classifications (7-12) and six customer classifications (25-30).
+INSERT INTO admClasificaciones (CIDCLASIFICACION, CNOMBRECLASIFICACION) VALUES
+    (7, 'Clasificación 1'), (8, 'Clasificación 2'), (9, 'Clasificación 3'), (10, 'Clasificación 4'), (11, 'Clasificación 5'), (12, 'Clasificación 6'),
+    (25, 'Clasificación 1'), (26, 'Clasificación 2'), (27, 'Clasificación 3'), (28, 'Clasificación 4'), (29, 'Clasificación 5'), (30, 'Clasificación 6')
