@@ -9,7 +9,9 @@ DIR=${1:-/tmp/smtp}; PORT=${2:-2525}; USUARIO=${3:-pruebas@localhost}; CLAVE=${4
 HERE=$(cd "$(dirname "$0")" && pwd)
 CERT="$HOME/.config/smtp-pruebas"
 mkdir -p "$DIR/recibidos" "$CERT"
-[ -f "$CERT/cert.pem" ] || openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
-  -addext subjectAltName=DNS:localhost,IP:127.0.0.1 -keyout "$CERT/key.pem" -out "$CERT/cert.pem" 2>/dev/null
+# Mono's TLS refuses a root trusted only seconds ago, so a new one is given half a minute.
+[ -f "$CERT/cert.pem" ] || { openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
+  -addext subjectAltName=DNS:localhost,IP:127.0.0.1 -keyout "$CERT/key.pem" -out "$CERT/cert.pem" 2>/dev/null &&
+  cert-sync --quiet --user "$CERT/cert.pem" && sleep 30; }
 cert-sync --quiet --user "$CERT/cert.pem"
 exec /usr/bin/python3 "$HERE/servidor.py" "$DIR/recibidos" "$PORT" "$CERT/cert.pem" "$CERT/key.pem" "$USUARIO" "$CLAVE"
