@@ -19,7 +19,7 @@ bash stubs/Smtp/iniciar.sh "$trabajo/smtp" 2525 > "$trabajo/smtp.log" 2>&1 &
 export SMTP_RECIBIDOS="$trabajo/smtp/recibidos"
 for i in $(seq 60); do curl -sf http://127.0.0.1:18080/api/empresas/x >/dev/null && break; sleep 1; done
 for i in $(seq 60); do grep -q "SMTP en" "$trabajo/smtp.log" 2>/dev/null && break; sleep 1; done
-timeout 2400 xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
+timeout 2400 xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
   tests/EnterpriseApps.Tests/bin/Debug/net48/EnterpriseApps.Tests.dll -xml "$trabajo/resultado.xml" -noshadow
 python3 - "$trabajo/resultado.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
