@@ -22,6 +22,8 @@ namespace Admin_pedidos.modelo
         string conexionString = "";
         string sql = "";
         configuracion json = new configuracion();
+        // The accounting reads and writes that the order detail already has are the same job here.
+        pedidoDetalleModelo modeloDetalle = new pedidoDetalleModelo();
 
         public pedidoModelo()
         {
@@ -67,29 +69,9 @@ namespace Admin_pedidos.modelo
             return pedidos;
         }
 
-        /// <summary>
-        /// Document type (CIDDOCUMENTODE) of the concept, or an empty string when the concept does
-        /// not exist.
-        /// </summary>
         public string obtenerDocumentoModelo(string codConcepto)
         {
-            try
-            {
-                SqlConnection con = new SqlConnection(this.conexionString);
-                sql = "select CIDDOCUMENTODE from admConceptos where CCODIGOCONCEPTO = @codConcepto ";
-                con.Open();
-                SqlCommand cmd = new SqlCommand(sql, con);
-                cmd.Parameters.AddWithValue("@codConcepto", codConcepto ?? "");
-                SqlDataReader reader = cmd.ExecuteReader();
-                string de = reader.Read() ? reader["CIDDOCUMENTODE"].ToString() : "";
-                con.Close();
-                return de;
-            }
-            catch (Exception error)
-            {
-                MessageBox.Show("Error:" + error.Message, "Error obtenerDocumentoModelo", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return "";
-            }
+            return modeloDetalle.obtenerDocumentoModelo(codConcepto);
         }
 
         /// <summary>
@@ -292,34 +274,9 @@ namespace Admin_pedidos.modelo
             return pedido;
         }
 
-        /// <summary>
-        /// Code of the warehouse the concept moves stock in; null when the concept or its warehouse
-        /// does not exist.
-        /// </summary>
         public string getAlmacenConcepto(string codConcepto)
         {
-            string almacen = "";
-            sql = "select a.CCODIGOALMACEN from admConceptos c inner join admAlmacenes a on a.CIDALMACEN = c.CIDALMASUM where CCODIGOCONCEPTO = @codConcepto";
-            SqlConnection con = new SqlConnection(this.conexionString);
-            SqlCommand cmd = new SqlCommand(sql, con);
-            cmd.Parameters.AddWithValue("@codConcepto", codConcepto ?? "");
-            try
-            {
-                con.Open();
-                almacen = (string)cmd.ExecuteScalar();
-                return almacen;
-            }
-            catch (Exception error)
-            {
-                json.guardarError(error.ToString());
-                json.guardarError(sql);
-                MessageBox.Show("Error: " + error.Message, "Error getAlmacenConcepto", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return almacen;
-            }
-            finally
-            {
-                con.Close();
-            }
+            return modeloDetalle.getAlmacenConcepto(codConcepto);
         }
 
         /// <summary>
@@ -360,41 +317,9 @@ namespace Admin_pedidos.modelo
             return movimientos;
         }
 
-        /// <summary>
-        /// True when the accounting system lets documents leave without stock
-        /// (CBANOBLIGATORIOEXISTENCIA = 0). No row, or an error, gives false.
-        /// </summary>
         internal bool obtenerVenderSinExistencia()
         {
-            SqlConnection conexion = new SqlConnection(this.conexionString);
-            try
-            {
-                sql = "select CBANOBLIGATORIOEXISTENCIA from admParametros";
-                bool condicion = false;
-                using (SqlCommand cmd = new SqlCommand(sql, conexion))
-                {
-                    conexion.Open();
-                    using (SqlDataReader reader = cmd.ExecuteReader())
-                    {
-                        if (reader.Read())
-                        {
-                            condicion = Convert.ToInt32(reader["CBANOBLIGATORIOEXISTENCIA"]) == 0;
-                        }
-                    }
-                }
-                return condicion;
-            }
-            catch (Exception error)
-            {
-                json.guardarError(sql);
-                json.guardarError(error.ToString());
-                MessageBox.Show("Error: " + error.Message, "Error obtenerVenderSinExistencia", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return false;
-            }
-            finally
-            {
-                conexion.Close();
-            }
+            return modeloDetalle.obtenerVenderSinExistencia();
         }
 
         /// <summary>
@@ -467,162 +392,31 @@ namespace Admin_pedidos.modelo
             }
         }
 
-        /// <summary>
-        /// Links the order to the document created for it and finishes it: status '4', nothing
-        /// pending, lines 'Finalizado'. serieFolio is serie, a space and the folio.
-        /// </summary>
         public void actualizarVenta(string id, string idCome, string seFolio, int documento, string serie, double folio, string remision)
         {
-            SqlDataAdapter da = new SqlDataAdapter();
-            SqlConnection conexion = new SqlConnection(this.conexionString);
-            try
-            {
-                sql = @"update CSI_Pedidos_ADME 
-                    set estatus = '4', cpendiete = '0', documentoDE = @remision, comercial = @documento, serieFolio = @serieFolio 
-                    where idSql = @id;
-                    update CSI_Movimientos_ADME set detalle = 'Finalizado' where sqlP = @id;";
-                conexion.Open();
-                da.InsertCommand = new SqlCommand(sql, conexion);
-                da.InsertCommand.Parameters.AddWithValue("@remision", remision ?? "");
-                da.InsertCommand.Parameters.AddWithValue("@documento", documento.ToString());
-                da.InsertCommand.Parameters.AddWithValue("@serieFolio", serie + " " + folio.ToString());
-                da.InsertCommand.Parameters.AddWithValue("@id", id ?? "");
-                da.InsertCommand.ExecuteNonQuery();
-                conexion.Close();
-            }
-            catch (Exception error)
-            {
-                conexion.Close();
-                MessageBox.Show("Error: " + error.Message, "Error actualizarVenta", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            }
+            modeloDetalle.actualizarVenta(id, idCome, seFolio, documento, serie, folio, remision);
         }
 
-        /// <summary>
-        /// Every order linked to the document gets status '6' (sent with error).
-        /// </summary>
         public bool pedidoConError(int idDocumento)
         {
-            SqlDataAdapter da = new SqlDataAdapter();
-            SqlConnection conexion = new SqlConnection(this.conexionString);
-            try
-            {
-                sql = "update CSI_Pedidos_ADME set estatus = '6' where comercial = @idDocumento";
-                conexion.Open();
-                da.InsertCommand = new SqlCommand(sql, conexion);
-                da.InsertCommand.Parameters.AddWithValue("@idDocumento", idDocumento);
-                da.InsertCommand.ExecuteNonQuery();
-                conexion.Close();
-                return true;
-            }
-            catch (Exception error)
-            {
-                conexion.Close();
-                MessageBox.Show("Error: " + error.Message, "Error pedidoConError", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return false;
-            }
+            return modeloDetalle.pedidoConError(idDocumento);
         }
 
-        /// <summary>
-        /// Reads the document back from the accounting tables, with its movements in the order the
-        /// server returns them. Returns null on any error, including a NULL in a numeric column.
-        /// </summary>
         public Documento RevisarDocumento(string id)
         {
-            sql = "select * from admDocumentos where CIDDOCUMENTO = @id";
-            Documento documento = new Documento();
-            SqlConnection con = new SqlConnection(this.conexionString);
-            try
-            {
-                con.Open();
-                using (SqlCommand cmd = new SqlCommand(sql, con))
-                {
-                    cmd.Parameters.AddWithValue("@id", id ?? "");
-                    SqlDataReader reader = cmd.ExecuteReader();
-                    if (reader.Read())
-                    {
-                        documento.IdComercial = Convert.ToInt32(reader["CIDDOCUMENTO"]);
-                        documento.DocumentoDe = Convert.ToInt32(reader["CIDDOCUMENTODE"]);
-                        documento.IdConcepto = Convert.ToInt32(reader["CIDCONCEPTODOCUMENTO"]);
-                        documento.IdClienteProveedor = Convert.ToInt32(reader["CIDCLIENTEPROVEEDOR"]);
-                        documento.Neto = Convert.ToDecimal(reader["CNETO"]);
-                        documento.Impuesto1 = Convert.ToDecimal(reader["CIMPUESTO1"]);
-                        documento.Impuesto2 = Convert.ToDecimal(reader["CIMPUESTO2"]);
-                        documento.Total = Convert.ToDecimal(reader["CTOTAL"]);
-                        documento.TotalUnidades = Convert.ToDecimal(reader["CTOTALUNIDADES"]);
-                    }
-                    reader.Close();
-                }
-                sql = "select * from admMovimientos where CIDDOCUMENTO = @id";
-                using (SqlCommand cmd = new SqlCommand(sql, con))
-                {
-                    cmd.Parameters.AddWithValue("@id", id ?? "");
-                    SqlDataReader reader = cmd.ExecuteReader();
-                    List<Movimiento> movimientos = new List<Movimiento>();
-                    while (reader.Read())
-                    {
-                        movimientos.Add(new Movimiento
-                        {
-                            IdComercial = Convert.ToInt32(reader["CIDMOVIMIENTO"]),
-                            IdDocumento = Convert.ToInt32(reader["CIDDOCUMENTO"]),
-                            IdProducto = Convert.ToInt32(reader["CIDPRODUCTO"]),
-                            IdAlmacen = Convert.ToInt32(reader["CIDALMACEN"]),
-                            Unidades = Convert.ToDecimal(reader["CUNIDADES"]),
-                            Precio = Convert.ToDecimal(reader["CPRECIO"]),
-                            Neto = Convert.ToDecimal(reader["CNETO"]),
-                            Impuesto1 = Convert.ToDecimal(reader["CIMPUESTO1"]),
-                            Impuesto2 = Convert.ToDecimal(reader["CIMPUESTO2"]),
-                            Total = Convert.ToDecimal(reader["CTOTAL"])
-                        });
-                    }
-                    documento.movimientos = movimientos;
-                    reader.Close();
-                }
-                con.Close();
-            }
-            catch (Exception error)
-            {
-                MessageBox.Show(error.Message, "Error documento", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                con.Close();
-                return null;
-            }
-            return documento;
+            return modeloDetalle.RevisarDocumento(id);
         }
 
         public bool detallePedido(int idPedidoSQL, string detalle)
         {
-            return actualizarDetalle("CSI_Pedidos_ADME", idPedidoSQL, detalle);
+            return modeloDetalle.detallePedido(idPedidoSQL, detalle);
         }
 
         public bool detalleMovimiento(int idMovimientoSQL, string detalle)
         {
-            return actualizarDetalle("CSI_Movimientos_ADME", idMovimientoSQL, detalle);
+            return modeloDetalle.detalleMovimiento(idMovimientoSQL, detalle);
         }
 
-        /// <summary>
-        /// Writes the detalle text of one order or line (tabla is one of the two names above).
-        /// </summary>
-        private bool actualizarDetalle(string tabla, int idSql, string detalle)
-        {
-            SqlDataAdapter da = new SqlDataAdapter();
-            SqlConnection conexion = new SqlConnection(this.conexionString);
-            try
-            {
-                sql = "update " + tabla + " set detalle = @detalle where idSql = @idSql;";
-                conexion.Open();
-                da.InsertCommand = new SqlCommand(sql, conexion);
-                da.InsertCommand.Parameters.AddWithValue("@detalle", detalle ?? "");
-                da.InsertCommand.Parameters.AddWithValue("@idSql", idSql);
-                da.InsertCommand.ExecuteNonQuery();
-                conexion.Close();
-                return true;
-            }
-            catch (Exception error)
-            {
-                conexion.Close();
-                MessageBox.Show("Error: " + error.Message, "Error detalle", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return false;
-            }
-        }
 
         /// <summary>
         /// Period-12 stock (entries minus exits) of the product in the warehouse for the current
