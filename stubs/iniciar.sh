@@ -22,8 +22,9 @@ bash stubs/Smtp/iniciar.sh "$datos/smtp" 2525 > "$datos/smtp.log" 2>&1 &
 for i in $(seq 60); do curl -sf http://127.0.0.1:18080/api/empresas/x >/dev/null && break; sleep 1; done
 
 # The registry key the accounting system's installer writes, the connection file written by the app's own class,
-# and (first time only) the SDK user with its company rights, the test company's parameters and a few catalog rows.
-csharp > "$datos/preparar.log" <<EOF
+# and (first time only) the SDK user with its company rights, the test company's parameters and a few catalog rows
+# (the remission concept, and the concepts of the app's default invoice and stock-entry codes, among them).
+LANG=C.UTF-8 csharp > "$datos/preparar.log" <<EOF
 using Microsoft.Win32;
 using System.Reflection;
 LoadAssembly("System.Data");
@@ -45,10 +46,10 @@ if ($nueva) {
         insert into adPRUEBAS.dbo.admClientes (CIDCLIENTEPROVEEDOR, CCODIGOCLIENTE, CRAZONSOCIAL) values (1, 'PUBLICO', 'Público en general');
         insert into adPRUEBAS.dbo.admAlmacenes (CIDALMACEN, CCODIGOALMACEN, CNOMBREALMACEN) values (1, '1', 'Almacén general');
         insert into adPRUEBAS.dbo.admConceptos (CIDCONCEPTODOCUMENTO, CCODIGOCONCEPTO, CNOMBRECONCEPTO, CIDDOCUMENTODE, CSERIEPOROMISION, CIDALMASUM)
-            values (3, '3', 'Remisión', 3, 'R', 1);
+            values (3, '3', 'Remisión', 3, 'R', 1), (4, '4', 'Factura', 4, 'F', 1), (32, '32', 'Entrada al almacén', 32, '', 1);
         insert into adPRUEBAS.dbo.admUnidadesMedidaPeso (CIDUNIDAD, CNOMBREUNIDAD, CABREVIATURA) values (1, 'Pieza', 'PZA');
-        insert into adPRUEBAS.dbo.admProductos (CIDPRODUCTO, CCODIGOPRODUCTO, CNOMBREPRODUCTO, CIDUNIDADBASE, CPRECIO1)
-            values (1, 'P001', 'Producto de pruebas', 1, 100);", con).ExecuteNonQuery();
+        insert into adPRUEBAS.dbo.admProductos (CIDPRODUCTO, CCODIGOPRODUCTO, CNOMBREPRODUCTO, CIDUNIDADBASE, CIDUNIDADVENTA, CPRECIO1)
+            values (1, 'P001', 'Producto de pruebas', 1, 1, 100);", con).ExecuteNonQuery();
     con.Close();
 }
 EOF

@@ -46,8 +46,6 @@ namespace CSInformatica.SDKCom
         internal static bool PreciosConIva;             // admParametros.CPRECIOSCONIVA of the open company
         internal static int DocActual, DocBuscado;      // for FSetDatoDocumento / FDesbloqueaDocumento, fBorraDocumento
         internal static readonly Dictionary<string, double> Folios = new Dictionary<string, double>();
-        internal static readonly Dictionary<string, Dictionary<string, string>> Datos =
-            new Dictionary<string, Dictionary<string, string>>();
 
         internal static string Texto(int codigo)
         {

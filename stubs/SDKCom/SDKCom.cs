@@ -159,7 +159,7 @@ namespace CSInformatica.SDKCom
         }
 
         /// <summary>
-        /// Writes the document header with zero amounts. A customer (not a supplier, CTIPOCLIENTE 3) makes it a
+        /// Writes the document header with zero amounts and the agent found by its code (none if no such agent). A customer (not a supplier, CTIPOCLIENTE 3) makes it a
         /// charge to the customer (CNATURALEZA 0, CUSACLIENTE 1), except for orders (document type 2); anything else
         /// has no nature (2). The new document becomes the current one.
         /// </summary>
@@ -190,6 +190,8 @@ namespace CSInformatica.SDKCom
                         idCteProv = Convert.ToInt32(c[0]);
                         cliente = Convert.ToInt32(c[1]) != 3;
                     }
+                    object idAgente = Estado.Escalar(cx, "select CIDAGENTE from admAgentes where CCODIGOAGENTE = @p0",
+                        (d.aCodigoAgente ?? "").Trim());
                     string serie = d.aSerie ?? "";
                     if (Convert.ToInt32(Estado.Escalar(cx, "select count(*) from admDocumentos where CIDCONCEPTODOCUMENTO = @p0 " +
                         "and CSERIEDOCUMENTO = @p1 and CFOLIO = @p2", idConcepto, serie, d.aFolio)) > 0)
@@ -197,10 +199,10 @@ namespace CSInformatica.SDKCom
                     id = Estado.NuevoId(cx, "admDocumentos", "CIDDOCUMENTO");
                     Estado.Ejecutar(cx, "insert into admDocumentos (CIDDOCUMENTO, CIDDOCUMENTODE, CIDCONCEPTODOCUMENTO, " +
                         "CIDCLIENTEPROVEEDOR, CNETO, CIMPUESTO1, CIMPUESTO2, CTOTAL, CTOTALUNIDADES, CPENDIENTE, CNATURALEZA, " +
-                        "CUSACLIENTE, CFECHA, CFECHAVENCIMIENTO, CSERIEDOCUMENTO, CFOLIO, CCANCELADO) values " +
-                        "(@p0, @p1, @p2, @p3, 0, 0, 0, 0, 0, 0, @p4, @p5, @p6, @p6, @p7, @p8, 0)",
+                        "CUSACLIENTE, CFECHA, CFECHAVENCIMIENTO, CSERIEDOCUMENTO, CFOLIO, CCANCELADO, CIDAGENTE) values " +
+                        "(@p0, @p1, @p2, @p3, 0, 0, 0, 0, 0, 0, @p4, @p5, @p6, @p6, @p7, @p8, 0, @p9)",
                         id, documentoDe, idConcepto, idCteProv, cliente && documentoDe != 2 ? 0 : 2, cliente ? 1 : 0,
-                        fecha, serie, d.aFolio);
+                        fecha, serie, d.aFolio, idAgente ?? 0);
                     // The folio handed out is now stored, so the stored maximum takes over from it.
                     string clave = Estado.BaseDatos + "|" + idConcepto + "|" + serie;
                     if (Estado.Folios.TryGetValue(clave, out double entregado) && entregado == d.aFolio)
@@ -215,7 +217,7 @@ namespace CSInformatica.SDKCom
             }
         }
 
-        /// <summary>Sets a field of the current document; only COBSERVACIONES, kept in this process.</summary>
+        /// <summary>Sets a field of the current document in its row; only COBSERVACIONES.</summary>
         public static int FSetDatoDocumento(string campo, string valor)
         {
             lock (Estado.Candado)
@@ -224,11 +226,9 @@ namespace CSInformatica.SDKCom
                     return Estado.SinDocumento;
                 if (campo != "COBSERVACIONES")
                     return Estado.CampoNoExiste;
-                string clave = Estado.BaseDatos + "|" + Estado.DocActual;
-                if (!Estado.Datos.TryGetValue(clave, out Dictionary<string, string> datos))
-                    Estado.Datos[clave] = datos = new Dictionary<string, string>();
-                datos[campo] = valor ?? "";
-                return 0;
+                int id = Estado.DocActual;
+                return Estado.Sql(cx => Estado.Ejecutar(cx, "update admDocumentos set COBSERVACIONES = @p0 where CIDDOCUMENTO = @p1",
+                    valor ?? "", id) == 1 ? 0 : Estado.DocumentoNoExiste);
             }
         }
 

@@ -29,7 +29,9 @@ namespace EnterpriseApps.Tests
             new configuracion().preciosMargen = "false";
             var s = Settings.Default;
             s.codRemision = "REMPED"; s.serieRemision = "RP"; s.codigoAlmacen = "PED"; s.almacen = "Almacén pedidos";
-            s.idAgente = "701"; s.SerieAgente = "AP"; s.clientOrder = true; s.ConceptoFactura = "FACPED"; s.serieFactura = "FP";
+            s.idAgente = "701"; s.SerieAgente = "AP"; s.clientOrder = true; s.ConfiguracionCompleta = true;
+            // The invoice concept and series as the app ships them.
+            s.ConceptoFactura = (string)s.Properties["ConceptoFactura"].DefaultValue; s.serieFactura = (string)s.Properties["serieFactura"].DefaultValue;
             s.envioAutomatico = false; s.CrearConsignas = false; s.precioIva = 0; s.Volumen = false; s.soloExistencia = false;
             s.Save();
             if (listo) return;
@@ -44,7 +46,7 @@ namespace EnterpriseApps.Tests
               INSERT INTO admProductos (CIDPRODUCTO, CCODIGOPRODUCTO, CNOMBREPRODUCTO, CIDUNIDADBASE, CIDUNIDADVENTA, CPRECIO1, CIMPUESTO1)
                 VALUES (701, 'PPED1', 'Producto uno', 701, 701, 100, 16), (702, 'PPED2', 'Producto dos', 701, 701, 50, 16)
               INSERT INTO admConceptos (CIDCONCEPTODOCUMENTO, CCODIGOCONCEPTO, CNOMBRECONCEPTO, CIDDOCUMENTODE, CSERIEPOROMISION, CIDALMASUM)
-                VALUES (701, 'REMPED', 'Remisión pedidos', 3, 'RP', 701), (702, 'FACPED', 'Factura pedidos', 4, 'FP', 701)");
+                VALUES (701, 'REMPED', 'Remisión pedidos', 3, 'RP', 701), (702, '4', 'Factura pedidos', 4, 'F', 701)");
             Api("tablas", @"CREATE TABLE IF NOT EXISTS `pedidos_" + Clave + @"`(`idPedido` int(11) NOT NULL, `idAgente` int(11) NOT NULL,
                 `idCliente` int(11) NOT NULL, `referencia` varchar(100) NOT NULL, `fecha` datetime NOT NULL, `total` decimal(18,4) NOT NULL,
                 `contado` int(11) NOT NULL, `facturado` int(11) NOT NULL, `montoFactura` decimal(18,4) NOT NULL, `descargado` int(11) NOT NULL,

@@ -117,6 +117,46 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void FacturarMontoCreaLaFacturaConElConceptoDeFabrica()
+        {
+            int id = PedidoLocal("EG", 1, 4, 1, "PED", 1, 2);
+            using (var p = new Pantalla())
+            {
+                var detalle = Detalle(p, id);
+                Pantalla.Control<TextBox>(detalle, "tbMontoFactura").Text = "400";
+                p.Clic(detalle, "btnFacturar");
+                p.Esperar(() => p.Mensajes.Any(m => m.StartsWith("Se generó correctamente")));
+            }
+            var pedido = Entorno.Consultar($"select comercial, serieFolio from CSI_Pedidos_ADME where idSql = {id}").Rows[0];
+            var documento = Entorno.Consultar("select c.CCODIGOCONCEPTO, d.CSERIEDOCUMENTO, d.CFOLIO, d.CTOTAL from admDocumentos d inner join admConceptos c " +
+                $"on c.CIDCONCEPTODOCUMENTO = d.CIDCONCEPTODOCUMENTO where d.CIDDOCUMENTO = {pedido["comercial"]}").Rows[0];
+            Assert.Equal("4|F|348", documento["CCODIGOCONCEPTO"] + "|" + documento["CSERIEDOCUMENTO"] + "|" + Convert.ToDouble(documento["CTOTAL"]));
+            Assert.Equal("F " + documento["CFOLIO"], pedido["serieFolio"]);
+        }
+
+        [Fact]
+        public void UnPedidoACreditoSeFacturaUnaSolaVezConLaSerieDelConcepto()
+        {
+            int id = PedidoLocal("EH", 1, 4, 0, "PED", 2);
+            int documentos;
+            using (var p = new Pantalla())
+            {
+                var abonos = p.Mostrar(new frmAbonos(id.ToString(), "CPED1", "232"));
+                p.Clic(abonos, "btnFacturar");
+                p.Esperar(() => p.Mensajes.Any(m => m.StartsWith("Se generó correctamente")));
+                documentos = Convert.ToInt32(Valor("select count(*) from admDocumentos"));
+                p.Clic(abonos, "btnFacturar");
+                abonos.Close();
+                Assert.False(Pantalla.Control<Button>(p.Mostrar(new frmAbonos(id.ToString(), "CPED1", "232")), "btnFacturar").Enabled);
+            }
+            Assert.Equal(documentos, Convert.ToInt32(Valor("select count(*) from admDocumentos")));
+            var pedido = Entorno.Consultar($"select comercial, serieFolio from CSI_Pedidos_ADME where idSql = {id}").Rows[0];
+            var documento = Entorno.Consultar($"select CSERIEDOCUMENTO, CFOLIO, CTOTAL from admDocumentos where CIDDOCUMENTO = {pedido["comercial"]}").Rows[0];
+            Assert.Equal("F " + documento["CFOLIO"], pedido["serieFolio"]);
+            Assert.Equal(232.0, Convert.ToDouble(documento["CTOTAL"]));
+        }
+
+        [Fact]
         public void UnaLineaDeOtroAlmacenNoSeEnviaAComercial()
         {
             int id = PedidoLocal("ED", 1, 2, 1, "OTRO", 1);
@@ -177,9 +217,10 @@ namespace EnterpriseApps.Tests
             var pedido = Entorno.Consultar($"select comercial, documentoDE, estatus, serieFolio from CSI_Pedidos_ADME where idSql = {id}").Rows[0];
             Assert.Equal(3, Convert.ToInt32(pedido["documentoDE"]));
             Assert.Equal("4", pedido["estatus"].ToString());
-            var documento = Entorno.Consultar($"select CSERIEDOCUMENTO, CFOLIO, CTOTAL from admDocumentos where CIDDOCUMENTO = {pedido["comercial"]}").Rows[0];
+            var documento = Entorno.Consultar($"select CSERIEDOCUMENTO, CFOLIO, CTOTAL, CIDAGENTE, COBSERVACIONES from admDocumentos where CIDDOCUMENTO = {pedido["comercial"]}").Rows[0];
             Assert.Equal(documento["CSERIEDOCUMENTO"] + " " + documento["CFOLIO"], pedido["serieFolio"].ToString());
             Assert.Equal(348.0, Convert.ToDouble(documento["CTOTAL"]));
+            Assert.Equal("701|Pedido EE 1", documento["CIDAGENTE"] + "|" + documento["COBSERVACIONES"]);
             Assert.Equal(2, Convert.ToInt32(Valor($"select count(*) from admMovimientos where CIDDOCUMENTO = {pedido["comercial"]}")));
         }
 

@@ -43,7 +43,7 @@ INSERT INTO admDocumentos (CIDDOCUMENTO, CIDDOCUMENTODE, CIDCONCEPTODOCUMENTO, C
 INSERT INTO CSI_Pedidos_ADME (idPedido, idAgente, idCliente, serie, folio, fecha, total, contado, referencia, facturado, estatus, cpendiete, comercial, serieFolio, documentoDE, detalle) VALUES
     (8101, 8101, 8101, 'RP', 1, '20310305', 1160, 0, 'Entregar temprano', 0, 4, 0, 8201, 'R 15', 3, ''),
     (8102, 8101, 8102, 'RP', 2, '20310320', 500, 0, '', 0, 3, 300, NULL, NULL, 0, ''),
-    (8103, 8101, 8102, 'RP', 3, '20310325', 100, 1, '', 1, 1, 0, NULL, NULL, NULL, ''),
+    (8103, 8101, 8102, 'RP', 3, '20310325', 200, 1, '', 1, 1, 0, NULL, NULL, NULL, ''),
     (8104, 8101, 8101, 'RP', 4, '20310501', 80, 0, '', 0, 4, 0, 8202, 'R 99', 3, ''),
     (8105, 8101, 8102, 'RP', 5, '20310502', 80, 0, '', 0, 4, 0, 8102, 'R 16', 3, '');
 INSERT INTO CSI_Movimientos_ADME (idMovimiento, idPedido, idAgente, serie, folio, idProducto, precio, cantidad, idUnidad, total, clista, facturado, precioNeto, almacen, sqlP, detalle)
@@ -51,7 +51,7 @@ INSERT INTO CSI_Movimientos_ADME (idMovimiento, idPedido, idAgente, serie, folio
     FROM (SELECT 1 AS folio, 1 AS idMovimiento, 8101 AS idProducto, 100 AS precio, 2 AS cantidad, 232 AS total, 0 AS facturado, 200 AS neto, 'Finalizado' AS detalle
           UNION ALL SELECT 1, 2, 8102, 200, 4, 928, 0, 800, 'Finalizado'
           UNION ALL SELECT 2, 1, 8101, 100, 5, 500, 0, 500, 'Surtiendo'
-          UNION ALL SELECT 3, 1, 8102, 100, 1, 100, 1, 100, 'Pendiente por surtir'
+          UNION ALL SELECT 3, 1, 8102, 200, 1, 200, 1, 200, 'Pendiente por surtir'
           UNION ALL SELECT 4, 1, 8101, 80, 1, 80, 0, 80, 'Finalizado'
           UNION ALL SELECT 5, 1, 8101, 80, 1, 80, 0, 80, 'Finalizado') v
     INNER JOIN CSI_Pedidos_ADME p ON p.serie = 'RP' AND p.folio = v.folio;
@@ -170,8 +170,12 @@ INSERT INTO CSI_Abonos_ADME (fecha, idPedido, idAgente, agenteCobro, formaPago, 
         {
             DataTable filas;
             using (new Contestador()) filas = new modeloReportesVentas().getReporteDetallado(1, new DateTime(2031, 3, 1), new DateTime(2031, 3, 31), "REP-P1", "REP-P2", "");
-            Assert.Equal(new[] { "1 REP-P1 232", "1 REP-P2 928", "3 REP-P2 100" },
+            Assert.Equal(new[] { "1 REP-P1 232", "1 REP-P2 928", "3 REP-P2 200" },
                 filas.Rows.Cast<DataRow>().Select(r => r["folio"] + " " + r["CCODIGOPRODUCTO"] + " " + r["total"]).OrderBy(x => x).ToArray());
+            // The summary by product adds up the units of its lines at one price (REP-P2: 4 + 1).
+            using (new Contestador()) filas = new modeloReportesVentas().getReporteResumido(1, new DateTime(2031, 3, 1), new DateTime(2031, 3, 31), "REP-P1", "REP-P2", "");
+            Assert.Equal(new[] { "REP-P1 2 232", "REP-P2 5 1128" },
+                filas.Rows.Cast<DataRow>().Select(r => r["CCODIGOPRODUCTO"] + " " + Convert.ToDouble(r["cantidad"]) + " " + r["total"]).ToArray());
         }
 
         [Fact]
@@ -189,6 +193,10 @@ INSERT INTO CSI_Abonos_ADME (fecha, idPedido, idAgente, agenteCobro, formaPago, 
             using (new Contestador()) filas = new modeloReporteEstado().getalllabonos(new DateTime(2031, 3, 1), new DateTime(2031, 3, 31), "REP-C1", "REP-C2", "");
             Assert.Equal(new[] { "REP-C1 F 7 300 0", "REP-C2 LC 2 200 1", "REP-C2 LC 2 500 0", "REP-C2 R 16 80 0" },
                 filas.Rows.Cast<DataRow>().Select(r => r["CCODIGOCLIENTE"] + " " + r["serie"] + " " + r["folio"] + " " + r["total"] + " " + r["CNATURALEZA"]).OrderBy(x => x).ToArray());
+            // Opening balances before April of the same code range: REP-C2's unpaid credit order.
+            using (new Contestador()) filas = new modeloReporteEstado().getsaldosinicialescliente("REP-C1", "REP-C2", new DateTime(2031, 4, 1));
+            Assert.Equal(new[] { "REP-C1 0", "REP-C2 300" },
+                filas.Rows.Cast<DataRow>().Select(r => r["CCODIGOCLIENTE"] + " " + Convert.ToDouble(r["inicial"])).ToArray());
         }
 
         [Fact]

@@ -109,7 +109,7 @@ namespace Admin_pedidos.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("32")]
         public string codEntrada {
             get {
                 return ((string)(this["codEntrada"]));
@@ -157,7 +157,7 @@ namespace Admin_pedidos.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("4")]
         public string ConceptoFactura {
             get {
                 return ((string)(this["ConceptoFactura"]));
@@ -493,7 +493,7 @@ namespace Admin_pedidos.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("F")]
         public string serieFactura {
             get {
                 return ((string)(this["serieFactura"]));

@@ -78,7 +78,7 @@ namespace Admin_pedidos.controlador
             if (lError != 0)
                 throw new Exception(String.Format("Error al abrir empresa: {0}", General.RError(lError)));
 
-            // The series returned in cserie is ignored, and the document is created with an empty
+            // The series returned in cserie is ignored; the document takes the configured invoice
             // series.
             lError = Documentos.FSiguienteFolio(ConceptoDC, cserie, ref Folio);
             if (lError != 0)
@@ -91,7 +91,7 @@ namespace Admin_pedidos.controlador
             tDocumento Documento = new tDocumento
             {
                 aCodConcepto = ConceptoDC,
-                aSerie = "",
+                aSerie = Serie,
                 aFolio = Folio,
                 aFecha = DateTime.Now.ToString("MM/dd/yyyy"),
                 aCodigoCteProv = codCliente
@@ -133,6 +133,13 @@ namespace Admin_pedidos.controlador
             MessageBox.Show("Se generó correctamente el documento folio : " + Documento.aSerie + " " + Folio.ToString(),"Exitoso", MessageBoxButtons.OK, MessageBoxIcon.Information);
             Documentos.FDesbloqueaDocumento();
             return true;
+        }
+        /// <summary>
+        /// True when the order already has its document in the accounting system (its invoice).
+        /// </summary>
+        internal bool facturado(string id)
+        {
+            return modelo.documentoComercial(id) != 0;
         }
         /// <summary>
         /// True only when the first column of the first row equals 1; an empty result means no

@@ -83,11 +83,10 @@ namespace Admin_pedidos.controlador
             }
 
             string lastcliente = "";
-            // The classification filter is appended as text to the movements query. The
-            // customer-code range uses the text boxes, while the opening balances use the ids held
-            // in the labels.
+            // The classification filter is appended as text to the movements query. The movements
+            // and the opening balances both take the customer-code range of the text boxes.
             DataTable dt = modelo.getalllabonos(_dtpInicio.Value.Date, _dtpFin.Value.Date, _tbCodI.Text, _tbCodF.Text, whereclasificadores);
-            DataTable dtcl = modelo.getsaldosinicialescliente(_lbCidI.Text, _lbCidF.Text, _dtpInicio.Value.Date);
+            DataTable dtcl = modelo.getsaldosinicialescliente(_tbCodI.Text, _tbCodF.Text, _dtpInicio.Value.Date);
 
             // The SDK session and company are opened before the loop because the balance queries
             // inside it depend on them. The company is closed again before the HTML is exported.

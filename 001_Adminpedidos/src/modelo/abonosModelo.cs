@@ -166,6 +166,26 @@ namespace Admin_pedidos.modelo
         }
 
         /// <summary>
+        /// The order's document in the accounting system (comercial), 0 when it has none.
+        /// </summary>
+        internal int documentoComercial(string id)
+        {
+            DataTable pedido = new DataTable();
+            try
+            {
+                sql = "select isnull(comercial,0) comercial from CSI_Pedidos_ADME where idSql = @id";
+                SqlDataAdapter da = new SqlDataAdapter(sql, conexionString);
+                da.SelectCommand.Parameters.AddWithValue("@id", id ?? "");
+                da.Fill(pedido);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error:" + ex.Message, "Error documentoComercial", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            return pedido.Rows.Count > 0 ? Convert.ToInt32(pedido.Rows[0][0]) : 0;
+        }
+
+        /// <summary>
         /// Runs one statement with its parameters given as name, value pairs.
         /// </summary>
         private void ejecutar(string consulta, string titulo, params object[] parametros)

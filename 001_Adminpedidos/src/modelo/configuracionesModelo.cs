@@ -39,9 +39,13 @@ namespace Admin_pedidos.modelo
                         END";
                 cnn.Open();
                 da.InsertCommand = new SqlCommand(sql, cnn);
-                // parametros needs at least 13 entries, in the column order of the UPDATE above.
+                // parametros needs at least 14 entries, the first 13 in the column order of the UPDATE above.
                 for (int i = 0; i < 13; i++)
                     da.InsertCommand.Parameters.AddWithValue("@p" + i, Convert.ToString(parametros[i]));
+                da.InsertCommand.ExecuteNonQuery();
+                // The automatic download flag (index 13) is stored on its own.
+                da.InsertCommand = new SqlCommand("UPDATE CSI_Parametros_ADME SET descargaAutomatica = @descarga", cnn);
+                da.InsertCommand.Parameters.AddWithValue("@descarga", Convert.ToString(parametros[13]));
                 da.InsertCommand.ExecuteNonQuery();
                 cnn.Close();
 

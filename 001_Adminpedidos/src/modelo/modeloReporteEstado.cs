@@ -76,7 +76,7 @@ namespace Admin_pedidos.modelo
                 sql = $@"select p.idCliente,c.CCODIGOCLIENTE,(sum(p.total)- (sum(p.total)-sum(p.cpendiete))) as inicial 
     from CSI_Pedidos_ADME p 
     INNER JOIN admClientes c ON c.CIDCLIENTEPROVEEDOR=p.idCliente 
-    WHERE p.idCliente>=@clienteinicial and p.idCliente<=@clientefinal  and p.fecha<CONVERT(date, '" + fechai.ToString("dd/MM/yyyy") + @"', 103) 
+    WHERE c.CCODIGOCLIENTE>=@clienteinicial and c.CCODIGOCLIENTE<=@clientefinal  and p.fecha<CONVERT(date, '" + fechai.ToString("dd/MM/yyyy") + @"', 103) 
     group by p.idCliente,c.CCODIGOCLIENTE 
     ORDER BY c.CCODIGOCLIENTE ASC
 ";

@@ -147,7 +147,7 @@ namespace Admin_pedidos.modelo
                 {
                     case 1:
                         sql = "" +
-                        "SELECT p.CCODIGOPRODUCTO,p.CNOMBREPRODUCTO,count(m.cantidad) as cantidad,m.precio,sum(m.total) as total " +
+                        "SELECT p.CCODIGOPRODUCTO,p.CNOMBREPRODUCTO,sum(m.cantidad) as cantidad,m.precio,sum(m.total) as total " +
                         "   FROM CSI_Pedidos_ADME pe " +
                         "   INNER JOIN CSI_Movimientos_ADME m ON m.sqlP = pe.idSql " +
                         "   INNER JOIN admClientes c ON c.CIDCLIENTEPROVEEDOR = pe.idCliente " +

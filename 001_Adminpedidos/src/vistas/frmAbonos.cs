@@ -32,6 +32,8 @@ namespace Admin_pedidos.vistas
             controlador.cargarDatos(id);
             lblTotal.Text = total.ToString("C");
             lblPendiente.Text = pendiente().ToString("C");
+            // An order is invoiced once.
+            btnFacturar.Enabled = !controlador.facturado(id);
         }
 
         private double pendiente()
@@ -65,7 +67,7 @@ namespace Admin_pedidos.vistas
         {
             try
             {
-                controlador.facturar(id, codCliente, total.ToString(CultureInfo.InvariantCulture));
+                btnFacturar.Enabled = !controlador.facturar(id, codCliente, total.ToString(CultureInfo.InvariantCulture));
             }
             catch (Exception ex)
             {

@@ -60,6 +60,7 @@ namespace Admin_pedidos.vistas
             this.groupBox4 = new System.Windows.Forms.GroupBox();
             this.chbPrecioMargen = new System.Windows.Forms.CheckBox();
             this.chbEnvioAutomatico = new System.Windows.Forms.CheckBox();
+            this.chbDescargaAutomatica = new System.Windows.Forms.CheckBox();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
             this.btnChangeImg1 = new System.Windows.Forms.Button();
             this.pblogo = new System.Windows.Forms.PictureBox();
@@ -412,6 +413,7 @@ namespace Admin_pedidos.vistas
             // 
             this.groupBox4.Controls.Add(this.chbPrecioMargen);
             this.groupBox4.Controls.Add(this.chbEnvioAutomatico);
+            this.groupBox4.Controls.Add(this.chbDescargaAutomatica);
             this.groupBox4.Location = new System.Drawing.Point(3, 188);
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new System.Drawing.Size(295, 103);
@@ -438,6 +440,17 @@ namespace Admin_pedidos.vistas
             this.chbEnvioAutomatico.TabIndex = 0;
             this.chbEnvioAutomatico.Text = "Envío automático a comercial";
             this.chbEnvioAutomatico.UseVisualStyleBackColor = true;
+            // 
+            // chbDescargaAutomatica
+            // 
+            this.chbDescargaAutomatica.AutoSize = true;
+            this.chbDescargaAutomatica.Location = new System.Drawing.Point(11, 74);
+            this.chbDescargaAutomatica.Name = "chbDescargaAutomatica";
+            this.chbDescargaAutomatica.Size = new System.Drawing.Size(211, 20);
+            this.chbDescargaAutomatica.TabIndex = 4;
+            this.chbDescargaAutomatica.Text = "Descarga automática";
+            this.chbDescargaAutomatica.UseVisualStyleBackColor = true;
+            this.chbDescargaAutomatica.CheckedChanged += new System.EventHandler(this.chbDescargaAutomatica_CheckedChanged);
             // 
             // groupBox7
             // 
@@ -679,6 +692,7 @@ namespace Admin_pedidos.vistas
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.GroupBox groupBox4;
         private System.Windows.Forms.CheckBox chbEnvioAutomatico;
+        private System.Windows.Forms.CheckBox chbDescargaAutomatica;
         private System.Windows.Forms.CheckBox chbPrecioMargen;
         private System.Windows.Forms.Button btnChangeImg1;
         private System.Windows.Forms.PictureBox pblogo;

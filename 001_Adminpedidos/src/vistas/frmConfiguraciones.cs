@@ -77,6 +77,7 @@ namespace Admin_pedidos.vistas
                 txtDias.Text = parametro.Rows[0]["diasPagare"].ToString();
                 rbtnVolumen.Checked = (bool)parametro.Rows[0]["preciosPorVolumen"];
                 chbEnvioAutomatico.Checked = (bool)parametro.Rows[0]["envioAutomatico"];
+                chbDescargaAutomatica.Checked = (bool)parametro.Rows[0]["descargaAutomatica"];
                 chbPrecioMargen.Checked = (bool)parametro.Rows[0]["preciosMargen"];
                 chbSoloConExistencia.Checked = (bool)parametro.Rows[0]["soloExistencia"];
                 chbVenderNoSaldoPendiente.Checked = (bool)parametro.Rows[0]["venderNoSaldoPendiente"];
@@ -134,7 +135,7 @@ namespace Admin_pedidos.vistas
             {
                 // guardar en la tabla de parámetros el cambio de las opciones de esta vista (Interés y
                 // Días vacíos se guardan como 0).
-                object[] arrayParametros = new object[] { chbContacto.Checked, chbRF.Checked, chbRepresentante.Checked, chbRFC.Checked, chbPagare.Checked, txtCiudad.Text, Convert.ToInt16(txtInteres.Text == "" ? "0" : txtInteres.Text), Convert.ToInt16(txtDias.Text == "" ? "0" : txtDias.Text), rbtnVolumen.Checked, chbEnvioAutomatico.Checked, chbPrecioMargen.Checked, chbSoloConExistencia.Checked, chbVenderNoSaldoPendiente.Checked };
+                object[] arrayParametros = new object[] { chbContacto.Checked, chbRF.Checked, chbRepresentante.Checked, chbRFC.Checked, chbPagare.Checked, txtCiudad.Text, Convert.ToInt16(txtInteres.Text == "" ? "0" : txtInteres.Text), Convert.ToInt16(txtDias.Text == "" ? "0" : txtDias.Text), rbtnVolumen.Checked, chbEnvioAutomatico.Checked, chbPrecioMargen.Checked, chbSoloConExistencia.Checked, chbVenderNoSaldoPendiente.Checked, chbDescargaAutomatica.Checked };
 
                 // The place of payment is only required when Pagaré is on. Returning here leaves
                 // the form open and nothing saved.
@@ -149,6 +150,8 @@ namespace Admin_pedidos.vistas
                     // Parameters are written before the logo and local settings, so
                     // configuracionCompleta below reads the updated values.
                     this.controlador.registrarParametros(arrayParametros);
+                    // Whoever switches the automatic download on becomes the one responsible for it.
+                    this.controlador.AsignarAEsteEquipoDescargaAutomatica(chbDescargaAutomatica.Checked);
                     // pathlogo is non-empty only after a file was picked in btnChangeImg1_Click,
                     // so an unchanged logo is not rewritten.
                     if (pathlogo != "")

@@ -56,6 +56,12 @@ namespace Admin_pedidos.vistas
         /// </summary>
         private async void btnDescargar_Click(object sender, EventArgs e)
         {
+            // As the automatic download, none before the cash-register set-up is complete.
+            if (!Settings.Default.ConfiguracionCompleta)
+            {
+                MessageBox.Show("Complete Configuraciones caja antes de descargar pedidos.", "Descargar", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             DataTable descarga = await controlador.descargaAutomatica();
             if (descarga.Rows.Count > 0 && Convert.ToBoolean(descarga.Rows[0]["descargando"]))
             {
