@@ -159,9 +159,9 @@ namespace CSInformatica.SDKCom
         }
 
         /// <summary>
-        /// Writes the document header with zero amounts and the agent found by its code (none if no such agent). A customer (not a supplier, CTIPOCLIENTE 3) makes it a
-        /// charge to the customer (CNATURALEZA 0, CUSACLIENTE 1), except for orders (document type 2); anything else
-        /// has no nature (2). The new document becomes the current one.
+        /// Writes the document header with zero amounts and the agent found by its code (none if no such agent).
+        /// A customer (not a supplier, CTIPOCLIENTE 3) makes it a charge to the customer (CNATURALEZA 0, CUSACLIENTE 1),
+        /// except for orders (document type 2); anything else has no nature (2). The new document becomes the current one.
         /// </summary>
         public static int FAltaDocumento(ref int idDocumento, ref tDocumento doc)
         {

@@ -139,7 +139,8 @@ namespace Admin_pedidos.controlador
         /// </summary>
         internal bool facturado(string id)
         {
-            return modelo.documentoComercial(id) != 0;
+            DataTable pedido = modelo.salidaAlmacen(id);
+            return pedido.Rows.Count > 0 && Convert.ToInt32(pedido.Rows[0]["comercial"]) != 0;
         }
         /// <summary>
         /// True only when the first column of the first row equals 1; an empty result means no

@@ -146,14 +146,15 @@ namespace Admin_pedidos.modelo
         }
 
         /// <summary>
-        /// The order's warehouse-exit flag (0 when unset); 1 means the goods already left.
+        /// The order's warehouse-exit flag (0 when unset; 1 means the goods already left) and its document in the
+        /// accounting system (comercial, 0 when none).
         /// </summary>
         internal DataTable salidaAlmacen(string id)
         {
             DataTable salida = new DataTable();
             try
             {
-                sql = "select isnull(salidaAlmacen,0) salidaAlmacen from CSI_Pedidos_ADME where idSql = @id";
+                sql = "select isnull(salidaAlmacen,0) salidaAlmacen, isnull(comercial,0) comercial from CSI_Pedidos_ADME where idSql = @id";
                 SqlDataAdapter da = new SqlDataAdapter(sql, conexionString);
                 da.SelectCommand.Parameters.AddWithValue("@id", id ?? "");
                 da.Fill(salida);
@@ -163,26 +164,6 @@ namespace Admin_pedidos.modelo
                 MessageBox.Show("Error:" + ex.Message, "Error salidaAlmacen", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             return salida;
-        }
-
-        /// <summary>
-        /// The order's document in the accounting system (comercial), 0 when it has none.
-        /// </summary>
-        internal int documentoComercial(string id)
-        {
-            DataTable pedido = new DataTable();
-            try
-            {
-                sql = "select isnull(comercial,0) comercial from CSI_Pedidos_ADME where idSql = @id";
-                SqlDataAdapter da = new SqlDataAdapter(sql, conexionString);
-                da.SelectCommand.Parameters.AddWithValue("@id", id ?? "");
-                da.Fill(pedido);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("Error:" + ex.Message, "Error documentoComercial", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
-            return pedido.Rows.Count > 0 ? Convert.ToInt32(pedido.Rows[0][0]) : 0;
         }
 
         /// <summary>
