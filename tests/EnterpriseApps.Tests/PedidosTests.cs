@@ -99,13 +99,16 @@ namespace EnterpriseApps.Tests
         public void EnviarAComercialCreaElDocumentoYFinalizaElPedido()
         {
             int id = PedidoLocal("EC", 1, 2, 1, "PED", 1, 2);
+            int documentos;
             using (var p = new Pantalla())
             {
                 var detalle = Detalle(p, id);
                 p.Clic(detalle, "btnEnviar");
-                p.Esperar(() => Pantalla.Control<Button>(detalle, "btnEnviar").Enabled);
-                Assert.Contains(p.Mensajes, m => m.EndsWith("realizado con éxito"));
+                p.Esperar(() => p.Mensajes.Any(m => m.EndsWith("realizado con éxito")));
+                documentos = Convert.ToInt32(Valor("select count(*) from admDocumentos"));
+                p.Clic(detalle, "btnEnviar");
             }
+            Assert.Equal(documentos, Convert.ToInt32(Valor("select count(*) from admDocumentos")));
             var pedido = Entorno.Consultar($"select estatus, comercial, documentoDE, serieFolio from CSI_Pedidos_ADME where idSql = {id}").Rows[0];
             Assert.Equal(4, Convert.ToInt32(pedido["estatus"]));
             Assert.Equal(3, Convert.ToInt32(pedido["documentoDE"]));
@@ -120,13 +123,17 @@ namespace EnterpriseApps.Tests
         public void FacturarMontoCreaLaFacturaConElConceptoDeFabrica()
         {
             int id = PedidoLocal("EG", 1, 4, 1, "PED", 1, 2);
+            int documentos;
             using (var p = new Pantalla())
             {
                 var detalle = Detalle(p, id);
                 Pantalla.Control<TextBox>(detalle, "tbMontoFactura").Text = "400";
                 p.Clic(detalle, "btnFacturar");
                 p.Esperar(() => p.Mensajes.Any(m => m.StartsWith("Se generó correctamente")));
+                documentos = Convert.ToInt32(Valor("select count(*) from admDocumentos"));
+                p.Clic(detalle, "btnFacturar");
             }
+            Assert.Equal(documentos, Convert.ToInt32(Valor("select count(*) from admDocumentos")));
             var pedido = Entorno.Consultar($"select comercial, serieFolio from CSI_Pedidos_ADME where idSql = {id}").Rows[0];
             var documento = Entorno.Consultar("select c.CCODIGOCONCEPTO, d.CSERIEDOCUMENTO, d.CFOLIO, d.CTOTAL from admDocumentos d inner join admConceptos c " +
                 $"on c.CIDCONCEPTODOCUMENTO = d.CIDCONCEPTODOCUMENTO where d.CIDDOCUMENTO = {pedido["comercial"]}").Rows[0];

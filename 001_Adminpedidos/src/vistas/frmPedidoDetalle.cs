@@ -61,6 +61,15 @@ namespace Admin_pedidos.vistas
             rbCredito.Checked = tbContado.Text == "0";
             chkFacturar.Checked = tbFactura.Text == "1";
             btnAbonos.Enabled = tbContado.Text == "0";
+            mostrarDocumento();
+        }
+
+        /// <summary>
+        /// An order whose document is already in the accounting system is not sent or invoiced again.
+        /// </summary>
+        private void mostrarDocumento()
+        {
+            btnEnviar.Enabled = btnFacturar.Enabled = !new abonosControlador(new object[3]).facturado(tbIdSql.Text);
         }
 
         private decimal total()
@@ -160,7 +169,7 @@ namespace Admin_pedidos.vistas
             {
                 actualizarDatos(false);
             }
-            btnEnviar.Enabled = true;
+            mostrarDocumento();
         }
 
         /// <summary>
