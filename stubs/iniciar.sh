@@ -22,8 +22,8 @@ bash stubs/Smtp/iniciar.sh "$datos/smtp" 2525 > "$datos/smtp.log" 2>&1 &
 for i in $(seq 60); do curl -sf http://127.0.0.1:18080/api/empresas/x >/dev/null && break; sleep 1; done
 
 # The registry key the accounting system's installer writes, the connection file written by the app's own class,
-# and (first time only) the SDK user with its company rights, the test company's parameters and a few catalog rows
-# (the remission concept, and the concepts of the app's default invoice and stock-entry codes, among them).
+# and (first time only) the SDK user with its company rights, the test company's parameters and address, and a few
+# catalog rows (the remission concept, and the concepts of the app's default invoice and stock-entry codes, among them).
 LANG=C.UTF-8 csharp > "$datos/preparar.log" <<EOF
 using Microsoft.Win32;
 using System.Reflection;
@@ -42,6 +42,8 @@ if ($nueva) {
     new SqlCommand(@"insert into RepositorioAdminPAQ.dbo.CAC10000 (CLAVE, NIVEL) values ('SUPERVISOR', 1);
         insert into RepositorioAdminPAQ.dbo.CAC20000 (PROCESO, IDSISTEMA, NIVEL, ESTADO) values ('E0', 5, 1, 1);
         insert into adPRUEBAS.dbo.admParametros (CIDEMPRESA, CNOMBREEMPRESA, CRFCEMPRESA) values (2, 'Empresa de pruebas', 'EPR010101AAA');
+        insert into adPRUEBAS.dbo.admDomicilios (CIDCATALOGO, CTIPOCATALOGO, CNOMBRECALLE, CNUMEROEXTERIOR, CNUMEROINTERIOR, CCODIGOPOSTAL, CCOLONIA, CCIUDAD, CESTADO)
+            values (2, 4, 'Av. Reforma', '1', '', '72000', 'Centro', 'Puebla', 'Puebla');
         insert into adPRUEBAS.dbo.admAgentes (CIDAGENTE, CCODIGOAGENTE, CNOMBREAGENTE) values (1, '1', 'Agente de pruebas');
         insert into adPRUEBAS.dbo.admClientes (CIDCLIENTEPROVEEDOR, CCODIGOCLIENTE, CRAZONSOCIAL) values (1, 'PUBLICO', 'Público en general');
         insert into adPRUEBAS.dbo.admAlmacenes (CIDALMACEN, CCODIGOALMACEN, CNOMBREALMACEN) values (1, '1', 'Almacén general');
