@@ -19,7 +19,7 @@ namespace iTextSharp.tool.xml
         /// XMLWorker, not printed: HtmlWorker does not know the tag, so its block is dropped first.</summary>
         public void ParseXHtml(PdfWriter writer, Document doc, TextReader reader)
         {
-            string html = Regex.Replace(reader.ReadToEnd(), "<style.*?</style>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            string html = Regex.Replace(reader.ReadToEnd(), "<style.*?</style>", "", opciones);
             foreach (IElement elemento in HtmlWorker.ParseToList(new StringReader(completarFilas(html)), null))
                 doc.Add(elemento);
         }
