@@ -9,9 +9,10 @@ DIR=${1:-/tmp/smtp}; PORT=${2:-2525}; USUARIO=${3:-pruebas@localhost}; CLAVE=${4
 HERE=$(cd "$(dirname "$0")" && pwd)
 CERT="$HOME/.config/smtp-pruebas"
 mkdir -p "$DIR/recibidos" "$CERT"
-# Mono's TLS refuses a root trusted only seconds ago, so a new one is given half a minute.
+nuevo=false
 [ -f "$CERT/cert.pem" ] || { openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost \
-  -addext subjectAltName=DNS:localhost,IP:127.0.0.1 -keyout "$CERT/key.pem" -out "$CERT/cert.pem" 2>/dev/null &&
-  cert-sync --quiet --user "$CERT/cert.pem" && sleep 30; }
+  -addext subjectAltName=DNS:localhost,IP:127.0.0.1 -keyout "$CERT/key.pem" -out "$CERT/cert.pem" 2>/dev/null && nuevo=true; }
 cert-sync --quiet --user "$CERT/cert.pem"
+# Mono's TLS refuses a root trusted only seconds ago, so a new one is given half a minute.
+$nuevo && sleep 30
 exec /usr/bin/python3 "$HERE/servidor.py" "$DIR/recibidos" "$PORT" "$CERT/cert.pem" "$CERT/key.pem" "$USUARIO" "$CLAVE"
