@@ -210,7 +210,9 @@ namespace EnterpriseApps.Tests
         [Fact]
         public void UnPedidoTerminadoSeRemisionaEnLote()
         {
-            int id = PedidoLocal("EE", 1, 4, 1, "PED", 1, 2);
+            int id = PedidoLocal("EE", 1, 4, 1, "PED", 1, 2, 5);
+            // The line of 5 was already invoiced from the order's detail.
+            Entorno.Ejecutar($"update CSI_Movimientos_ADME set facturado = 1 where sqlP = {id} and cantidad = 5");
             using (var p = new Pantalla())
             {
                 var remision = p.Mostrar(new frmRemision());

@@ -165,8 +165,8 @@ namespace Admin_pedidos.modelo
 
 
         /// <summary>
-        /// Loads the lines of one order with price, last cost, stock in the order's warehouse and
-        /// stock in warehouse '999'.
+        /// Loads the lines of one order not yet invoiced, with price, last cost, stock in the order's
+        /// warehouse and stock in warehouse '999'.
         /// </summary>
         public DataTable obtenerMovimiento(string id)
         {
@@ -202,7 +202,7 @@ namespace Admin_pedidos.modelo
                                         mov.sqlP from CSI_Movimientos_ADME mov 
                                         inner join admAgentes age on age.CIDAGENTE = mov.idAgente
                                         inner join admProductos pro on pro.CIDPRODUCTO = mov.idProducto
-					                    where mov.sqlP = @id";
+					                    where mov.sqlP = @id and mov.facturado = 0";
 
                 SqlDataAdapter da = new SqlDataAdapter(sql, conexionString);
                 da.SelectCommand.Parameters.AddWithValue("@id", id ?? "");
