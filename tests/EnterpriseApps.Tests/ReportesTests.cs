@@ -34,7 +34,7 @@ namespace EnterpriseApps.Tests
             using (new Contestador()) new principalControlador().cargarTablas();
             Entorno.Ejecutar(@"
 INSERT INTO admClientes (CIDCLIENTEPROVEEDOR, CCODIGOCLIENTE, CRAZONSOCIAL, CRFC) VALUES (8101, 'REP-C1', 'Cliente Uno', 'CUN010101AA1'), (8102, 'REP-C2', 'Cliente Dos', 'CDO010101AA2');
-INSERT INTO admAgentes (CIDAGENTE, CCODIGOAGENTE, CNOMBREAGENTE) VALUES (8101, 'REP-A1', 'Agente Uno');
+INSERT INTO admAgentes (CIDAGENTE, CCODIGOAGENTE, CNOMBREAGENTE) VALUES (8101, 'REP-A1', 'Agente de pruebas Uno');
 INSERT INTO admProductos (CIDPRODUCTO, CCODIGOPRODUCTO, CNOMBREPRODUCTO) VALUES (8101, 'REP-P1', 'Tornillo largo'), (8102, 'REP-P2', 'Tuerca fina');
 INSERT INTO admUnidadesMedidaPeso (CIDUNIDAD, CNOMBREUNIDAD, CABREVIATURA) VALUES (8101, 'Pieza', 'PZA');
 INSERT INTO admConceptos (CIDCONCEPTODOCUMENTO, CCODIGOCONCEPTO, CNOMBRECONCEPTO, CIDDOCUMENTODE) VALUES (8101, 'REP-F', 'Factura', 4);
@@ -206,7 +206,7 @@ INSERT INTO CSI_Abonos_ADME (fecha, idPedido, idAgente, agenteCobro, formaPago, 
 IF NOT EXISTS (SELECT * FROM admParametros) INSERT INTO admParametros (CIDEMPRESA, CNOMBREEMPRESA, CNOMBRECORTO, CRFCEMPRESA) VALUES (1, 'Empresa de pruebas SA', 'PRUEBAS', 'EPR010101AAA');
 IF NOT EXISTS (SELECT * FROM admDomicilios WHERE CTIPOCATALOGO = 4) INSERT INTO admDomicilios (CIDCATALOGO, CTIPOCATALOGO, CNOMBRECALLE, CNUMEROEXTERIOR, CCODIGOPOSTAL, CCOLONIA, CCIUDAD, CESTADO, CTELEFONO1, CEMAIL)
     VALUES (1, 4, 'Av. Central', '10', '01000', 'Centro', 'Puebla', 'Puebla', '2221234567', 'ventas@pruebas.mx');
-IF NOT EXISTS (SELECT * FROM CSI_Parametros_ADME) INSERT INTO CSI_Parametros_ADME (claveEmpresa, usaContacto, usaRFC) VALUES ('PRUEBAS01', 1, 1);");
+IF NOT EXISTS (SELECT * FROM CSI_Parametros_ADME) INSERT INTO CSI_Parametros_ADME (claveEmpresa) VALUES ('PRUEBAS01');");
             string logo = Path.Combine(Path.GetTempPath(), "logo-nota.png");
             using (var imagen = new Bitmap(40, 20)) imagen.Save(logo, ImageFormat.Png);
             new configuracion().logoPrincipal = logo;
@@ -236,8 +236,10 @@ IF NOT EXISTS (SELECT * FROM CSI_Parametros_ADME) INSERT INTO CSI_Parametros_ADM
             string texto = string.Concat(Enumerable.Range(1, lector.NumberOfPages).Select(p =>
                 string.Concat(Regex.Matches(Encoding.GetEncoding(1252).GetString(lector.GetPageContent(p)), @"\(((?:\\.|[^\\)])*)\)").Cast<Match>()
                     .Select(m => Regex.Unescape(m.Groups[1].Value) + " "))));
-            string empresa = Entorno.Consultar("SELECT CNOMBREEMPRESA FROM admParametros").Rows[0][0].ToString();
-            foreach (string esperado in new[] { empresa, "R.F.C. ", "Cliente Uno", "Tornillo largo", "Tuerca fina", "mil ciento sesenta pesos 00/100 M.N" })
+            var empresa = Entorno.Consultar("SELECT CNOMBREEMPRESA, CNOMBRECORTO FROM admParametros").Rows[0];
+            // With no contact, RFC, regime or representative the logo spans the four header rows (the agent's on two lines) beside both names.
+            Assert.Contains(" Do", Encoding.GetEncoding(1252).GetString(lector.GetPageContent(1)));
+            foreach (string esperado in new[] { empresa[0].ToString(), empresa[1].ToString(), "Cliente Uno", "Tornillo largo", "Tuerca fina", "mil ciento sesenta pesos 00/100 M.N" })
                 Assert.Contains(esperado, texto);
         }
     }

@@ -498,7 +498,7 @@ namespace Admin_pedidos.controlador
             marco += usaRFC == true ? 1 : 0;
             imagen.Alignment = Element.ALIGN_CENTER;
             imagen.ScaleAbsolute(140, 65);
-            PdfPCell imagenCell = new PdfPCell(imagen);
+            PdfPCell imagenCell = new PdfPCell(imagen, true);
             imagenCell.Rowspan = 4 + marco;
             imagenCell.PaddingTop = 0;
             imagenCell.PaddingLeft = 0;

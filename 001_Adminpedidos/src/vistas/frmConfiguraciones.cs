@@ -159,8 +159,9 @@ namespace Admin_pedidos.vistas
                         // The file is saved one folder above the base directory under its original
                         // name. For example, a base of C:\app\bin\ and logo.png give
                         // C:\app\bin\..\logo.png. A file there with the same name is overwritten.
-                        pblogo.Image.Save(AppDomain.CurrentDomain.BaseDirectory + "..\\" + pathlogo);
-                        json.logoPrincipal = AppDomain.CurrentDomain.BaseDirectory + "..\\" + pathlogo; ;
+                        string rutaLogo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", pathlogo);
+                        pblogo.Image.Save(rutaLogo);
+                        json.logoPrincipal = rutaLogo;
                     }
                     // These local settings mirror the values just sent to the database, so other
                     // screens can read them without a query.
