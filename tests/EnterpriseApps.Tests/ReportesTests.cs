@@ -228,8 +228,10 @@ IF NOT EXISTS (SELECT * FROM CSI_Parametros_ADME) INSERT INTO CSI_Parametros_ADM
                 var controlador = new pedidoDetalleControlador(c.Cast<object>().ToArray());
                 controlador.cargarDatos();
                 Esperar(controlador.cargarProducto());
+                // Printed twice: the second print rewrites the same file.
                 controlador.imprimirPDF(archivo, controlador.parametros());
-                Assert.Equal(new[] { "Impresión" }, mensajes.Titulos);
+                controlador.imprimirPDF(archivo, controlador.parametros());
+                Assert.Equal(new[] { "Impresión", "Impresión" }, mensajes.Titulos);
             }
 
             var lector = new PdfReader(archivo);

@@ -746,6 +746,7 @@ namespace Admin_pedidos.controlador
 
             // Se cierra el documento. Esto propicia el guardado del PDF con los datos ingresados.
             doc.Close();
+            fs.Close();
 
             // Generamos el proceso que envía el PDF a la impresora.
             Process p = new Process();
