@@ -200,6 +200,7 @@ namespace belrovio.Vista.Reportes
             if (e.KeyCode == Keys.Return)
             {
                 int fila;
+                if (dgvCliSuI.Rows.Count == 0) return;
                 // With no current row, CurrentRow is null and the exception is caught, so the
                 // first row is used.
                 try { fila = dgvCliSuI.CurrentRow.Index; }
@@ -233,6 +234,7 @@ namespace belrovio.Vista.Reportes
             if (e.KeyCode == Keys.Return)
             {
                 int fila;
+                if (dgvCliSuF.Rows.Count == 0) return;
                 // With no current row the first row is used, as for the initial client.
                 try { fila = dgvCliSuF.CurrentRow.Index; }
                 catch { fila = 0; }
