@@ -142,6 +142,8 @@ namespace belrovio.Vista.Reportes
                 // Enter takes the grid's current row, or the first row when there is none;
                 // Cells[1] is read as the product code, so the grid's column order matters here.
                 case Keys.Return:
+                    if (dgvProSuF.Rows.Count == 0)
+                        break;
                     int c;
                     try
                     {
@@ -178,6 +180,8 @@ namespace belrovio.Vista.Reportes
             switch (e.KeyCode)
             {
                 case Keys.Return:
+                    if (dgvProSuI.Rows.Count == 0)
+                        break;
                     int c;
                     try
                     {
