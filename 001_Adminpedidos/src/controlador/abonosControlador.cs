@@ -121,7 +121,8 @@ namespace Admin_pedidos.controlador
                     if (Error != 0)
                     {
                         // Throwing here leaves the document already created and without the
-                        // remaining movements; the document is not unlocked.
+                        // remaining movements; the document is unlocked first.
+                        Documentos.FDesbloqueaDocumento();
                         throw new Exception(String.Format("Error al crear movimiento: {0}", General.RError(Error)));
                     }
                     modelo.actualizarUnidadMedid(lIdMovimiento.ToString(), datos.Rows[i]["idUnidad"].ToString());
@@ -224,7 +225,8 @@ namespace Admin_pedidos.controlador
                          MessageBox.Show("Error: " + mensaje, "Remisión documento", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     MessageBox.Show("Error: no se puede agregar el producto\n" + dt.Rows[i]["Producto"].ToString(),"Salida Movimiento", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    // Returning here leaves a partial entry document in place and locked.
+                    // Returning here leaves a partial entry document in place, unlocked.
+                    Documentos.FDesbloqueaDocumento();
                     return;
                 }
                
@@ -232,7 +234,7 @@ namespace Admin_pedidos.controlador
 
             System.Windows.Forms.MessageBox.Show("Se guardo la entrada de almacen","Entrada almacén",MessageBoxButtons.OK,MessageBoxIcon.Information);
 
-            // The document is unlocked only on the full-success path.
+            // The document is unlocked after all movements are added.
             Documentos.FDesbloqueaDocumento();
         }
 
