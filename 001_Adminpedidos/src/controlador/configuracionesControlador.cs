@@ -53,13 +53,18 @@ namespace Admin_pedidos.controlador
 
             //Instancia Conexion
             System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection();
-            cn.ConnectionString = conexiones;
             json.conexionCorrecta = "false";
             try
             {
+                cn.ConnectionString = conexiones;
                 
                 cn.Open();
                 cn.Close();
+            }
+            catch (ArgumentException)
+            {
+                json.conexionCorrecta = "false";
+                return false;
             }
             catch (SqlException)
             {
