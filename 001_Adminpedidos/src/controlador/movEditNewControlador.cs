@@ -469,9 +469,9 @@ namespace Admin_pedidos.controlador
             if (existe) // si existe entonces se actualiza el precio y la lista a la que se pertenece
             {
                 precioObtenido = Convert.ToDecimal(this.modelo.obtenerPrecios(this._idP.Text).Rows[0][listaN - 1].ToString());
-                // The volume list is taken only when its price is not lower than the customer's
+                // The volume list is taken only when its price is not higher than the customer's
                 // current price and is non-zero.
-                if (precio <= precioObtenido && precioObtenido != 0)
+                if (precioObtenido <= precio && precioObtenido != 0)
                 {
                     precio = precioObtenido;
                     lista = listaN;
