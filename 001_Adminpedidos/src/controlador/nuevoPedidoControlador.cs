@@ -420,9 +420,10 @@ namespace Admin_pedidos.controlador
                     precios.Add(pre);
                 }
             }
-            // The client's list must be between 1 and the column count; list 0 would give index
-            // -1.
-            precioF = Convert.ToDecimal(tabla.Rows[0][Convert.ToInt32(_idLCli.Text) - 1].ToString());
+            // List 0 keeps the price already entered; any other list must be between 1 and the
+            // column count.
+            int listaCli = Convert.ToInt32(_idLCli.Text);
+            precioF = listaCli > 0 ? Convert.ToDecimal(tabla.Rows[0][listaCli - 1].ToString()) : precio;
             precio = precioF;
             Console.WriteLine("precio que contiene: " + _precio.Text);
             if (!precios.Contains(Convert.ToDecimal(_precio.Text)))
@@ -434,9 +435,9 @@ namespace Admin_pedidos.controlador
             {
                 tabla = modelo.obtenerPrecios(_idPro.Text);
                 precioTabla = Convert.ToDecimal(tabla.Rows[0][listaT-1].ToString());
-                // The volume list is used only when its price is non-zero and not below the
+                // The volume list is used only when its price is non-zero and not above the
                 // client-list price. Otherwise lista stays as passed in.
-                if (precioF <= precioTabla && precioTabla != 0)
+                if (precioTabla <= precioF && precioTabla != 0)
                 {
                     precio = precioTabla;
                     lista = listaT;
