@@ -321,6 +321,7 @@ namespace Admin_pedidos.controlador
                     folioActual = Movimientos.FAltaMovimiento(iDocG, ref idMov, ref reg_mov);
                     if (folioActual != 0)
                     {
+                        Documentos.FDesbloqueaDocumento();
                         throw new Exception(string.Format("Error al crear movimiento: {0}", General.RError(folioActual)));
                     }
 
@@ -1216,6 +1217,7 @@ namespace Admin_pedidos.controlador
                 if (Movimientos.FAltaMovimiento(iDocRec, ref iMovimiento, ref aMovimiento) != 0)
                 {
                     MessageBox.Show("Error: no se puede agregar el producto\n" + doc.movimientos[i].CodProducto, "Documento Movimiento", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    Documentos.FDesbloqueaDocumento();
                     return false;
                 }
                 // Each movement keeps its SDK id; validarDocumentos matches the read-back
