@@ -47,8 +47,8 @@ namespace Admin_pedidos.modelo.Entities
                     CommandTimeout = 0
                 })
                 {
-                    // The connection stays open after the reader finishes, so this instance is
-                    // good for only one successful call.
+                    // The connection is closed when the call finishes, so this instance can be
+                    // called again.
                     this.ConexionDB.Open();
                     using (SqlDataReader reader = comando.ExecuteReader())
                     {
@@ -70,6 +70,10 @@ namespace Admin_pedidos.modelo.Entities
             catch
             {
                 return null;
+            }
+            finally
+            {
+                this.ConexionDB.Close();
             }
         }
         /// <summary>
