@@ -45,8 +45,8 @@ namespace Admin_pedidos.modelo.Entities
                     CommandTimeout = 0
                 })
                 {
-                    // The connection is opened here but never closed in this method, so a second
-                    // call on the same instance throws, and that throw becomes a null return.
+                    // The connection is opened here and closed in the finally block, so the same
+                    // instance can be called again.
                     this.ConexionDB.Open();
                     using (SqlDataReader reader = comando.ExecuteReader())
                     {
@@ -67,6 +67,10 @@ namespace Admin_pedidos.modelo.Entities
             catch
             {
                 return null;
+            }
+            finally
+            {
+                this.ConexionDB.Close();
             }
         }
         /// <summary>
