@@ -49,8 +49,7 @@ namespace Admin_pedidos.modelo.Entities
                     CommandTimeout = 0
                 })
                 {
-                    // The connection is left open after reading, so a second call on this instance
-                    // fails and returns null.
+                    // The connection is closed again once reading ends, so this instance can be reused.
                     this.ConexionDB.Open();
                     using (SqlDataReader reader = comando.ExecuteReader())
                     {
@@ -75,6 +74,10 @@ namespace Admin_pedidos.modelo.Entities
             {
                 Console.WriteLine("Error: " + ex.Message);
                 return null;
+            }
+            finally
+            {
+                this.ConexionDB.Close();
             }
         }
         /// <summary>
