@@ -46,8 +46,8 @@ namespace Admin_pedidos.modelo.Entities
                     CommandTimeout = 0
                 })
                 {
-                    // The connection is left open after reading, so a later call on the same
-                    // instance fails and returns an empty list.
+                    // The connection is closed again when the call ends, so later calls on the
+                    // same instance can open it.
                     this.ConexionDB.Open();
                     using (SqlDataReader reader = comando.ExecuteReader())
                     {
@@ -66,6 +66,10 @@ namespace Admin_pedidos.modelo.Entities
             catch
             {
                 return Task.FromResult(listado);
+            }
+            finally
+            {
+                this.ConexionDB.Close();
             }
         }
         /// <summary>
