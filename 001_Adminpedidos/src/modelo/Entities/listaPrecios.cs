@@ -45,8 +45,8 @@ namespace Admin_pedidos.modelo.Entities
                     CommandTimeout = 0
                 })
                 {
-                    // The connection is opened but never closed, so a second call on the same
-                    // instance fails and returns an empty list.
+                    // The connection is opened here and closed once the call ends, so the same
+                    // instance can be called again.
                     this.ConexionDB.Open();
                     using (SqlDataReader reader = comando.ExecuteReader())
                     {
@@ -73,6 +73,10 @@ namespace Admin_pedidos.modelo.Entities
             catch
             {
                 return Task.FromResult(listado);
+            }
+            finally
+            {
+                this.ConexionDB.Close();
             }
         }
         public ListaPreciosAPI ToApi()
