@@ -236,9 +236,12 @@ namespace Admin_pedidos.modelo
                 documentoDE = datos[3].ToString()
                 , movimiento = movimientos
             });
-            // The response is not checked, so a rejected post or a failed post gives no sign to
-            // the caller.
-            client.Execute(request);
+            // A rejected post or a failed post is shown to the user in a message box.
+            var response = client.Execute(request);
+            if (!response.IsSuccessful)
+            {
+                MessageBox.Show("Error: " + (response.ErrorMessage ?? response.StatusCode.ToString()), "Error registrarPedido", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         public DataTable factorConversion(string id1, string id2)
         {
