@@ -760,7 +760,7 @@ namespace Admin_pedidos.modelo
                         await FinishProducts(productsToSend);
                     }
                     avance = avance + 5000;
-                    progreso.Value = avance;
+                    progreso.Invoke((MethodInvoker)(() => progreso.Value = avance));
                     // This removes items from the caller's list, so after the method returns the
                     // caller's list holds only the last batch (fewer than 5000 items).
                     productos.RemoveRange(0, 5000);
@@ -994,7 +994,7 @@ namespace Admin_pedidos.modelo
                         await FinishAgents(agentesToSend);
                     }
                     avance = avance + 5000;
-                    progreso.Value = avance;
+                    progreso.Invoke((MethodInvoker)(() => progreso.Value = avance));
                     // This shrinks the caller's list. The loop condition depends on this removal
                     // to end.
                     agentes.RemoveRange(0, 5000);
@@ -1046,7 +1046,7 @@ namespace Admin_pedidos.modelo
                         await FinishClients(clientesToSend);
                     }
                     avance = avance + 5000;
-                    progreso.Value = avance;
+                    progreso.Invoke((MethodInvoker)(() => progreso.Value = avance));
                     // This shrinks the caller's list. The loop condition depends on this removal
                     // to end.
                     clientes.RemoveRange(0, 5000);
@@ -1117,7 +1117,7 @@ namespace Admin_pedidos.modelo
                         await FinishWarehouses(almacenesToSend);
                     }
                     avance = avance + 5000;
-                    progreso.Value = avance;
+                    progreso.Invoke((MethodInvoker)(() => progreso.Value = avance));
                     // This shrinks the caller's list. The loop condition depends on this removal
                     // to end.
                     almacenes.RemoveRange(0, 5000);
