@@ -27,6 +27,7 @@ namespace Admin_pedidos.controlador
         private string _comercial;
 
         bool _documentoConError;
+        public bool documentoConError => _documentoConError;
         //CONSTRUCTOR
 
         public historicoDetalleControlador(object[] campos)

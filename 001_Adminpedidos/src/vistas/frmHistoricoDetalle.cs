@@ -83,7 +83,8 @@ public class frmHistoricoDetalle : Form
         // form.
         this.pnlLiberar.Visible = this.estaEnComercial;
 
-        // Reads this form's own field, which the array above only copied.
+        // Takes back the flag that the controller set while loading the order.
+        this.documentoConError = controlador.documentoConError;
         this.pnlErrorDocumento.Visible = this.documentoConError;
     }
 
