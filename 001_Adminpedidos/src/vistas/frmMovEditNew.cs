@@ -473,11 +473,17 @@ namespace Admin_pedidos.vistas
             }
             else if (this.cmbPrecio.Items.Count > 0)
             {
-                this.cmbPrecio.SelectedIndex = listaOriginal = 0;
+                listaOriginal = 1;
+                this.cmbPrecio.SelectedIndex = 0;
             }
 
             // posComp is the price from the customer's own list. It is taken before any volume
             // switch, so the two prices can be compared.
+            if (string.IsNullOrEmpty(cmbPrecio.Text))
+            {
+                return;
+            }
+
             decimal posComp = Convert.ToDecimal(cmbPrecio.Text);
 
             // The volume list is used only when the Volumen setting is on. It stays selected only
