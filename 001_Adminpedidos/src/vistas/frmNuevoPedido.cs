@@ -205,9 +205,11 @@ namespace Admin_pedidos.vistas {
                tbIdP.Text = dr[0]["CIDPRODUCTO"].ToString().Trim();
                tbImp1.Text = dr[0]["CIMPUESTO1"].ToString().Trim();
                tbImp2.Text = dr[0]["CIMPUESTO2"].ToString().Trim();
-               // Convert.ToInt32 throws if no client has been chosen, because the list field is
-               // empty then.
-               controlador.getDefaultPrice(Convert.ToInt32(tbIdP.Text), Convert.ToInt32(tbLCli.Text));
+               // The default price needs the client's list, so it is loaded only once a client
+               // has been chosen and the list field is filled.
+               if (!string.IsNullOrEmpty(tbLCli.Text)) {
+                  controlador.getDefaultPrice(Convert.ToInt32(tbIdP.Text), Convert.ToInt32(tbLCli.Text));
+               }
                controlador.obtenerExistencia();
                validarExistencia();
                controlador.llenarUnidades();
@@ -482,6 +484,9 @@ namespace Admin_pedidos.vistas {
             var dgvSelected = sender as DataGridView;
             // The row comes from the first selected cell, not the clicked point. Editar and
             // Eliminar act on that row.
+            if (dgvSelected.SelectedCells.Count == 0) {
+               return;
+            }
             rowSelected = dgvSelected.SelectedCells[0].RowIndex;
             cm.Show(dgvMov, new System.Drawing.Point(e.X, e.Y));
          }
