@@ -252,7 +252,7 @@ namespace Admin_pedidos.vistas
         {
             if (Properties.Settings.Default.frmPedido)
             {
-                pedido.Close();
+                pedido?.Close();
                 Properties.Settings.Default.frmPedido = false;
             }
 
