@@ -77,14 +77,17 @@ namespace Admin_pedidos.vistas
             try
             {
 
-                // Turns off cross-thread checks for the whole process so the controls below can be
-                // touched from the worker thread.
+                // Turns off cross-thread checks for the whole process; the controls below are
+                // still updated on the UI thread through Invoke.
                 Control.CheckForIllegalCrossThreadCalls = false;
 
-                btnSincronizar.Enabled = false;
-                pbProgreso.Visible = true;
-                pbProgreso.Value = pbProgreso.Minimum;
-                tbConsola.Text = string.Empty;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    btnSincronizar.Enabled = false;
+                    pbProgreso.Visible = true;
+                    pbProgreso.Value = pbProgreso.Minimum;
+                    tbConsola.Text = string.Empty;
+                });
 
              
 
@@ -92,8 +95,11 @@ namespace Admin_pedidos.vistas
                 // resetting them is left to the controller.
                 if (!await controlador.sincronizar())
                 {
-                    btnSincronizar.Enabled = true;
-                    pbProgreso.Visible = false;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        btnSincronizar.Enabled = true;
+                        pbProgreso.Visible = false;
+                    });
                 }
 
             }
@@ -102,8 +108,11 @@ namespace Admin_pedidos.vistas
                 MessageBox.Show(error.ToString());
                 // The sync stopped half-way: clear its running flag and let the user try again.
                 new Admin_pedidos.modelo.sincronizarModelo().sincronizando(false);
-                btnSincronizar.Enabled = true;
-                pbProgreso.Visible = false;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    btnSincronizar.Enabled = true;
+                    pbProgreso.Visible = false;
+                });
             }
 
         }
