@@ -70,7 +70,7 @@ namespace ServicioRuta_Pedidos.Util
                             j++;
                         }
                         string ids = Ids.Count > 0 ? "(" + string.Join(",", Ids) + ")" : "";
-                        updateQuery.Append(string.Format("delete from existenciaProductos_{0} where idProducto in {1} and almacen = '{2}' or almacen = '0';", company.CompanyKey, ids, EscapeValue(codeWarehouse))); 
+                        updateQuery.Append(string.Format("delete from existenciaProductos_{0} where idProducto in {1} and (almacen = '{2}' or almacen = '0');", company.CompanyKey, ids, EscapeValue(codeWarehouse))); 
                         lastChar = Products[Products.Count - 1].Codigo;
                         string response2 = SendRequest(updateQuery.ToString(), out bool err);
                         service.WriteLog(company.CompanyName + ": Borrado de existencias afectadas en la API. Respuesta del servidor: " + response2);
@@ -89,6 +89,7 @@ namespace ServicioRuta_Pedidos.Util
                                 model.EditToCero(database, ids, codeWarehouse);
                             }
                         }
+                        insertQuery.Clear();
                     }
                     else 
                     { 
