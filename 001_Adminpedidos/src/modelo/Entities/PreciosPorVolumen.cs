@@ -47,8 +47,7 @@ namespace Admin_pedidos.modelo.Entities
                     CommandTimeout = 0
                 })
                 {
-                    // The connection is left open after reading, so a second call on this instance
-                    // returns an empty list.
+                    // The connection is closed again once reading ends, so this instance can be reused.
                     this.ConexionDB.Open();
                     using (SqlDataReader reader = comando.ExecuteReader())
                     {
@@ -71,6 +70,10 @@ namespace Admin_pedidos.modelo.Entities
             catch
             {
                 return Task.FromResult(listado);
+            }
+            finally
+            {
+                this.ConexionDB.Close();
             }
         }
 

@@ -180,6 +180,10 @@ namespace Admin_pedidos.modelo.Entities
             {
                 return null;
             }
+            finally
+            {
+                this.ConexionDB.Close();
+            }
         }
 
         /// <summary>
