@@ -208,6 +208,27 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void UnPrecioEscritoConPreciosPorVolumenTomaElDeVolumenSiEsMenor()
+        {
+            Entorno.Ejecutar(@"UPDATE admProductos SET CPRECIO2 = 40 WHERE CIDPRODUCTO = 702
+                DELETE FROM CSI_rangoPrecio_ADME WHERE id_pro = 702
+                INSERT INTO CSI_rangoPrecio_ADME (id_pro, lista, minimo, maximo) VALUES (702, 2, 5, 100)");
+            Admin_pedidos.Properties.Settings.Default.Volumen = true;
+            using (var p = new Pantalla())
+            {
+                var nuevo = p.Mostrar(new frmNuevoPedido());
+                Pantalla.Control<TextBox>(nuevo, "tbCodCliente").Text = "CPED1";
+                Pantalla.Control<TextBox>(nuevo, "tbCodProdcucto").Text = "PPED2";
+                Pantalla.Control<TextBox>(nuevo, "tbCantidad").Text = "10";
+                Pantalla.Control<TextBox>(nuevo, "tbPrecio").Text = "45";   // in no price list
+                p.Clic(nuevo, "btnAgregar");
+                p.Esperar(() => Pantalla.Control<DataGridView>(nuevo, "dgvMov").Rows.Count == 1 || p.Mensajes.Any());
+                Assert.Empty(p.Mensajes);
+                Assert.Equal(464m.ToString("C"), Pantalla.Control<Label>(nuevo, "lblTotal").Text);   // 10 at list 2's 40, plus 16%
+            }
+        }
+
+        [Fact]
         public void UnPedidoTerminadoSeRemisionaEnLote()
         {
             int id = PedidoLocal("EE", 1, 4, 1, "PED", 1, 2, 5);

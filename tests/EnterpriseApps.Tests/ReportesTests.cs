@@ -45,7 +45,8 @@ INSERT INTO CSI_Pedidos_ADME (idPedido, idAgente, idCliente, serie, folio, fecha
     (8102, 8101, 8102, 'RP', 2, '20310320', 500, 0, '', 0, 3, 300, NULL, NULL, 0, ''),
     (8103, 8101, 8102, 'RP', 3, '20310325', 200, 1, '', 1, 1, 0, NULL, NULL, NULL, ''),
     (8104, 8101, 8101, 'RP', 4, '20310501', 80, 0, '', 0, 4, 0, 8202, 'R 99', 3, ''),
-    (8105, 8101, 8102, 'RP', 5, '20310502', 80, 0, '', 0, 4, 0, 8102, 'R 16', 3, '');
+    (8105, 8101, 8102, 'RP', 5, '20310502', 80, 0, '', 0, 4, 0, 8102, 'R 16', 3, ''),
+    (8106, 8101, 8101, 'RP', 6, '20310601', 80, 0, '', 0, 2, 0, NULL, NULL, 0, 'El documento no coincide con el pedido');
 INSERT INTO CSI_Movimientos_ADME (idMovimiento, idPedido, idAgente, serie, folio, idProducto, precio, cantidad, idUnidad, total, clista, facturado, precioNeto, almacen, sqlP, detalle)
     SELECT v.idMovimiento, p.idPedido, 8101, 'RP', p.folio, v.idProducto, v.precio, v.cantidad, 8101, v.total, 1, v.facturado, v.neto, 'REP', p.idSql, v.detalle
     FROM (SELECT 1 AS folio, 1 AS idMovimiento, 8101 AS idProducto, 100 AS precio, 2 AS cantidad, 232 AS total, 0 AS facturado, 200 AS neto, 'Finalizado' AS detalle
@@ -163,6 +164,18 @@ INSERT INTO CSI_Abonos_ADME (fecha, idPedido, idAgente, agenteCobro, formaPago, 
                 Assert.Equal(new[] { "Liberar pedido" }, mensajes.Titulos);
             }
             Assert.Equal("4", Entorno.Consultar("SELECT estatus FROM CSI_Pedidos_ADME WHERE idSql = " + idSql).Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void ElDetalleDeUnPedidoCuyoDocumentoTuvoErrorLoMuestra()
+        {
+            using (new Contestador())
+            using (var frm = new frmHistoricoDetalle { idSQL = IdSql(6) })
+            {
+                frm.Show();
+                for (var limite = DateTime.Now.AddSeconds(30); Buscar<Panel>(frm, "pnlLiberar").Visible && DateTime.Now < limite; ) Application.DoEvents();   // Load's last step
+                Assert.True(Buscar<Panel>(frm, "pnlErrorDocumento").Visible);
+            }
         }
 
         [Fact]
