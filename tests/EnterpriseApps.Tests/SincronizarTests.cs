@@ -67,11 +67,11 @@ namespace EnterpriseApps.Tests
 
         // The controls as frmSincronizar hands them (its four boxes checked); the controller runs on a pool
         // thread, as under the form's BackgroundWorker.
-        static (bool, string) Sincronizar(Func<sincronizarntrolador, Task<bool>> trabajo, sincronizarntrolador controlador = null)
+        static (bool, string) Sincronizar(Func<sincronizarControlador, Task<bool>> trabajo, sincronizarControlador controlador = null)
         {
             Control.CheckForIllegalCrossThreadCalls = false;
             var consola = new TextBox();
-            controlador = controlador ?? new sincronizarntrolador(new object[] {
+            controlador = controlador ?? new sincronizarControlador(new object[] {
                 new CheckBox { Checked = true }, new CheckBox { Checked = true }, new CheckBox { Checked = true },
                 new ProgressBar(), consola, new Button(), new CheckBox { Checked = true } });
             return (Task.Run(() => trabajo(controlador)).Result, consola.Text);
@@ -119,7 +119,7 @@ namespace EnterpriseApps.Tests
             Assert.Equal("2020-05-05 10:00:00", (string)Remoto("select ultActualizacion from productos_SINCRONIZA where idProducto = 1")[0]["ultActualizacion"]);
             Assert.Empty(Entorno.Consultar("SELECT * FROM CSI_Producto_ADME WHERE actualizado = 1").Rows);
 
-            var controlador = new sincronizarntrolador(new object[] { new CheckBox(), new CheckBox(), new CheckBox(), new ProgressBar(), new TextBox(), new Button(), new CheckBox() });
+            var controlador = new sincronizarControlador(new object[] { new CheckBox(), new CheckBox(), new CheckBox(), new ProgressBar(), new TextBox(), new Button(), new CheckBox() });
             Task.Run(() => controlador.enviarExistencias()).Wait();
             Assert.Equal("1,10,1;2,4,1", string.Join(";", Remoto("select idProducto, existencia, almacen from existenciaProductos_SINCRONIZA order by idProducto")
                 .Select(x => $"{x["idProducto"]},{(decimal)x["existencia"]:0},{x["almacen"]}")));

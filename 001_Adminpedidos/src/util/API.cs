@@ -29,7 +29,7 @@ namespace Admin_pedidos.util
         public static string STATUS_SINCRONIZACION_AGENTES = URL_BASE + "estatus/agentes";
         public static string STATUS_SINCRONIZACION_CLIENTES = URL_BASE + "estatus/clientes";
         public static string STATUS_SINCRONIZACION_ALMACENES = URL_BASE + "estatus/almacenes";
-        // Address that the connectivity checks open (fGlobal.NetworkAvailable, sincronizarntrolador.netAvailable).
+        // Address that the connectivity checks open (fGlobal.NetworkAvailable, sincronizarControlador.netAvailable).
         public static string URL_CONEXION = ConfigurationManager.AppSettings["URL_CONEXION"];
         public static string API_KEY_KEY = "X-Api-Key";
         public static string API_KEY_VALUE = ConfigurationManager.AppSettings["API_KEY"];

@@ -10,11 +10,11 @@ namespace Admin_pedidos.vistas
     /// <summary>
     /// Utilerías → Sincronización forzada: frmSincronizar's screen, whose sync first empties the
     /// local mirror tables and the web service's catalogs and then sends everything again
-    /// (sincronizarntrolador.sincronizacionForzada).
+    /// (sincronizarControlador.sincronizacionForzada).
     /// </summary>
     public partial class frmSincronizacionForzada : Form
     {
-        sincronizarntrolador controlador;
+        sincronizarControlador controlador;
 
         BackgroundWorker worker = new BackgroundWorker();
 
@@ -25,10 +25,10 @@ namespace Admin_pedidos.vistas
 
         private void frmSincronizacionForzada_Load(object sender, EventArgs e)
         {
-            // Same positional order that sincronizarntrolador reads (see frmSincronizar).
+            // Same positional order that sincronizarControlador reads (see frmSincronizar).
             object[] parameters = { ckbPro, ckbClientes, ckbAgentes, pbProgreso, tbConsola, btnSincronizar, ckbAlmacenes };
 
-            this.controlador = new sincronizarntrolador(parameters);
+            this.controlador = new sincronizarControlador(parameters);
 
             worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
             worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(Worker_RunWorkerCompleted);

@@ -11,7 +11,7 @@ namespace Admin_pedidos.vistas
 {
     public partial class frmSincronizar : Form
     {
-        sincronizarntrolador controlador;
+        sincronizarControlador controlador;
 
         BackgroundWorker worker = new BackgroundWorker();
 
@@ -24,10 +24,10 @@ namespace Admin_pedidos.vistas
         private void frmSincronizar_Load(object sender, EventArgs e)
         {
             // The controller receives the controls positionally; keep this order in step with how
-            // sincronizarntrolador reads the array.
+            // sincronizarControlador reads the array.
             object[] parameters = { ckbPro, ckbClientes, ckbAgentes, pbProgreso, tbConsola, btnSincronizar, ckbAlmacenes };
 
-            this.controlador = new sincronizarntrolador(parameters);
+            this.controlador = new sincronizarControlador(parameters);
 
             worker.DoWork += new DoWorkEventHandler(Worker_DoWork);
             worker.ProgressChanged += new ProgressChangedEventHandler(worker_ProgressChanged);

@@ -15,7 +15,7 @@ using System.Windows.Forms;
 
 namespace Admin_pedidos.controlador
 {
-    class sincronizarntrolador
+    class sincronizarControlador
     {
         sincronizarModelo modelo;
         principalControlador principal;
@@ -24,7 +24,7 @@ namespace Admin_pedidos.controlador
         TextBox _tbText;
         Button _btnSin;
         
-        public sincronizarntrolador(object[] campos)
+        public sincronizarControlador(object[] campos)
         {
             _productos = (CheckBox)campos[0];
             _clientes = (CheckBox)campos[1];
