@@ -63,7 +63,7 @@ namespace Admin_pedidos.controlador
             wbDatos.DocumentText = stringHtml;
         }
 
-        public void htmtoPdf(SaveFileDialog saveFileDialog, WebBrowser wbDatos)
+        public void htmlToPdf(SaveFileDialog saveFileDialog, WebBrowser wbDatos)
         {
             if (wbDatos.DocumentText == "")
             {

@@ -125,7 +125,7 @@ namespace Admin_pedidos.controlador
                         Documentos.FDesbloqueaDocumento();
                         throw new Exception(String.Format("Error al crear movimiento: {0}", General.RError(Error)));
                     }
-                    modelo.actualizarUnidadMedid(lIdMovimiento.ToString(), datos.Rows[i]["idUnidad"].ToString());
+                    modelo.actualizarUnidadMedida(lIdMovimiento.ToString(), datos.Rows[i]["idUnidad"].ToString());
                 }
            
             // The local records are written only after every movement is accepted.

@@ -24,14 +24,14 @@ namespace Admin_pedidos.controlador
             // An empty order list passes an empty string to the model.
             string sqlPedidos = pedidos.Count>0?  "(" + string.Join(",", pedidos) + ")":"";
 
-            List<int> productosSinExiss = productos.Where(x => x.Existencia < x.Unidades).ToList().Select(x => x.IdProducto).ToList();
-            string sqlProductSinExist = productosSinExiss.Count>0 ? "(" + string.Join(",", productosSinExiss) + ")":"";
+            List<int> productosSinExistencia = productos.Where(x => x.Existencia < x.Unidades).ToList().Select(x => x.IdProducto).ToList();
+            string sqlProductSinExist = productosSinExistencia.Count>0 ? "(" + string.Join(",", productosSinExistencia) + ")":"";
 
-            DataTable preoductosTodo = modelo.obtenerProductosDePedidos(sqlPedidos);
+            DataTable productosTodo = modelo.obtenerProductosDePedidos(sqlPedidos);
             // With no product short of stock, no rows match, so every document is removed. Column
             // "sqlP" holds the order id and is also used as the sort order.
-            DataRow[] precuentosFiltrados = sqlProductSinExist != "" ? preoductosTodo.Select("idProducto in " + sqlProductSinExist, "sqlP") : new DataRow[0];
-            List<int> idPedidosSinExistencia = precuentosFiltrados.Select(dr => dr.Field<int>("sqlP")).ToList();
+            DataRow[] productosFiltrados = sqlProductSinExist != "" ? productosTodo.Select("idProducto in " + sqlProductSinExist, "sqlP") : new DataRow[0];
+            List<int> idPedidosSinExistencia = productosFiltrados.Select(dr => dr.Field<int>("sqlP")).ToList();
 
             // An order with several missing products shows up several times in the ids, but
             // Contains keeps each document only once.

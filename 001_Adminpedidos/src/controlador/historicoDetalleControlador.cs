@@ -53,15 +53,15 @@ namespace Admin_pedidos.controlador
             await cargarPedido();
             await cargarMovimientos();
 
-            double cantiad = 0;
+            double cantidad = 0;
             await Task.Run(() =>
             {
                 foreach (DataGridViewRow row in _datos.Rows)
                 {
-                    cantiad += Convert.ToDouble(row.Cells["Cantidad"].Value.ToString());
+                    cantidad += Convert.ToDouble(row.Cells["Cantidad"].Value.ToString());
                 }
             });
-            _cantidadM.Text = cantiad.ToString();
+            _cantidadM.Text = cantidad.ToString();
         }
 
 

@@ -137,7 +137,7 @@ namespace Admin_pedidos.controlador
                                                                         IdProducto = idP,
                                                                         CodProducto = movs.Rows[mov]["CCODIGOPRODUCTO"].ToString(),
                                                                         NomProducto = movs.Rows[mov]["CNOMBREPRODUCTO"].ToString(),
-                                                                        CodAlmancen = movs.Rows[mov]["almacen"].ToString(),
+                                                                        CodAlmacen = movs.Rows[mov]["almacen"].ToString(),
                                                                         Unidades = cant,
                                                                         Precio = Convert.ToDecimal(movs.Rows[mov]["precio"].ToString()),
                                                                         UltCosto = Convert.ToDecimal(movs.Rows[mov]["UltCosto"].ToString()),
@@ -546,7 +546,7 @@ namespace Admin_pedidos.controlador
             {
                 decimal unidadesMovimiento = movs[i].Unidades;
                 string codProducto = movs[i].CodProducto;
-                string codigoAlmacen = movs[i].CodAlmancen;
+                string codigoAlmacen = movs[i].CodAlmacen;
                 DataTable existenciaActual = modelo.obtenerExistenciaActual(codProducto, codigoAlmacen);
                 decimal existenciaA = 0;
                 if (existenciaActual.Rows.Count != 0)

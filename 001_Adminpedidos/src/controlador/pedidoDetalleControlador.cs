@@ -23,7 +23,7 @@ namespace Admin_pedidos.controlador
     {
         pedidoDetalleModelo modelo;
         Properties.configuracion json;
-        Label _fehca, _cliente, _folio, _cantidadM, _total, _codCliente, _serie, _Tel1, _Tel2, _Tel3, _Tel4, _Direccion, _Correo;
+        Label _fecha, _cliente, _folio, _cantidadM, _total, _codCliente, _serie, _Tel1, _Tel2, _Tel3, _Tel4, _Direccion, _Correo;
         DataGridView _datos;
         TextBox _estado, _idCliente, _contado, _tbFactura, _idSql, _listaCliente, _referencia;
 
@@ -37,7 +37,7 @@ namespace Admin_pedidos.controlador
         /// </summary>
         public pedidoDetalleControlador(object[] campos)
         {
-            _fehca = (Label)campos[0];
+            _fecha = (Label)campos[0];
             _cliente = (Label)campos[1];
             _folio = (Label)campos[2];
             _Tel1 = (Label)campos[3];
@@ -71,7 +71,7 @@ namespace Admin_pedidos.controlador
         internal void cargarDatos()
         {
             DataTable tablaPedido = modelo.cargarDatos(_idSql.Text);
-            _fehca.Text = tablaPedido.Rows[0]["fecha"].ToString();
+            _fecha.Text = tablaPedido.Rows[0]["fecha"].ToString();
             _folio.Text = tablaPedido.Rows[0]["folio"].ToString();
             _serie.Text = tablaPedido.Rows[0]["serie"].ToString();
             _codCliente.Text = tablaPedido.Rows[0]["CCODIGOCLIENTE"].ToString();
@@ -86,7 +86,7 @@ namespace Admin_pedidos.controlador
             _idCliente.Text = tablaPedido.Rows[0]["idCliente"].ToString();
             _idSql.Text = tablaPedido.Rows[0]["idSql"].ToString();
             _listaCliente.Text = tablaPedido.Rows[0]["clistapreciocliente"].ToString();
-            DataTable tablaDireccion =  modelo.dirrecionCliente(_idCliente.Text);
+            DataTable tablaDireccion =  modelo.direccionCliente(_idCliente.Text);
             DataTable tablaContacto = modelo.contactoCliente(_idCliente.Text);
             if (tablaDireccion.Rows.Count > 0)
             {
@@ -110,7 +110,7 @@ namespace Admin_pedidos.controlador
         /// </summary>
         internal async Task cargarProducto(bool esNuevo = false)
         {
-            DataTable tablaProductos = modelo.cargarProdutos(_idSql.Text);
+            DataTable tablaProductos = modelo.cargarProductos(_idSql.Text);
             _datos.DataSource = tablaProductos;
             if (esNuevo)
             {
@@ -154,14 +154,14 @@ namespace Admin_pedidos.controlador
 
             // Adds up the Cantidad of all rows to give the article count shown in _cantidadM.
             // Example: rows of 2, 3.5 and 1 show 6.5.
-            double cantiad = 0;
+            double cantidad = 0;
             await Task.Run(() => {
                 foreach (DataGridViewRow row in _datos.Rows)
                 {
-                    cantiad += Convert.ToDouble(row.Cells["Cantidad"].Value.ToString());
+                    cantidad += Convert.ToDouble(row.Cells["Cantidad"].Value.ToString());
                 }
             });
-            _cantidadM.Text = cantiad.ToString();
+            _cantidadM.Text = cantidad.ToString();
         }
 
         internal bool eliminarMov(string idSql)
@@ -327,7 +327,7 @@ namespace Admin_pedidos.controlador
 
                     // The unit of measure of each new SDK movement is set from the grid's idUnidad
                     // after the movement exists, because this needs the movement id.
-                    modelo.actualizarUnidadMedid(idMov.ToString(), _datos.Rows[i].Cells["idUnidad"].Value.ToString());
+                    modelo.actualizarUnidadMedida(idMov.ToString(), _datos.Rows[i].Cells["idUnidad"].Value.ToString());
                     if (esPrimeroFacturado)
                     {
                         // Builds a comma-separated list of the idSql values of the lines that were
@@ -448,7 +448,7 @@ namespace Admin_pedidos.controlador
         internal void imprimirPDF(string archivo, DataTable dtParametro)
         {
 
-            DataTable dtDireccion =  modelo.dirrecionCliente(_idCliente.Text);
+            DataTable dtDireccion =  modelo.direccionCliente(_idCliente.Text);
             DataTable dtRFC = modelo.rfcCliente(_codCliente.Text);
             DataTable dtParametros = obtenerParametros();
             //Tipos de letra con los que aparecera el texto en el pdf
@@ -1016,7 +1016,7 @@ namespace Admin_pedidos.controlador
                     Total = Convert.ToDecimal(dr.Cells["Total"].Value.ToString()),
                     UltCosto = Convert.ToDecimal(dr.Cells["Costo"].Value.ToString()),
                     Unidades = cantidad,
-                    CodAlmancen = codAlmacen,
+                    CodAlmacen = codAlmacen,
                 });
             }
 
@@ -1208,7 +1208,7 @@ namespace Admin_pedidos.controlador
             {
                 tMovimiento aMovimiento = new tMovimiento()
                 {
-                    aCodAlmacen = doc.movimientos[i].CodAlmancen,
+                    aCodAlmacen = doc.movimientos[i].CodAlmacen,
                     aCodProdSer = doc.movimientos[i].CodProducto,
                     aUnidades = Convert.ToDouble(doc.movimientos[i].Unidades),
                     aPrecio = Convert.ToDouble(doc.movimientos[i].Precio)
@@ -1317,7 +1317,7 @@ namespace Admin_pedidos.controlador
             {
                 decimal cant = movs[i].Unidades;
                 string cod = movs[i].CodProducto;
-                string codAlmacen = movs[i].CodAlmancen;
+                string codAlmacen = movs[i].CodAlmacen;
                 DataTable dtExist = modelo.obtenerExistenciaActual(cod,codAlmacen);
                 decimal exists;
                 exists = 0;

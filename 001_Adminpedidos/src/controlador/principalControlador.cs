@@ -965,7 +965,7 @@ namespace Admin_pedidos.controlador
                                     Id = Convert.ToInt32(movs.Rows[m]["idSql"].ToString()),
                                     IdProducto = Convert.ToInt32(movs.Rows[m]["idProducto"].ToString()),
                                     CodProducto = movs.Rows[m]["CCODIGOPRODUCTO"].ToString(),
-                                    CodAlmancen = movs.Rows[m]["almacen"].ToString(),
+                                    CodAlmacen = movs.Rows[m]["almacen"].ToString(),
                                     Unidades = Convert.ToDecimal(movs.Rows[m]["cantidad"].ToString()),
                                     Precio = Convert.ToDecimal(movs.Rows[m]["precio"].ToString()),
                                     UltCosto = Convert.ToDecimal(movs.Rows[m]["UltCosto"].ToString()),
@@ -1170,7 +1170,7 @@ namespace Admin_pedidos.controlador
                 {
                     CSInformatica.SDKCom.Estructuras.tMovimiento aMovI = new CSInformatica.SDKCom.Estructuras.tMovimiento
                     {
-                        aCodAlmacen = doc[i].movimientos[j].CodAlmancen,
+                        aCodAlmacen = doc[i].movimientos[j].CodAlmacen,
                         aCodProdSer = doc[i].movimientos[j].CodProducto,
                         aUnidades = Convert.ToDouble(doc[i].movimientos[j].Unidades),
                         aPrecio = Convert.ToDouble(doc[i].movimientos[j].Precio),
@@ -1438,7 +1438,7 @@ namespace Admin_pedidos.controlador
             {
                 Decimal cantidad = movs[k].Unidades;
                 string codProducto = movs[k].CodProducto;
-                string codAlm = movs[k].CodAlmancen;
+                string codAlm = movs[k].CodAlmacen;
                 DataTable products = await obtenerExistenciaActual(codProducto, codAlm);
                 decimal existencia = 0;
 

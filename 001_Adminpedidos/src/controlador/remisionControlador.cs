@@ -146,7 +146,7 @@ namespace Admin_pedidos.controlador
                             Id = Convert.ToInt32(movs.Rows[j]["idSql"].ToString()),
                             IdProducto = idProducto,
                             CodProducto = codProducto,
-                            CodAlmancen = codAlm,
+                            CodAlmacen = codAlm,
                             NomProducto = movs.Rows[j]["CNOMBREPRODUCTO"].ToString(),
                             Unidades = unidades,
                             Existencia = existencia,
@@ -356,7 +356,7 @@ namespace Admin_pedidos.controlador
                 {
                     tMovimiento lMovto = new tMovimiento()
                     {
-                        aCodAlmacen = docs[i].movimientos[j].CodAlmancen,
+                        aCodAlmacen = docs[i].movimientos[j].CodAlmacen,
                         aCodProdSer = docs[i].movimientos[j].CodProducto,
                         aUnidades = Convert.ToDouble(docs[i].movimientos[j].Unidades),
                         aPrecio = Convert.ToDouble(docs[i].movimientos[j].Precio)
@@ -513,7 +513,7 @@ namespace Admin_pedidos.controlador
             {
                 decimal cantidad = movs[i].Unidades;
                 string codProducto = movs[i].CodProducto;
-                string codAlmacen = movs[i].CodAlmancen;
+                string codAlmacen = movs[i].CodAlmacen;
 
                 DataTable dtex = this.modelo.obtenerExistenciaActual(codProducto, codAlmacen);
                 decimal existencia;

@@ -121,7 +121,7 @@ namespace Admin_pedidos.modelo
         /// <summary>
         /// Sets the unit of a movement the SDK just created in the accounting tables.
         /// </summary>
-        internal void actualizarUnidadMedid(string idm, string idu)
+        internal void actualizarUnidadMedida(string idm, string idu)
         {
             ejecutar("update admMovimientos set CIDUNIDAD = @idu where CIDMOVIMIENTO = @idm", "Error actualizarUnidadMedid",
                 "@idu", idu ?? "", "@idm", idm ?? "");

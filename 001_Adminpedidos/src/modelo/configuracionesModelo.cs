@@ -81,7 +81,7 @@ namespace Admin_pedidos.modelo
 
         public Task<string> ObtenerResponsableDescarga()
         {
-            string responsableDecarga = string.Empty;
+            string responsableDescarga = string.Empty;
             SqlConnection cnn = new SqlConnection(conexionString);
             sql = "SELECT responsableDeDescarga FROM CSI_Parametros_ADME";
 
@@ -94,7 +94,7 @@ namespace Admin_pedidos.modelo
                 // Only the first row is read; with no row the result stays an empty string.
                 if (reader.Read())
                 {
-                    responsableDecarga = Convert.ToString(reader["responsableDeDescarga"]);
+                    responsableDescarga = Convert.ToString(reader["responsableDeDescarga"]);
                 }
             }
             catch (System.Exception ex)
@@ -108,7 +108,7 @@ namespace Admin_pedidos.modelo
                 cnn.Close();
             }
 
-            return Task.FromResult(responsableDecarga);
+            return Task.FromResult(responsableDescarga);
         }
         internal void updateResponsableDescarga()
         {

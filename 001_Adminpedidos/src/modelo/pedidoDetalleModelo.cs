@@ -58,7 +58,7 @@ namespace Admin_pedidos.modelo
                 return tabla;
             }
         }
-        internal DataTable cargarProdutos(string idSQL)
+        internal DataTable cargarProductos(string idSQL)
         {
             var almacen = Settings.Default.almacen;
             var codigoAlmacen = Settings.Default.codigoAlmacen;
@@ -212,7 +212,7 @@ namespace Admin_pedidos.modelo
                 return tabla;
             }
         }
-        internal DataTable dirrecionCliente(string id)
+        internal DataTable direccionCliente(string id)
         {
 
             DataTable tabla = new DataTable();
@@ -372,7 +372,7 @@ namespace Admin_pedidos.modelo
                 MessageBox.Show("Error: " + error.Message, "Error ventafacturada", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
-        public void actualizarUnidadMedid(string idm, string idu)
+        public void actualizarUnidadMedida(string idm, string idu)
         {
             SqlDataAdapter adaptador = new SqlDataAdapter();
             SqlConnection conexion = new SqlConnection(this.conexionString);

@@ -87,7 +87,7 @@ namespace Admin_pedidos.modelo
             }
         }
 
-        public void actualizarUnidadMedid(string idm, string idu)
+        public void actualizarUnidadMedida(string idm, string idu)
         {
             SqlDataAdapter da = new SqlDataAdapter();
             SqlConnection sqlConn = new SqlConnection(conexionString);

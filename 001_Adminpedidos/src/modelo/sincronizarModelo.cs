@@ -560,7 +560,7 @@ namespace Admin_pedidos.modelo
             conn.Open();
             try
             {
-                using (SqlCommand command = new SqlCommand(util.baseDatos.updateWarehosue, conn) { CommandTimeout = 0 })
+                using (SqlCommand command = new SqlCommand(util.baseDatos.updateWarehouse, conn) { CommandTimeout = 0 })
                 {
                     command.ExecuteNonQuery();
                     conn.Close();

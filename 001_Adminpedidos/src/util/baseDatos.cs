@@ -84,7 +84,7 @@ namespace Admin_pedidos.util
 
         public static String updateProduct = "  UPDATE CSI_Producto_ADME set actualizado = 1; ";
         public static String updateClient = " UPDATE CSI_Cliente_ADME set actualizado = 1; ";
-        public static String updateWarehosue = " UPDATE CSI_Almacen_ADME set actualizado = 1; ";
+        public static String updateWarehouse = " UPDATE CSI_Almacen_ADME set actualizado = 1; ";
         public static String updateAgent = " UPDATE  CSI_Agente_ADME set actualizado = 1; ";
         public static String updateConversionUnit = " UPDATE CSI_ConversionUnidad_ADME set actualizado = 1; ";
         public static String updateUnit = " UPDATE CSI_Unidad_ADME set actualizado = 1; ";
@@ -97,11 +97,11 @@ namespace Admin_pedidos.util
         public static String deleteConversionUnit = "DELETE FROM CSI_ConversionUnidad_ADME";
         public static String deleteUnit = "DELETE FROM CSI_Unidad_ADME";
 
-        public static String productosInser = "select  idProducto, codigo, nombre, unidadBase, precio1, precio2, precio3, precio4, precio5, precio6, precio7, precio8, precio9, precio10, ISNULL(promocion,0) promo, cestatus,  CONVERT(varchar,ultimaMod,20) ultimaMod, impuesto1,impuesto2, impuesto3 from CSI_Producto_ADME where actualizado = 1 order by idProducto";
+        public static String productosInsert = "select  idProducto, codigo, nombre, unidadBase, precio1, precio2, precio3, precio4, precio5, precio6, precio7, precio8, precio9, precio10, ISNULL(promocion,0) promo, cestatus,  CONVERT(varchar,ultimaMod,20) ultimaMod, impuesto1,impuesto2, impuesto3 from CSI_Producto_ADME where actualizado = 1 order by idProducto";
 
 
         public static String mergeAgentes = "MERGE CSI_Agente_ADME AS TARGET USING admAgentes AS SOURCE ON  TARGET.idAgente = SOURCE.CIDAGENTE WHEN MATCHED AND  TARGET.codAgente <> SOURCE.CCODIGOAGENTE OR TARGET.cNombreAgente <> SOURCE.CNOMBREAGENTE THEN UPDATE SET TARGET.codAgente = SOURCE.CCODIGOAGENTE, TARGET.cNombreAgente = SOURCE.CNOMBREAGENTE, TARGET.actualizado = '1', TARGET.ultimaAct = GETDATE() WHEN NOT MATCHED BY TARGET AND SOURCE.CIDAGENTE <> 0 AND SOURCE.CTIPOAGENTE <> 4 AND SOURCE.CTIPOAGENTE <> 5 THEN INSERT(idAgente, codAgente, cNombreAgente, cEstatus, actualizado, ultimaAct) VALUES(SOURCE.CIDAGENTE, SOURCE.CCODIGOAGENTE, SOURCE.CNOMBREAGENTE, '1', '1', GETDATE());";
-        public static String agentesInser = "select * from CSI_Agente_ADME where actualizado = 1";
+        public static String agentesInsert = "select * from CSI_Agente_ADME where actualizado = 1";
 
         public static String mergeClientes = " WITH SaldoVencidoPorCliente as (" + 
             "   SELECT CIDCLIENTEPROVEEDOR, SUM(IIF(CNATURALEZA = 1, -CPENDIENTE, CPENDIENTE)) as saldoVencido " +
@@ -158,7 +158,7 @@ namespace Admin_pedidos.util
             " WHEN NOT MATCHED BY TARGET AND SOURCE.CIDUNIDAD <> 0 " +
             " THEN INSERT(idUnidad, nombreUnidad, abreviatura, actualizado, ultimaAct) " +
             " VALUES(SOURCE.CIDUNIDAD, SOURCE.CNOMBREUNIDAD, SOURCE.CABREVIATURA, '1', GETDATE());";
-        public static String unidadesInser = "select * from CSI_Unidad_ADME where actualizado = 1";
+        public static String unidadesInsert = "select * from CSI_Unidad_ADME where actualizado = 1";
 
         public static String mergeConversion = " MERGE CSI_ConversionUnidad_ADME AS TARGET USING admConversionesUnidad AS SOURCE " +
             " ON TARGET.idConversion = SOURCE.CIDAUTOINCSQL " +

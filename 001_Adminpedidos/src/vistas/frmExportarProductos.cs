@@ -34,7 +34,7 @@ namespace Admin_pedidos.vistas
         public frmExportarProductos()
         {
             InitializeComponent();
-            cargarclasificacioneses();
+            cargarClasificaciones();
             // The controller takes the form's own controls, so it can only be built after
             // InitializeComponent has created them.
             controlador = new preciosRangoControlador(pbProgreso, lblProgreso, tbCodI, dgvProSuI, tbCodF, dgvProSuF);
@@ -44,7 +44,7 @@ namespace Admin_pedidos.vistas
         /// Classifier ids 25 to 30 fill pools 1 to 6 in that order. The order must match the ids
         /// requested for the labels in the Load handler.
         /// </summary>
-        private void cargarclasificacioneses()
+        private void cargarClasificaciones()
         {
             var _clasificacion = new clasificaciones();
             clasificacion1Pool = _clasificacion.getClasificadores(25);

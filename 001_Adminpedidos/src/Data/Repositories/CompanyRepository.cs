@@ -66,7 +66,7 @@ namespace Admin_pedidos.Data.Repositories
            return Task.FromResult(data);
         }
 
-        async private Task CompleteCompnayInfo(Empresa company)
+        async private Task CompleteCompanyInfo(Empresa company)
         {
             var db = company.BaseDeDatos;
             var rfcTask = RFC(db);
@@ -93,7 +93,7 @@ namespace Admin_pedidos.Data.Repositories
                 // Se consultan el RFC y la Clave para cada empresa.
                 data.ForEach(async (company) =>
                 {
-                    await CompleteCompnayInfo(company);
+                    await CompleteCompanyInfo(company);
                 });
 
             }
@@ -124,7 +124,7 @@ namespace Admin_pedidos.Data.Repositories
                 // Se consultan el RFC y la Clave para cada empresa.
                 data.ForEach(async (company) =>
                 {
-                    await CompleteCompnayInfo(company);
+                    await CompleteCompanyInfo(company);
                 });
 
             }

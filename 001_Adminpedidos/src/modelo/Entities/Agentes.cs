@@ -42,7 +42,7 @@ namespace Admin_pedidos.modelo.Entities
             try
             {
                 List<Agentes> lista = new List<Agentes> { };
-                using (var comando = new SqlCommand(baseDatos.agentesInser, this.ConexionDB)
+                using (var comando = new SqlCommand(baseDatos.agentesInsert, this.ConexionDB)
                 {
                     CommandTimeout = 0
                 })

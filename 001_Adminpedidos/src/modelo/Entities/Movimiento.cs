@@ -16,7 +16,7 @@ namespace Admin_pedidos.modelo.Entities
         public string CodProducto { get; set; }
         public string NomProducto { get; set; }
         public int IdAlmacen { get; set; }
-        public string CodAlmancen { get; set; }
+        public string CodAlmacen { get; set; }
         public decimal Unidades { get; set; }
         public decimal Existencia { get; set; }
         public decimal Existencia999 { get; set; }

@@ -65,7 +65,7 @@ namespace Admin_pedidos.modelo.Entities
             try
             {
                 List<Productos> pro = new List<Productos>();
-                using (SqlCommand comando = new SqlCommand(baseDatos.productosInser, this.ConexionDB))
+                using (SqlCommand comando = new SqlCommand(baseDatos.productosInsert, this.ConexionDB))
                 {
                     // A timeout of zero means no limit, and the margin checks below add two more
                     // queries per price on each product.

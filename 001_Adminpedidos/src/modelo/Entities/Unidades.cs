@@ -41,7 +41,7 @@ namespace Admin_pedidos.modelo.Entities
             try
             {
                 
-                using (var comando = new SqlCommand(baseDatos.unidadesInser, this.ConexionDB)
+                using (var comando = new SqlCommand(baseDatos.unidadesInsert, this.ConexionDB)
                 {
                     CommandTimeout = 0
                 })

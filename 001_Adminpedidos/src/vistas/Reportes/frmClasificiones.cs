@@ -39,19 +39,19 @@ namespace Admin_pedidos.vistas.Reportes
              // labels as one object array, in group order 1 to 6.
              this.controlador =new controladorClasificaciones(new object[] { tipo,this.lbc1,this.lbc2,this.lbc3,this.lbc4,this.lbc5,this.lbc6});
 
-            var datosclasifaciones = this.controlador.obtenerclasificacion();
+            var datosClasificaciones = this.controlador.obtenerclasificacion();
 
             // Only type "C" fills the available lists. The numbers 7 to 12 are passed straight
             // through to establecerdatos, one per group. For any other type the left lists stay
             // empty, but the selected lists are still configured.
             if (tipo=="C")
             {
-                this.controlador.establecerdatos(this.lbCla1, datosclasifaciones, 7);
-                this.controlador.establecerdatos(this.lbCla2, datosclasifaciones, 8);
-                this.controlador.establecerdatos(this.lbCla3, datosclasifaciones, 9);
-                this.controlador.establecerdatos(this.lbCla4, datosclasifaciones, 10);
-                this.controlador.establecerdatos(this.lbCla5, datosclasifaciones, 11);
-                this.controlador.establecerdatos(this.lbCla6, datosclasifaciones, 12);
+                this.controlador.establecerdatos(this.lbCla1, datosClasificaciones, 7);
+                this.controlador.establecerdatos(this.lbCla2, datosClasificaciones, 8);
+                this.controlador.establecerdatos(this.lbCla3, datosClasificaciones, 9);
+                this.controlador.establecerdatos(this.lbCla4, datosClasificaciones, 10);
+                this.controlador.establecerdatos(this.lbCla5, datosClasificaciones, 11);
+                this.controlador.establecerdatos(this.lbCla6, datosClasificaciones, 12);
             }
             // The selected lists show CVALORCLASIFICACION and key on CIDVALORCLASIFICACION. Values
             // moved in from the left lists are read back through these members on accept, so both

@@ -369,7 +369,7 @@ namespace belrovio.Vista.Reportes
             // Both dates use day, month, year digits with no separators, so the name sorts by
             // start date only within one month.
             dg.FileName = "Reporte_Estados_" + dtpInicio.Value.Date.ToString("ddMMyyyy") + "_" + dtpFin.Value.Date.ToString("ddMMyyyy") + ".pdf";
-            controlador.htmtoPdf(dg, wbDatos);
+            controlador.htmlToPdf(dg, wbDatos);
         }
     }
 }

@@ -37,7 +37,7 @@ namespace belrovio.Vista.Reportes
             dg.InitialDirectory = Settings.Default.empresaRuta;
             dg.Filter = "Archivo PDF|*.pdf";
             dg.FileName = "Reporte_Remisiones_" + dtpInicio.Value.Date.ToString("ddMMyyyy") + "_" + dtpFin.Value.Date.ToString("ddMMyyyy") + ".pdf";
-            controlador.htmtoPdf(dg, wbDatos);
+            controlador.htmlToPdf(dg, wbDatos);
         }
     }
 }

@@ -520,7 +520,7 @@ namespace belrovio.Vista.Reportes
             // Example: detailed product report from 1 March 2024 to 31 March 2024 gives
             // "Reporte_ProductosDetallado_01032024_31032024.pdf".
             guardar.FileName = "Reporte_" + tipo + "_" + dtpInicio.Value.Date.ToString("ddMMyyyy") + "_" + dtpFin.Value.Date.ToString("ddMMyyyy") + ".pdf";
-            controlador.htmtoPdf(guardar, wbDatos);
+            controlador.htmlToPdf(guardar, wbDatos);
         }
 
         private void tabControl1_MouseDoubleClick(object sender, MouseEventArgs e)
