@@ -202,25 +202,25 @@ namespace Admin_pedidos.controlador
                         MessageBox.Show("EL almacén del movimiento es diferente al configurado en el concepto.", "Enviar a comercial", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    bool sinExistencias = true;
-                    bool sinExistencias999 = true;
+                    bool existenciaSuficiente = true;
+                    bool existenciaSuficiente999 = true;
                     //Validar las existencias del documento solo si el parámetro "Vender sin existencia" está apagado
                     if (!salidaSinExistenciaCom && !Settings.Default.CrearConsignas)
                     {
                         //retiros no validan existencia999
                         if (Settings.Default.codRemision != "2" )
                         {
-                            sinExistencias999 = validarExistencias(movsExistencias, true);
+                            existenciaSuficiente999 = validarExistencias(movsExistencias, true);
                         }
-                        if (sinExistencias999 )
+                        if (existenciaSuficiente999 )
                         {
-                            sinExistencias = validarExistencias(movsExistencias, false);
+                            existenciaSuficiente = validarExistencias(movsExistencias, false);
                         }
                     }
-                    if (!sinExistencias999)
+                    if (!existenciaSuficiente999)
                     {
                         mostrarExistenciasProductos(movsExistencias);
-                    } else if (docModelo != 2 && !sinExistencias)
+                    } else if (docModelo != 2 && !existenciaSuficiente)
                     {
                         mostrarExistencias(doc, movsExistencias);
                     }

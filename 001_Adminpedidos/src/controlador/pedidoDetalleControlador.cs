@@ -228,7 +228,7 @@ namespace Admin_pedidos.controlador
         internal Task<bool> facturar(double montoFactura)
         {
             double Total = 0;
-            int folioActual;
+            int lError;
 
             //Necesaria para buscar el total por movimiento y comparar con el monto de la factura.
             for (int i = 0; i < _datos.Rows.Count; i++)
@@ -249,7 +249,7 @@ namespace Admin_pedidos.controlador
             }
                 
 
-            folioActual = 0;
+            lError = 0;
             double ultimoFolio = 0;
             string concepto = Properties.Settings.Default.ConceptoFactura;
             string serie = Properties.Settings.Default.serieFactura;
@@ -258,17 +258,17 @@ namespace Admin_pedidos.controlador
             // at the configured path. An open failure here throws, while the other methods show a
             // message and return.
             General.FInicioSesionSDKCONTPAQi(Properties.Settings.Default.usuarioSDK, Properties.Settings.Default.passSDK);
-            folioActual = Empresas.FAbreEmpresa(Properties.Settings.Default.empresaRuta);
-            if (folioActual != 0)
+            lError = Empresas.FAbreEmpresa(Properties.Settings.Default.empresaRuta);
+            if (lError != 0)
             {
-                throw new Exception(string.Format("Error al abrir empresa: {0}", General.RError(folioActual)));
+                throw new Exception(string.Format("Error al abrir empresa: {0}", General.RError(lError)));
             }
             // The SDK writes the next folio for the concept into ultimoFolio. The StringBuilder is
             // the buffer for the series text, sized at 12.
-            folioActual = Documentos.FSiguienteFolio(concepto, nuevoFolio, ref ultimoFolio);
-            if (folioActual != 0)
+            lError = Documentos.FSiguienteFolio(concepto, nuevoFolio, ref ultimoFolio);
+            if (lError != 0)
             {
-                MessageBox.Show(General.RError(folioActual));
+                MessageBox.Show(General.RError(lError));
                 return Task.FromResult(true);
             }
             // The date must be written as month/day/year for the SDK. The document is created with
@@ -289,11 +289,11 @@ namespace Admin_pedidos.controlador
                 aAfecta = 0
             };
             int iDocG = 0;
-            folioActual = Documentos.FAltaDocumento(ref iDocG, ref t);
+            lError = Documentos.FAltaDocumento(ref iDocG, ref t);
 
-            if (folioActual != 0)
+            if (lError != 0)
             {
-                MessageBox.Show(General.RError(folioActual), "Error tipo de cliente", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(General.RError(lError), "Error tipo de cliente", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return Task.FromResult(true);
             }
 
@@ -318,11 +318,11 @@ namespace Admin_pedidos.controlador
                     };
 
                     int idMov = 0;
-                    folioActual = Movimientos.FAltaMovimiento(iDocG, ref idMov, ref reg_mov);
-                    if (folioActual != 0)
+                    lError = Movimientos.FAltaMovimiento(iDocG, ref idMov, ref reg_mov);
+                    if (lError != 0)
                     {
                         Documentos.FDesbloqueaDocumento();
-                        throw new Exception(string.Format("Error al crear movimiento: {0}", General.RError(folioActual)));
+                        throw new Exception(string.Format("Error al crear movimiento: {0}", General.RError(lError)));
                     }
 
                     // The unit of measure of each new SDK movement is set from the grid's idUnidad
@@ -1080,7 +1080,7 @@ namespace Admin_pedidos.controlador
 
             for (int i = 0; i < movs.Count; i++)
             {
-                decimal exits = esAlmacen999? movs[i].Existencia999 : movs[i].Existencia;
+                decimal existencia = esAlmacen999? movs[i].Existencia999 : movs[i].Existencia;
                 decimal cant = movs[i].Unidades;
                 string cod = movs[i].CodProducto;
                 string nombre = modelo.obtenerProducto(cod);
@@ -1088,8 +1088,8 @@ namespace Admin_pedidos.controlador
                 drEx["CCODIGOPRODUCTO"] = cod;
                 drEx["CNOMBREPRODUCTO"] = nombre;
                 drEx["cantidad"] = cant;
-                drEx["existencia"] = exits;
-                drEx["existenciaSuficiente"] = esAlmacen999? exits >= 0: exits >= cant;
+                drEx["existencia"] = existencia;
+                drEx["existenciaSuficiente"] = esAlmacen999? existencia >= 0: existencia >= cant;
                 dtExist.Rows.Add(drEx);
             }
             var frmEx = new frmProductoExistencia(dtExist);

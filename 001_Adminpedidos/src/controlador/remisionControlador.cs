@@ -81,7 +81,7 @@ namespace Admin_pedidos.controlador
             // The document type of the configured concept decides the customer used, whether stock
             // is validated, and whether consignments are created; type 2 skips both of the last
             // two.
-            int idDocumento = this.documentoModelo();
+            int docDe = this.documentoModelo();
             _progreso.Visible = true;
             // The bar's maximum counts every grid row, not only the selected ones, so it may not
             // reach the end.
@@ -100,7 +100,7 @@ namespace Admin_pedidos.controlador
                     // For document type 3 the customer may be replaced by the configured public
                     // customer unless clientOrder is set; every other type always uses the
                     // invoice's own customer.
-                    if (idDocumento == 3)
+                    if (docDe == 3)
                     {
                         if (Settings.Default.clientOrder)
                             codCliente = _datos.Rows[i].Cells["CCODIGOCLIENTE"].Value.ToString();
@@ -194,7 +194,7 @@ namespace Admin_pedidos.controlador
                     documentos.Add(new Documento()
                     {
                         Id = Convert.ToInt32(idFactura),
-                        DocumentoDe = idDocumento,
+                        DocumentoDe = docDe,
                         CodConcepto = Settings.Default.codRemision,
                         CodAgente = _datos.Rows[i].Cells["CCODIGOAGENTE"].Value.ToString(),
                         Serie = _datos.Rows[i].Cells["Serie"].Value.ToString(),
@@ -232,7 +232,7 @@ namespace Admin_pedidos.controlador
             }
             // documento que se esta generando. No puede ser Orden de Venta, y debe tener 
             // existencias
-            if (idDocumento != 2 && !esConsumo)
+            if (docDe != 2 && !esConsumo)
             {
                 this.mostrarExistencias(documentos, movs999);
                 return false;

@@ -524,7 +524,7 @@ namespace Admin_pedidos.vistas {
          decimal subtotalPedido = Convert.ToDecimal(lblsub.Text.Trim('$'));
          decimal impuestosPedido = Convert.ToDecimal(lblImp.Text.Trim('$'));
          decimal totalPedido = Convert.ToDecimal(lblTotal.Text.Trim('$'));
-         string idProducto = dgvMov.Rows[rowSelected].Cells["cCod"].Value.ToString();
+         string codProducto = dgvMov.Rows[rowSelected].Cells["cCod"].Value.ToString();
          decimal cantidadProducto = Convert.ToDecimal(dgvMov.Rows[rowSelected].Cells["cCanti"].Value.ToString());
          decimal subtotalPedidoProducto = Convert.ToDecimal(dgvMov.Rows[rowSelected].Cells["cPrecioO"].Value.ToString());
          decimal impuestosPedidoProducto = Convert.ToDecimal(dgvMov.Rows[rowSelected].Cells["cImp"].Value.ToString());
@@ -541,7 +541,7 @@ namespace Admin_pedidos.vistas {
 
          // Setting the code triggers the product lookup, which clears the quantity. The quantity
          // is restored afterwards.
-         tbCodProdcucto.Text = idProducto;
+         tbCodProdcucto.Text = codProducto;
          tbCantidad.Text = cantidadProducto.ToString();
          dgvProductoSu.Visible = false;
          tbCodProdcucto.Focus();
@@ -675,7 +675,7 @@ namespace Admin_pedidos.vistas {
                }
             }
          }
-         decimal cantidadPedidoProductoExistente = 0;
+         decimal subtotalPedidoProductoStored = 0;
          decimal impuestosPedidoProductoStored = 0;
          decimal totalPedidoProductoStored = 0;
          // When merging, the new quantity is added to the existing one. The row's stored subtotal,
@@ -686,7 +686,7 @@ namespace Admin_pedidos.vistas {
             decimal totalCantidad = cantidadExistente + cantidad;
             cantidad = totalCantidad;
 
-            cantidadPedidoProductoExistente = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cPrecioO"].Value.ToString());
+            subtotalPedidoProductoStored = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cPrecioO"].Value.ToString());
             impuestosPedidoProductoStored = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cImp"].Value.ToString());
             totalPedidoProductoStored = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cTotal"].Value.ToString());
          }
@@ -722,7 +722,7 @@ namespace Admin_pedidos.vistas {
          if (existente) {
             // Takes out the row's previous values and adds the new ones, so a merged row is
             // counted once in the totals.
-            subTotalPedido = subTotalPedido - cantidadPedidoProductoExistente + subtotalPedidoProducto;
+            subTotalPedido = subTotalPedido - subtotalPedidoProductoStored + subtotalPedidoProducto;
             impuestosPedido = impuestosPedido - impuestosPedidoProductoStored + impuestosPedidoProducto;
             totalPedido = totalPedido - totalPedidoProductoStored + importePedidoProducto;
             DataGridViewRow tempDr = dgvMov.Rows[fila];
@@ -785,7 +785,7 @@ namespace Admin_pedidos.vistas {
                }
             }
          }
-         decimal cantidadPedidoProductoExistente = 0;
+         decimal subtotalPedidoProductoStored = 0;
          decimal impuestosPedidoProductoStored = 0;
          decimal totalPedidoProductoStored = 0;
          if (existente) {
@@ -793,7 +793,7 @@ namespace Admin_pedidos.vistas {
             decimal totalCantidad = cantidadExistente + cantidad;
             cantidad = totalCantidad;
 
-            cantidadPedidoProductoExistente = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cPrecioO"].Value.ToString());
+            subtotalPedidoProductoStored = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cPrecioO"].Value.ToString());
             impuestosPedidoProductoStored = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cImp"].Value.ToString());
             totalPedidoProductoStored = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cTotal"].Value.ToString());
          }
@@ -835,7 +835,7 @@ namespace Admin_pedidos.vistas {
          decimal totalPedido = Convert.ToDecimal(lblTotal.Text.Trim('$'));
 
          if (existente) {
-            subTotalPedido = subTotalPedido - cantidadPedidoProductoExistente + subtotalPedidoProducto;
+            subTotalPedido = subTotalPedido - subtotalPedidoProductoStored + subtotalPedidoProducto;
             impuestosPedido = impuestosPedido - impuestosPedidoProductoStored + impuestosPedidoProducto;
             totalPedido = totalPedido - totalPedidoProductoStored + importePedidoProducto;
             DataGridViewRow tempdr = dgvMov.Rows[fila];

@@ -30,9 +30,9 @@ namespace ServicioRuta_Pedidos.Util
 
             int j;
             bool ShouldContinue;
-            string lastChar; 
+            string lastCode; 
             StringBuilder insertQuery = new StringBuilder();
-            StringBuilder updateQuery = new StringBuilder();
+            StringBuilder deleteQuery = new StringBuilder();
             List<Warehouses> warehouses = model.GetWarehouses(database);
             warehouses.Add(new Warehouses()
             {
@@ -45,12 +45,12 @@ namespace ServicioRuta_Pedidos.Util
             for (int k = 0; k < warehouses.Count; k++)
             {
                 ShouldContinue = true;
-                lastChar = "";
+                lastCode = "";
                 string codeWarehouse = warehouses[k].Codigo.Trim();
                 while (ShouldContinue)
                 {
                     j = 0;
-                    var Products = model.GetProducts_Existences(database, lastChar, codeWarehouse);
+                    var Products = model.GetProducts_Existences(database, lastCode, codeWarehouse);
                     List<int> Ids = new List<int>(Products.Count);
                     service.WriteLog(string.Format("{0}: Se encontraron cambios en {1} productos para el almacén con código {2}", company.CompanyName, Products.Count, codeWarehouse));
                     if (Products.Count > 0)
@@ -70,11 +70,11 @@ namespace ServicioRuta_Pedidos.Util
                             j++;
                         }
                         string ids = Ids.Count > 0 ? "(" + string.Join(",", Ids) + ")" : "";
-                        updateQuery.Append(string.Format("delete from existenciaProductos_{0} where idProducto in {1} and (almacen = '{2}' or almacen = '0');", company.CompanyKey, ids, EscapeValue(codeWarehouse))); 
-                        lastChar = Products[Products.Count - 1].Codigo;
-                        string response2 = SendRequest(updateQuery.ToString(), out bool err);
+                        deleteQuery.Append(string.Format("delete from existenciaProductos_{0} where idProducto in {1} and (almacen = '{2}' or almacen = '0');", company.CompanyKey, ids, EscapeValue(codeWarehouse))); 
+                        lastCode = Products[Products.Count - 1].Codigo;
+                        string response2 = SendRequest(deleteQuery.ToString(), out bool err);
                         service.WriteLog(company.CompanyName + ": Borrado de existencias afectadas en la API. Respuesta del servidor: " + response2);
-                        updateQuery.Clear();
+                        deleteQuery.Clear();
                         Thread.Sleep(3600);
                         
                         if (!err && !string.IsNullOrWhiteSpace(insertQuery.ToString()))
