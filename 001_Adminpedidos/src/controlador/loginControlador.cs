@@ -22,8 +22,8 @@ namespace Admin_pedidos.controlador
                 return false;
             }
             int _respuesta = 0;
-            string edtUsuario = _edtUsuario.Text.ToString();
-            string edtContrasena = _edtContrasena.Text.ToString();
+            string edtUsuario = _edtUsuario.Text;
+            string edtContrasena = _edtContrasena.Text;
             string subKeyLocalMachine = @"SOFTWARE\\Computación en Acción, SA CV\\CONTPAQ I COMERCIAL";
             RegistryKey registryKeyLocalMachine = Registry.LocalMachine.OpenSubKey(subKeyLocalMachine);
 

@@ -298,8 +298,7 @@ namespace Admin_pedidos.controlador
             }
             if (existe)
             {
-                var cantidadt = Convert.ToDecimal(this._dgvMov.Rows[fila].Cells["Cantidad"].Value) + cantidad;
-                cantidad = cantidadt;
+                cantidad = Convert.ToDecimal(this._dgvMov.Rows[fila].Cells["Cantidad"].Value) + cantidad;
 
             }
             #endregion
@@ -381,8 +380,7 @@ namespace Admin_pedidos.controlador
             }
             if (existe)
             {
-                var cantidadt = Convert.ToDecimal(this._dgvMov.Rows[fila].Cells["Cantidad"].Value) + cantidad;
-                cantidad = cantidadt;
+                cantidad = Convert.ToDecimal(this._dgvMov.Rows[fila].Cells["Cantidad"].Value) + cantidad;
 
             }
             #endregion

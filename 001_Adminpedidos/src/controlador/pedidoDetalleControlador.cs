@@ -755,8 +755,7 @@ namespace Admin_pedidos.controlador
             // Ocultamos la ventana del proceso
             ProcessStartInfo info = new ProcessStartInfo();
             string path = System.IO.Path.Combine(Application.StartupPath, @"PDFtoPrinter.exe");
-            int noCopias = Properties.Settings.Default.NoCopias;
-            string nocop = noCopias.ToString();
+            string nocop = Properties.Settings.Default.NoCopias.ToString();
             string carpeta = Properties.Settings.Default.empresaRuta + @"\XML_SDK";
             info.FileName = path;
             // Arguments for the printing tool are the quoted file, the quoted printer name and

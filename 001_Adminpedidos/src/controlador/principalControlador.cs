@@ -1118,8 +1118,7 @@ namespace Admin_pedidos.controlador
             }
 
             //Creamos documento y agregamos movimientos
-            var documento = doc;
-            for (int i = 0; i < documento.Count; i++)
+            for (int i = 0; i < doc.Count; i++)
             {
                 //Si el documento es OC se crea un documento Consignación
                 if (Settings.Default.CrearConsignas && doc[i].DocumentoDe != 2)

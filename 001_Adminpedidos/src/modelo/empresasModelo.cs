@@ -90,8 +90,7 @@ namespace Admin_pedidos.modelo
             var companies = new List<int>();
             foreach(var company in Permisos)
             {
-                int CountryID = System.Convert.ToInt32(company.Remove(0, 1));
-                companies.Add(CountryID);
+                companies.Add(System.Convert.ToInt32(company.Remove(0, 1)));
             }
 
             return Task.FromResult(companies);
@@ -100,11 +99,11 @@ namespace Admin_pedidos.modelo
         {
             List<Empresa> companies = new List<Empresa>();
 
-            var companyID = await CompanyWithAccess(comercialSDKUser);
+            var companyIds = await CompanyWithAccess(comercialSDKUser);
 
-            if (companyID.Count > 0)
+            if (companyIds.Count > 0)
             {
-                string companies_ = String.Join(",", companyID);
+                string companies_ = String.Join(",", companyIds);
 
                 if (companies_.Equals("0"))
                 {

@@ -211,7 +211,7 @@ namespace Admin_pedidos.modelo
 
                 SqlDataAdapter DB = new SqlDataAdapter(sql, conexionString);
                 DB.SelectCommand.Parameters.AddWithValue("@codigoProducto", codigoProducto ?? "");
-                DB.SelectCommand.Parameters.AddWithValue("@codigoAlmacen", Convert.ToString(Properties.Settings.Default.codigoAlmacen));
+                DB.SelectCommand.Parameters.AddWithValue("@codigoAlmacen", Properties.Settings.Default.codigoAlmacen);
                 DB.Fill(tabla);
             }
             catch (Exception ex)

@@ -170,7 +170,7 @@ namespace Admin_pedidos.modelo
                 // values would sort 9 above 10.
                 sql = @"select top 1 folio from CSI_Pedidos_ADME where idAgente = @idAgente and serie = @serie order by folio desc";
                 SqlDataAdapter adapter = new SqlDataAdapter(sql, conexionString);
-                adapter.SelectCommand.Parameters.AddWithValue("@idAgente", Convert.ToString(Admin_pedidos.Properties.Settings.Default.idAgente));
+                adapter.SelectCommand.Parameters.AddWithValue("@idAgente", Admin_pedidos.Properties.Settings.Default.idAgente);
                 adapter.SelectCommand.Parameters.AddWithValue("@serie", serie ?? "");
                 adapter.Fill(dataTable);
             }
@@ -269,7 +269,7 @@ namespace Admin_pedidos.modelo
                 sql = @"select top 1 idPedido  from CSI_Pedidos_ADME 
                         where idAgente = @idAgente order by idPedido desc";
                 SqlDataAdapter adapter = new SqlDataAdapter(sql, conexionString);
-                adapter.SelectCommand.Parameters.AddWithValue("@idAgente", Convert.ToString(Admin_pedidos.Properties.Settings.Default.idAgente));
+                adapter.SelectCommand.Parameters.AddWithValue("@idAgente", Admin_pedidos.Properties.Settings.Default.idAgente);
                 adapter.Fill(dataTable);
             }
             catch (Exception ex) { MessageBox.Show("Error:" + ex.Message, "Error ultimoPedido", MessageBoxButtons.OK, MessageBoxIcon.Information); }

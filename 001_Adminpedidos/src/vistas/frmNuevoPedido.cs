@@ -643,7 +643,7 @@ namespace Admin_pedidos.vistas {
       async void AgregarProductoConIVA() {
          string idUnidad = cmbUnidad.SelectedValue.ToString();
          string unidadBase = tbUnib.Text;
-         decimal precio = tbPrecio.Text != null ? Convert.ToDecimal(tbPrecio.Text.ToString()) : 0;
+         decimal precio = tbPrecio.Text != null ? Convert.ToDecimal(tbPrecio.Text) : 0;
          decimal cantidad = Convert.ToDecimal(tbCantidad.Text);
          decimal subTotalPedido = Convert.ToDecimal(lblsub.Text.Trim('$'));
          decimal impuestosPedido = Convert.ToDecimal(lblImp.Text.Trim('$'));
@@ -683,8 +683,7 @@ namespace Admin_pedidos.vistas {
          // recalculated values go in.
          if (existente) {
             decimal cantidadExistente = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cCanti"].Value);
-            decimal totalCantidad = cantidadExistente + cantidad;
-            cantidad = totalCantidad;
+            cantidad = cantidadExistente + cantidad;
 
             subtotalPedidoProductoStored = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cPrecioO"].Value.ToString());
             impuestosPedidoProductoStored = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cImp"].Value.ToString());
@@ -725,8 +724,7 @@ namespace Admin_pedidos.vistas {
             subTotalPedido = subTotalPedido - subtotalPedidoProductoStored + subtotalPedidoProducto;
             impuestosPedido = impuestosPedido - impuestosPedidoProductoStored + impuestosPedidoProducto;
             totalPedido = totalPedido - totalPedidoProductoStored + importePedidoProducto;
-            DataGridViewRow tempDr = dgvMov.Rows[fila];
-            tempDr.Cells["clista"].Value = clista;
+            dgvMov.Rows[fila].Cells["clista"].Value = clista;
          } else {
             subTotalPedido += subtotalPedidoProducto;
             impuestosPedido += impuestosPedidoProducto;
@@ -740,7 +738,7 @@ namespace Admin_pedidos.vistas {
             dr.Cells["idP"].Value = tbIdP.Text;
             dr.Cells["cCod"].Value = tbCodProdcucto.Text;
             dr.Cells["cNom"].Value = lblProducSu.Text;
-            dr.Cells["cUni"].Value = cmbUnidad.Text.ToString();
+            dr.Cells["cUni"].Value = cmbUnidad.Text;
          }
          dgvMov.Rows[fila].Cells["cCanti"].Value = cantidad;
          dgvMov.Rows[fila].Cells["cPrecio"].Value = precio;
@@ -760,7 +758,7 @@ namespace Admin_pedidos.vistas {
       async void AgregarProductoSinIVA() {
          string idUnidad = cmbUnidad.SelectedValue.ToString();
          string unidadBase = tbUnib.Text;
-         decimal precio = tbPrecio.Text != null ? Convert.ToDecimal(tbPrecio.Text.ToString()) : 0;
+         decimal precio = tbPrecio.Text != null ? Convert.ToDecimal(tbPrecio.Text) : 0;
          decimal cantidad = Convert.ToDecimal(tbCantidad.Text);
          decimal impuesto1 = default(decimal);
          decimal impuesto2 = default(decimal);
@@ -790,8 +788,7 @@ namespace Admin_pedidos.vistas {
          decimal totalPedidoProductoStored = 0;
          if (existente) {
             decimal cantidadExistente = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cCanti"].Value);
-            decimal totalCantidad = cantidadExistente + cantidad;
-            cantidad = totalCantidad;
+            cantidad = cantidadExistente + cantidad;
 
             subtotalPedidoProductoStored = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cPrecioO"].Value.ToString());
             impuestosPedidoProductoStored = Convert.ToDecimal(dgvMov.Rows[fila].Cells["cImp"].Value.ToString());
@@ -838,8 +835,7 @@ namespace Admin_pedidos.vistas {
             subTotalPedido = subTotalPedido - subtotalPedidoProductoStored + subtotalPedidoProducto;
             impuestosPedido = impuestosPedido - impuestosPedidoProductoStored + impuestosPedidoProducto;
             totalPedido = totalPedido - totalPedidoProductoStored + importePedidoProducto;
-            DataGridViewRow tempdr = dgvMov.Rows[fila];
-            tempdr.Cells["clista"].Value = clista;
+            dgvMov.Rows[fila].Cells["clista"].Value = clista;
          } else {
             subTotalPedido += subtotalPedidoProducto;
             impuestosPedido += impuestosPedidoProducto;
@@ -851,7 +847,7 @@ namespace Admin_pedidos.vistas {
             dr.Cells["idP"].Value = tbIdP.Text;
             dr.Cells["cCod"].Value = tbCodProdcucto.Text;
             dr.Cells["cNom"].Value = lblProducSu.Text;
-            dr.Cells["cUni"].Value = cmbUnidad.Text.ToString();
+            dr.Cells["cUni"].Value = cmbUnidad.Text;
          }
          dgvMov.Rows[fila].Cells["cCanti"].Value = cantidad;
          dgvMov.Rows[fila].Cells["cPrecio"].Value = precio;

@@ -139,7 +139,7 @@ namespace Admin_pedidos.vistas
 
                 if (e.Error != null)
                 {
-                    MessageBox.Show("Ocurrió un error-177: " + ((Exception)e.Error).Message);
+                    MessageBox.Show("Ocurrió un error-177: " + e.Error.Message);
                 }
 
 

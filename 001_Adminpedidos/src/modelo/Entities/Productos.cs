@@ -225,7 +225,7 @@ namespace Admin_pedidos.modelo.Entities
                     where CCODIGOPRODUCTO = @codigoProducto
                     and CIDALMACEN = (select CIDALMACEN from admAlmacenes where CCODIGOALMACEN = @codigoAlmacen)
                     order by CFECHACOSTOH desc", this.conexionString);
-                da.SelectCommand.Parameters.AddWithValue("@codigoProducto", (object)codigoProducto ?? string.Empty);
+                da.SelectCommand.Parameters.AddWithValue("@codigoProducto", codigoProducto ?? string.Empty);
                 da.SelectCommand.Parameters.AddWithValue("@codigoAlmacen", codigoAlmacen);
                 // Any error is swallowed and leaves the table empty, which makes precioMinimo keep
                 // the original price.
