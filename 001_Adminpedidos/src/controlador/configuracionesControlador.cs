@@ -63,7 +63,6 @@ namespace Admin_pedidos.controlador
             }
             catch (ArgumentException)
             {
-                json.conexionCorrecta = "false";
                 return false;
             }
             catch (SqlException)

@@ -81,7 +81,6 @@ namespace ServicioRuta_Pedidos.Util
                         {
                             string response = SendRequest(insertQuery.ToString(), out bool error);
                             service.WriteLog(company.CompanyName + ": Registro de existencias actualizadas en la API. Respuesta del servidor: " + response);
-                            insertQuery.Clear();
                             Thread.Sleep(3600);
 
                             if (!error)
