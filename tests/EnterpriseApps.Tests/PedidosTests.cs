@@ -120,6 +120,46 @@ namespace EnterpriseApps.Tests
         }
 
         [Fact]
+        public void SinExistenciaElDetalleMuestraLaDeCadaLineaYMarcaSoloLaQueFalta()
+        {
+            int id = PedidoLocal("ED", 1, 2, 1, "PED", 8, 1);
+            int documentos = Convert.ToInt32(Valor("select count(*) from admDocumentos"));
+            Entorno.Ejecutar($@"UPDATE CSI_Movimientos_ADME SET idProducto = 702 WHERE sqlP = {id} AND cantidad = 1
+              UPDATE admParametros SET CBANOBLIGATORIOEXISTENCIA = 1
+              IF NOT EXISTS (SELECT * FROM admEjercicios) INSERT INTO admEjercicios (CIDEJERCICIO, CEJERCICIO) VALUES (701, YEAR(GETDATE()))
+              DELETE FROM admExistenciaCosto WHERE CIDALMACEN = 701
+              INSERT INTO admExistenciaCosto (CIDEJERCICIO, CIDPRODUCTO, CIDALMACEN, CTIPOEXISTENCIA, CENTRADASPERIODO12) VALUES (701, 701, 701, 1, 5), (701, 702, 701, 1, 496)");
+            System.Data.DataTable existencias = null;
+            var dialogo = new Timer { Interval = 50 };
+            dialogo.Tick += (s, e) =>
+            {
+                var forma = Application.OpenForms.OfType<frmProductoExistencia>().FirstOrDefault();
+                if (forma == null) return;
+                existencias = (System.Data.DataTable)Pantalla.Control<DataGridView>(forma, "dgvProductos").DataSource;
+                forma.Close();
+            };
+            try
+            {
+                using (var p = new Pantalla())
+                {
+                    var detalle = Detalle(p, id);
+                    dialogo.Start();
+                    p.Clic(detalle, "btnEnviar");
+                    p.Esperar(() => existencias != null);
+                    Assert.Contains("No se pudo mandar a comercial por falta de existencia en los siguientes productos.", p.Mensajes);
+                }
+            }
+            finally
+            {
+                dialogo.Stop();
+                Entorno.Ejecutar("UPDATE admParametros SET CBANOBLIGATORIOEXISTENCIA = 0");
+            }
+            Assert.Equal(new[] { "PPED1 8 5 False", "PPED2 1 496 True" }, existencias.Rows.Cast<System.Data.DataRow>().OrderBy(r => r["CCODIGOPRODUCTO"])
+                .Select(r => FormattableString.Invariant($"{r["CCODIGOPRODUCTO"]} {Convert.ToDecimal(r["cantidad"]):0} {Convert.ToDecimal(r["existencia"]):0} {r["existenciaSuficiente"]}")));
+            Assert.Equal(documentos, Convert.ToInt32(Valor("select count(*) from admDocumentos")));
+        }
+
+        [Fact]
         public void FacturarMontoCreaLaFacturaConElConceptoDeFabrica()
         {
             int id = PedidoLocal("EG", 1, 4, 1, "PED", 1, 2);

@@ -1065,8 +1065,8 @@ namespace Admin_pedidos.controlador
         /// <summary>
         /// Shows the products of movs in a dialog with quantity and stock. For warehouse 999 a
         /// product counts as sufficient when its stock is not negative; otherwise when stock is at
-        /// least the quantity. Only movements whose Existencia fields were set by
-        /// validarExistencias carry real stock values.
+        /// least the quantity. The stock shown is the one validarExistencias read for each
+        /// movement.
         /// </summary>
         private void mostrarExistencias(List<Movimiento> movs,bool esAlmacen999=false)
         {
@@ -1102,8 +1102,8 @@ namespace Admin_pedidos.controlador
         /// <summary>
         /// Returns false if any movement fails. In the general check a movement fails when its
         /// units exceed current stock; with warehouse 999 it fails when stock there is negative. A
-        /// product with no stock row counts as zero stock. The stock value is written only into the
-        /// failing movements.
+        /// product with no stock row counts as zero stock. The stock read is written into every
+        /// movement, whether it fails or not.
         /// </summary>
         private bool validarExistencias(ref List<Movimiento> movs, bool esAlmacen999 = false)
         {
@@ -1122,17 +1122,17 @@ namespace Admin_pedidos.controlador
                 decimal cantiMov = movs[i].Unidades;
                 if (!esAlmacen999)
                 {
+                    movs[i].Existencia = existActual;
                     if (cantiMov > existActual)
                     {
-                        movs[i].Existencia = existActual;
                         todoBien = false;
                     }
                 }
                 else
                 {
+                    movs[i].Existencia999 = existActual;
                     if (existActual < 0)
                     {
-                        movs[i].Existencia999 = existActual;
                         todoBien = false;
                     }
                 }
