@@ -110,6 +110,8 @@ namespace EnterpriseApps.Tests
             Settings.Default.Reload();
             Assert.Equal(new[] { "SUPERVISOR", "clave", @"C:\Compac\Empresas" },
                 new[] { Settings.Default.usuarioSDK, Settings.Default.passSDK, Settings.Default.RutaDatos });
+            // The password stays in memory: settings read afresh from the saved file don't hold it.
+            Assert.Equal("", new Settings().passSDK);
         }
     }
 }
