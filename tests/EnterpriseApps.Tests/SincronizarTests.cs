@@ -32,6 +32,7 @@ namespace EnterpriseApps.Tests
         // The company as the program leaves it once opened (its CSI tables, its web tables and record) with a small
         // catalog: products 1, 2 (3 inactive), units and a conversion, agents 1, 2 (3 of type 4), customers 1, 2
         // (3 a supplier), warehouses 1, 2 ('999' left out), list names, volume ranges and stock movements.
+        // Product 2's name ends in a backslash.
         static void Sembrar()
         {
             Entorno.Preparar(Bd);
@@ -52,7 +53,7 @@ namespace EnterpriseApps.Tests
                 DELETE FROM admClientes; DELETE FROM admAlmacenes; DELETE FROM admParametros; DELETE FROM admMovimientos;
                 INSERT INTO admParametros (CNOMBRELISTA1, CNOMBRELISTA2) VALUES ('Publico', 'Mayoreo');
                 INSERT INTO admProductos (CIDPRODUCTO, CCODIGOPRODUCTO, CNOMBREPRODUCTO, CSTATUSPRODUCTO, CIDUNIDADBASE, CIDUNIDADVENTA, CPRECIO1, CPRECIO2, CIMPUESTO1)
-                    VALUES (1, 'P01', 'Azucar', 1, 1, 1, 10.5, 9, 16), (2, 'P02', 'Cafe', 1, 2, 2, 20, 18, 0), (3, 'P03', 'Baja', 0, 1, 1, 1, 1, 0);
+                    VALUES (1, 'P01', 'Azucar', 1, 1, 1, 10.5, 9, 16), (2, 'P02', 'Cafe\', 1, 2, 2, 20, 18, 0), (3, 'P03', 'Baja', 0, 1, 1, 1, 1, 0);
                 INSERT INTO admUnidadesMedidaPeso VALUES (1, 'Pieza', 'PZA'), (2, 'Caja', 'CJA');
                 INSERT INTO admConversionesUnidad VALUES (1, 2, 1, 12);
                 INSERT INTO admAgentes VALUES (1, 'A01', 'Agente Uno', 1), (2, 'A02', 'Agente Dos', 1), (3, 'A03', 'Cobrador', 4);
@@ -123,6 +124,7 @@ namespace EnterpriseApps.Tests
             Task.Run(() => controlador.enviarExistencias()).Wait();
             Assert.Equal("1,10,1;2,4,1", string.Join(";", Remoto("select idProducto, existencia, almacen from existenciaProductos_SINCRONIZA order by idProducto")
                 .Select(x => $"{x["idProducto"]},{(decimal)x["existencia"]:0},{x["almacen"]}")));
+            Assert.Equal("Cafe\\", (string)Remoto("select nombre from existenciaProductos_SINCRONIZA where idProducto = 2")[0]["nombre"]);
         }
 
         [Fact]

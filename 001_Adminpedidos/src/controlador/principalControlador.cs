@@ -816,7 +816,7 @@ namespace Admin_pedidos.controlador
                                 await descargarPro(jsonDatos);
                             }
                         }
-                        catch (HttpRequestException ex)
+                        catch (Exception ex)
                         {
                             MessageBox.Show("Error:" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
@@ -1803,7 +1803,7 @@ namespace Admin_pedidos.controlador
 
             var response = client.Execute(request);
 
-            if (response.Content != "[]")
+            if (response.IsSuccessful && response.Content != "[]")
             {
                 dynamic json = JsonConvert.DeserializeObject(response.Content);
                 try
@@ -1941,7 +1941,7 @@ namespace Admin_pedidos.controlador
                         lblClave.ForeColor = System.Drawing.SystemColors.ControlText;
                     }));
                 }
-                lblClave.Invoke(new MethodInvoker(() =>
+                lblClave?.Invoke(new MethodInvoker(() =>
                 {
                     HabilitarPorVersion();
                 }));
@@ -2483,11 +2483,11 @@ namespace Admin_pedidos.controlador
                                 if (limite == 0)
                                 {
                                     insert.Append($"insert into existenciaProductos_" +
-                                        Settings.Default.claveEmpresa + $" values ({dt["idProducto"]}, '{dt["codigo"].ToString().Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}', '{dt["nombre"].ToString().Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}', {dt["existencia"]}, '{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{dt["almacen"].ToString().Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}')");
+                                        Settings.Default.claveEmpresa + $" values ({dt["idProducto"]}, '{dt["codigo"].ToString().Replace("\\", "\\\\").Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}', '{dt["nombre"].ToString().Replace("\\", "\\\\").Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}', {dt["existencia"]}, '{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{dt["almacen"].ToString().Replace("\\", "\\\\").Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}')");
                                 }
                                 else
                                 {
-                                    insert.Append($" ,({dt["idProducto"]}, '{dt["codigo"].ToString().Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}', '{dt["nombre"].ToString().Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}', {dt["existencia"]}, '{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{dt["almacen"].ToString().Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}')");
+                                    insert.Append($" ,({dt["idProducto"]}, '{dt["codigo"].ToString().Replace("\\", "\\\\").Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}', '{dt["nombre"].ToString().Replace("\\", "\\\\").Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}', {dt["existencia"]}, '{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{dt["almacen"].ToString().Replace("\\", "\\\\").Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}')");
                                 }
 
                                 limite++;
@@ -2495,7 +2495,7 @@ namespace Admin_pedidos.controlador
 
                             string uriIds = ids.Count > 0 ? "(" + String.Join(",", ids) + ")" : "";
 
-                            deleteProductos.Append($"delete from existenciaProductos_{Properties.Settings.Default.claveEmpresa} where idProducto in {uriIds} and almacen = {param} or almacen = 0;");
+                            deleteProductos.Append($"delete from existenciaProductos_{Properties.Settings.Default.claveEmpresa} where idProducto in {uriIds} and (almacen = '{param.Replace("\\", "\\\\").Replace('\'', '\"').Replace("\"", "\\\"").Replace("&", "")}' or almacen = '0');");
 
                             producto = datos.Rows[datos.Rows.Count - 1]["codigo"].ToString();
                             limite = 0;
@@ -2566,7 +2566,7 @@ namespace Admin_pedidos.controlador
                 sql = " Delete from CSI_ExistenciaEspejo_ADME where almacen = '0' or almacen = '999';" +
                     @"MERGE CSI_ExistenciaEspejo_ADME AS TARGET
                         USING CSI_Existencia_ADME AS SOURCE
-                        on target.idProducto = source.idProducto
+                        on target.idProducto = source.idProducto and target.almacen = source.almacen
                         when matched and target.existencia <> source.existencia
 							and target.almacen = source.almacen then
 	                        update set target.existencia = source.existencia, 

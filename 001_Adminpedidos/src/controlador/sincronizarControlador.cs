@@ -312,8 +312,8 @@ namespace Admin_pedidos.controlador
                                 insert.Append(
                                     $"insert into existenciaProductos_{Settings.Default.claveEmpresa} values " +
                                     $"({row["CIDPRODUCTO"]}, " +
-                                    $"'{row["CCODIGOPRODUCTO"].ToString().Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
-                                    $"'{row["CNOMBREPRODUCTO"].ToString().Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
+                                    $"'{row["CCODIGOPRODUCTO"].ToString().Replace("\\", "\\\\").Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
+                                    $"'{row["CNOMBREPRODUCTO"].ToString().Replace("\\", "\\\\").Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
                                     $"{row["existencia"]}, " +
                                     $"'{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{almacen}')"
                                 );
@@ -323,8 +323,8 @@ namespace Admin_pedidos.controlador
                                 insert.Append(
                                     $" ," +
                                     $"({row["CIDPRODUCTO"]}, " +
-                                    $"'{row["CCODIGOPRODUCTO"].ToString().Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
-                                    $"'{row["CNOMBREPRODUCTO"].ToString().Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
+                                    $"'{row["CCODIGOPRODUCTO"].ToString().Replace("\\", "\\\\").Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
+                                    $"'{row["CNOMBREPRODUCTO"].ToString().Replace("\\", "\\\\").Replace('\'', '"').Replace("\"", "\\\"").Replace("&", "")}', " +
                                     $"{row["existencia"]}, " +
                                     $"'{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{almacen}')"
                                 );
