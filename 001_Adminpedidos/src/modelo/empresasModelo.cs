@@ -33,6 +33,7 @@ namespace Admin_pedidos.modelo
                             empCompania.nombre = reader["CNOMBREEMPRESA"].ToString();
                             empCompania.ruta = reader["CRUTADATOS"].ToString();
                             diccionarioEmpresas.Add(int.Parse(empCompania.id), empCompania);
+                            companies.Add(new Entities.Database.EmpresasDB { CIDEMPRESA = int.Parse(empCompania.id), CNOMBREEMPRESA = empCompania.nombre, CRUTADATOS = empCompania.ruta }.ToDomain());
                         }
                     }
                 }
@@ -129,6 +130,7 @@ namespace Admin_pedidos.modelo
                                     empCompania.nombre = reader["CNOMBREEMPRESA"].ToString();
                                     empCompania.ruta = reader["CRUTADATOS"].ToString();
                                     diccionarioEmpresas.Add(int.Parse(empCompania.id), empCompania);
+                                    companies.Add(new Entities.Database.EmpresasDB { CIDEMPRESA = int.Parse(empCompania.id), CNOMBREEMPRESA = empCompania.nombre, CRUTADATOS = empCompania.ruta }.ToDomain());
                                 }
                             }
                         }

@@ -91,9 +91,9 @@ namespace Admin_pedidos.Data.Repositories
                         .ConvertAll(x => { return x.ToDomain(); });
 
                 // Se consultan el RFC y la Clave para cada empresa.
-                data.ForEach(async (company) =>
+                data.ForEach(company =>
                 {
-                    await CompleteCompanyInfo(company);
+                    CompleteCompanyInfo(company).GetAwaiter().GetResult();
                 });
 
             }
@@ -122,9 +122,9 @@ namespace Admin_pedidos.Data.Repositories
                         .ConvertAll(x => { return x.ToDomain(); });
 
                 // Se consultan el RFC y la Clave para cada empresa.
-                data.ForEach(async (company) =>
+                data.ForEach(company =>
                 {
-                    await CompleteCompanyInfo(company);
+                    CompleteCompanyInfo(company).GetAwaiter().GetResult();
                 });
 
             }
