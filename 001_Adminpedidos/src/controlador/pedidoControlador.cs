@@ -79,7 +79,7 @@ namespace Admin_pedidos.controlador
                 {
                     try
                     {
-                        _progreso.Value = i;
+                        _progreso.Invoke(new MethodInvoker(() => _progreso.Value = i));
                         i++;
                         if (json["descargado"].ToString() == "0")
                         {
@@ -182,9 +182,9 @@ namespace Admin_pedidos.controlador
                             }
                         }
                     }
-                    catch (Exception )
+                    catch (Exception ex)
                     {
-                        modelo.actualizarDescargando(false);
+                        MessageBox.Show("Error:" + ex.Message, "Error descargarPro", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
                 if (cambiarFolios)

@@ -83,7 +83,7 @@ namespace Admin_pedidos.vistas
                 }
                 controlador.cargarDatos();
             }
-            catch (HttpRequestException ex)
+            catch (Exception ex)
             {
                 MessageBox.Show("Error:" + ex.Message, "Descargar", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
