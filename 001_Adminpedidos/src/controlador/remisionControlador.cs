@@ -68,6 +68,7 @@ namespace Admin_pedidos.controlador
                 }
             }
             List<Producto> productosActivos = this.modelo.getProductoInactivos(string.Join(",", listaFacturas), Settings.Default.codigoAlmacen);
+            if (productosActivos == null) return false;
             if (productosActivos.Count > 0)
             {
                 string mensaje = string.Join("\n", productosActivos.Select(x => x.Nombre));

@@ -35,8 +35,8 @@ namespace Admin_pedidos.modelo
         /// <summary>
         /// Returns the products in the given orders that are inactive (status 0) or frozen in the
         /// given warehouse. idVentas is a comma-separated list of order idSql values. On any error the
-        /// result is an empty list, so callers cannot tell "no blocked products" from a failed
-        /// query.
+        /// error is shown and the result is null, so callers can tell "no blocked products" from a
+        /// failed query.
         /// </summary>
         public List<Producto> getProductoInactivos(string idVentas, string codAlm)
         {
@@ -49,9 +49,10 @@ namespace Admin_pedidos.modelo
                 using (SqlCommand command = new SqlCommand("", sqlConn))
                 {
                     // Each id becomes its own parameter (@idVenta0, @idVenta1…), so the IN list is
-                    // never built from raw text. If idVentas has no usable ids the list is empty,
-                    // "in ()" is invalid SQL, and the catch returns an empty list.
+                    // never built from raw text. If idVentas has no usable ids there are no
+                    // products to check, and the list is returned empty.
                     string listaVentas = agregarParametrosLista(command.Parameters, "idVenta", idVentas);
+                    if (listaVentas.Length == 0) return prods;
                     string consulta = @"select distinct prd.CIDPRODUCTO, prd.CCODIGOPRODUCTO, prd.CNOMBREPRODUCTO 
                         from CSI_Pedidos_ADME ven
                         inner join CSI_Movimientos_ADME mov
@@ -86,7 +87,8 @@ namespace Admin_pedidos.modelo
             }
             catch (Exception ex)
             {
-                return new List<Producto>();
+                MessageBox.Show("Error:" + ex.Message, "Error getProductoInactivos", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return null;
             }
             finally
             {
