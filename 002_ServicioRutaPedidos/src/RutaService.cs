@@ -62,18 +62,25 @@ namespace ServicioRuta_Pedidos
         {
             timer.Stop();
             WriteLog("Enviando existencias...");
-            List<Model.Entity.Company> companies = model.GetCompanies();
-            if (companies.Count > 0)
+            try
             {
-                Existences ex = new Existences();
-                foreach (var company in companies)
+                List<Model.Entity.Company> companies = model.GetCompanies();
+                if (companies.Count > 0)
                 {
-                    ex.SendExistences(company);
+                    Existences ex = new Existences();
+                    foreach (var company in companies)
+                    {
+                        ex.SendExistences(company);
+                    }
+                }
+                else
+                {
+                    WriteLog("No se encontró una base de datos en la cual buscar existencias.");
                 }
             }
-            else
+            catch (Exception exc)
             {
-                WriteLog("No se encontró una base de datos en la cual buscar existencias.");
+                WriteLog("Error al enviar existencias: " + exc.Message);
             }
 
             scheduledTime = DateTime.Now.AddMinutes(1d);
