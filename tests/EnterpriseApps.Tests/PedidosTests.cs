@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Admin_pedidos.vistas;
 using Newtonsoft.Json.Linq;
@@ -257,10 +258,16 @@ namespace EnterpriseApps.Tests
             using (var p = new Pantalla())
             {
                 var nuevo = p.Mostrar(new frmNuevoPedido());
+                var precio = Pantalla.Control<TextBox>(nuevo, "tbPrecio");
+                // A double click on the price before a product only warns: choosing one opens the box again.
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(precio, new object[] { EventArgs.Empty });
+                Assert.Equal(new[] { "No se puede acceder a una lista de precios de un producto inválido." }, p.Mensajes);
+                p.Mensajes.Clear();
                 Pantalla.Control<TextBox>(nuevo, "tbCodCliente").Text = "CPED1";
                 Pantalla.Control<TextBox>(nuevo, "tbCodProdcucto").Text = "PPED2";
+                Assert.False(precio.ReadOnly);
                 Pantalla.Control<TextBox>(nuevo, "tbCantidad").Text = "10";
-                Pantalla.Control<TextBox>(nuevo, "tbPrecio").Text = "45";   // in no price list
+                precio.Text = "45";   // in no price list
                 p.Clic(nuevo, "btnAgregar");
                 p.Esperar(() => Pantalla.Control<DataGridView>(nuevo, "dgvMov").Rows.Count == 1 || p.Mensajes.Any());
                 Assert.Empty(p.Mensajes);

@@ -205,6 +205,7 @@ namespace Admin_pedidos.vistas {
                tbIdP.Text = dr[0]["CIDPRODUCTO"].ToString().Trim();
                tbImp1.Text = dr[0]["CIMPUESTO1"].ToString().Trim();
                tbImp2.Text = dr[0]["CIMPUESTO2"].ToString().Trim();
+               tbPrecio.ReadOnly = false;
                // The default price needs the client's list, so it is loaded only once a client
                // has been chosen and the list field is filled.
                if (!string.IsNullOrEmpty(tbLCli.Text)) {
@@ -986,7 +987,8 @@ namespace Admin_pedidos.vistas {
       }
 
       /// <summary>
-      /// Without a product code the price list is not shown, and the price box becomes read-only.
+      /// Without a product code the price list is not shown, and the price box becomes read-only
+      /// until a product is chosen.
       /// </summary>
       private void tbPrecio_DoubleClick(object sender, EventArgs e) {
          if (String.IsNullOrWhiteSpace(tbCodProdcucto.Text)) {
