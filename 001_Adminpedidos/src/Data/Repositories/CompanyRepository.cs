@@ -91,9 +91,17 @@ namespace Admin_pedidos.Data.Repositories
                         .ConvertAll(x => { return x.ToDomain(); });
 
                 // Se consultan el RFC y la Clave para cada empresa.
-                data.ForEach(company =>
+                // A company whose RFC or key can't be read stays listed without them, and the error is logged.
+                data.ForEach(async (company) =>
                 {
-                    CompleteCompanyInfo(company).GetAwaiter().GetResult();
+                    try
+                    {
+                        await CompleteCompanyInfo(company);
+                    }
+                    catch (Exception ex)
+                    {
+                        json.guardarError("CompleteCompanyInfo " + company.Nombre + ": " + ex.Message);
+                    }
                 });
 
             }
@@ -122,9 +130,17 @@ namespace Admin_pedidos.Data.Repositories
                         .ConvertAll(x => { return x.ToDomain(); });
 
                 // Se consultan el RFC y la Clave para cada empresa.
-                data.ForEach(company =>
+                // A company whose RFC or key can't be read stays listed without them, and the error is logged.
+                data.ForEach(async (company) =>
                 {
-                    CompleteCompanyInfo(company).GetAwaiter().GetResult();
+                    try
+                    {
+                        await CompleteCompanyInfo(company);
+                    }
+                    catch (Exception ex)
+                    {
+                        json.guardarError("CompleteCompanyInfo " + company.Nombre + ": " + ex.Message);
+                    }
                 });
 
             }
