@@ -66,17 +66,28 @@ namespace Admin_pedidos.Data.Repositories
            return Task.FromResult(data);
         }
 
+        /// <summary>
+        /// A company whose RFC or key can't be read keeps them empty and stays listed; the error is
+        /// logged here, as the callers run this from an async lambda that nothing awaits.
+        /// </summary>
         async private Task CompleteCompanyInfo(Empresa company)
         {
-            var db = company.BaseDeDatos;
-            var rfcTask = RFC(db);
-            var companyKeyTask = CompanyKey(db);
+            try
+            {
+                var db = company.BaseDeDatos;
+                var rfcTask = RFC(db);
+                var companyKeyTask = CompanyKey(db);
 
-            // Ejecuta las tareas de forma independiente para evitar el error "MARS" cuando se intenta ejecutar dos instrucciones a la vez.
-            await Task.WhenAll(rfcTask, companyKeyTask);
+                // Ejecuta las tareas de forma independiente para evitar el error "MARS" cuando se intenta ejecutar dos instrucciones a la vez.
+                await Task.WhenAll(rfcTask, companyKeyTask);
 
-            company.RFC = rfcTask.Result;
-            company.Clave = companyKeyTask.Result;
+                company.RFC = rfcTask.Result;
+                company.Clave = companyKeyTask.Result;
+            }
+            catch (Exception ex)
+            {
+                json.guardarError("CompleteCompanyInfo " + company.Nombre + ": " + ex.Message);
+            }
         }
 
         public Task<List<Empresa>> GetAllCompanies()
@@ -91,17 +102,9 @@ namespace Admin_pedidos.Data.Repositories
                         .ConvertAll(x => { return x.ToDomain(); });
 
                 // Se consultan el RFC y la Clave para cada empresa.
-                // A company whose RFC or key can't be read stays listed without them, and the error is logged.
                 data.ForEach(async (company) =>
                 {
-                    try
-                    {
-                        await CompleteCompanyInfo(company);
-                    }
-                    catch (Exception ex)
-                    {
-                        json.guardarError("CompleteCompanyInfo " + company.Nombre + ": " + ex.Message);
-                    }
+                    await CompleteCompanyInfo(company);
                 });
 
             }
@@ -130,17 +133,9 @@ namespace Admin_pedidos.Data.Repositories
                         .ConvertAll(x => { return x.ToDomain(); });
 
                 // Se consultan el RFC y la Clave para cada empresa.
-                // A company whose RFC or key can't be read stays listed without them, and the error is logged.
                 data.ForEach(async (company) =>
                 {
-                    try
-                    {
-                        await CompleteCompanyInfo(company);
-                    }
-                    catch (Exception ex)
-                    {
-                        json.guardarError("CompleteCompanyInfo " + company.Nombre + ": " + ex.Message);
-                    }
+                    await CompleteCompanyInfo(company);
                 });
 
             }
